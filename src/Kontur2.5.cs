@@ -6,58 +6,6 @@ namespace Sandwichanker
 {
     public partial class Kontur2
     {
-        private string[][] str;
-        public double[] xCoordinates;
-        public double[] yCoordinates;
-        public double[] xCoordsSorted;
-        public double[] yCoordsSorted;
-        public Point[] coordinates;
-        public double surfacearea;
-        public double sX;
-        public double sY;
-        public double sXGes;
-        public double sYGes;
-        public double dichte;
-        public double dicke;
-        public double force;
-        public int width;
-        public int height;
-
-        public double[] xCoordinates_unmod;
-        public double[] yCoordinates_unmod;
-        public Cut[] cuts_unmod;
-        public Reinforcement[] reinforcements_unmod;
-        private Draw draw_unmod;
-        private Dimensions dimensions_unmod;
-
-        private double[] xCoordinates_mod;
-        private double[] yCoordinates_mod;
-        private Cut[] cuts_mod;
-        private Reinforcement[] reinforcements_mod;
-        private Draw draw_mod;
-        private Dimensions dimensions_mod;
-
-        public Cut[] cuts;
-        public Reinforcement[] reinforcements;
-        public Draw draw;
-        public Dimensions dimensions;
-        public DimensionsAnchors dimensionsAnchors;
-        public FLA[] FLAs;
-        public MSA[] MSAs;
-        public SPA[] SPAs;
-        public VBA[] VBAs;
-        public VBAON[] VBAONs;
-        public VBAON[] VBAONKs;
-        public double[][] ankerCoord;
-        public string result;
-        public string resultop;
-        public string konturen_daten;
-
-        private int spr;
-        public double scaleFactor;
-        public int nearPoint;
-        public int catchStep;
-
         /// <summary>
         /// Inserts the mouse position into the outline directly after the point at nearPoint.
         /// Nothing is inserted while no outline exists or nearPoint is Int32.MaxValue, which marks

@@ -70,6 +70,18 @@ namespace Sandwichanker.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        internal static System.Drawing.Bitmap dalletro3 {
+            get {
+                object obj = ResourceManager.GetObject("dalletro3", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        internal static System.Drawing.Bitmap gallaren_logo {
+            get {
+                object obj = ResourceManager.GetObject("gallaren_logo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
         internal static System.Drawing.Bitmap hand {
             get {
                 object obj = ResourceManager.GetObject("hand", resourceCulture);
