@@ -55,32 +55,32 @@ namespace Sandwichanker
         public double[] gewichte;                                           // Gewicht eines Stabes
         public double[] preise;                                             // Einzelpreis einer Nadel
 
-        private double[] F_HRd3 = { 1.0, 1.5, 2.0, 2.5, 3.0, 3.8 };          // kN Werte für F_Hrd 4U/130
-        private double[] a_3 = { 30.0, 40.0, 50.0, 60.0 };                  // Sandwichdicke bei e_max für F_Hrd 4U
-        private double[,] e_max_3 = { { 2.13, 2.09, 2.05, 2.01, 1.97, 1.9 },   // kN-Wert bei Sandwichdicke 30 cm
+        internal static double[] F_HRd3 = { 1.0, 1.5, 2.0, 2.5, 3.0, 3.8 };          // kN Werte für F_Hrd 4U/130
+        internal static double[] a_3 = { 30.0, 40.0, 50.0, 60.0 };                  // Sandwichdicke bei e_max für F_Hrd 4U
+        internal static double[,] e_max_3 = { { 2.13, 2.09, 2.05, 2.01, 1.97, 1.9 },   // kN-Wert bei Sandwichdicke 30 cm
                                         { 3.47, 3.41, 3.34, 3.28, 3.21, 3.1 },  // kN-Wert bei Sandwichdicke 40 cm
                                         { 5.00, 5.00, 4.95, 4.85, 4.76, 4.6 },  // kN-Wert bei Sandwichdicke 50 cm
                                         { 5.00, 5.00, 5.00, 5.00, 5.00, 5.0 } }; // kN-Wert bei Sandwichdicke 60 cm
-        private double[] a_max_3 = { 180.0, 140.0, 110.0, 90.0, 80.0, 60.0 };     // Sandwichdicke Fhrd-Achse
-        private double[] F_HRd4 = { 2.0, 3.0, 4.0, 5.0, 6.0, 6.6 };          // kN Werte für F_Hrd 4U/170
-        private double[] a_4 = { 30.0, 40.0, 50.0, 60.0 };                  // Sandwichdicke bei e_max für F_Hrd 4U
-        private double[,] e_max_4 = { { 1.77, 1.73, 1.69, 1.66, 1.62, 1.59 },   // kN-Wert bei Sandwichdicke 30 cm
+        internal static double[] a_max_3 = { 180.0, 140.0, 110.0, 90.0, 80.0, 60.0 };     // Sandwichdicke Fhrd-Achse
+        internal static double[] F_HRd4 = { 2.0, 3.0, 4.0, 5.0, 6.0, 6.6 };          // kN Werte für F_Hrd 4U/170
+        internal static double[] a_4 = { 30.0, 40.0, 50.0, 60.0 };                  // Sandwichdicke bei e_max für F_Hrd 4U
+        internal static double[,] e_max_4 = { { 1.77, 1.73, 1.69, 1.66, 1.62, 1.59 },   // kN-Wert bei Sandwichdicke 30 cm
                                         { 2.82, 2.76, 2.70, 2.64, 2.58, 2.54 },  // kN-Wert bei Sandwichdicke 40 cm
                                         { 4.12, 4.03, 3.94, 3.86, 3.77, 3.71 },  // kN-Wert bei Sandwichdicke 50 cm
                                         { 5.00, 5.00, 5.00, 5.00, 5.00, 5.00 } };// kN-Wert bei Sandwichdicke 60 cm
-        private double[] a_max_4 = { 220.0, 170.0, 140.0, 110.0, 100.0, 90.0 };     // Sandwichdicke Fhrd-Achse
-        private double[] F_HRd5 = { 2.0, 3.0, 4.0, 5.0, 6.0, 6.7 };          // kN Werte für F_Hrd 4U/220
-        private double[] a_5 = { 30.0, 40.0, 50.0, 60.0, 70.0 };            // Sandwichdicke bei e_max für F_Hrd 4U
-        private double[,] e_max_5 = { { 1.59, 1.57, 1.55, 1.53, 1.51, 1.49 },   // kN-Wert bei Sandwichdicke 30 cm
+        internal static double[] a_max_4 = { 220.0, 170.0, 140.0, 110.0, 100.0, 90.0 };     // Sandwichdicke Fhrd-Achse
+        internal static double[] F_HRd5 = { 2.0, 3.0, 4.0, 5.0, 6.0, 6.7 };          // kN Werte für F_Hrd 4U/220
+        internal static double[] a_5 = { 30.0, 40.0, 50.0, 60.0, 70.0 };            // Sandwichdicke bei e_max für F_Hrd 4U
+        internal static double[,] e_max_5 = { { 1.59, 1.57, 1.55, 1.53, 1.51, 1.49 },   // kN-Wert bei Sandwichdicke 30 cm
                                         { 2.49, 2.45, 2.42, 2.39, 2.35, 2.33 },  // kN-Wert bei Sandwichdicke 40 cm
                                         { 3.58, 3.53, 3.49, 3.44, 3.39, 3.36 },  // kN-Wert bei Sandwichdicke 50 cm
                                         { 4.88, 4.81, 4.74, 4.68, 4.61, 4.57 },  // kN-Wert bei Sandwichdicke 60 cm
                                         { 5.00, 5.00, 5.00, 5.00, 5.00, 5.0 } }; // kN-Wert bei Sandwichdicke 70 cm
-        private double[] a_max_5 = { 370.0, 290.0, 230.0, 190.0, 170.0, 150.0 };   // Sandwichdicke Fhrd-Achse
-        private double[] F_HRd6 = { 2.0, 3.0, 4.0, 5.0, 6.0, 6.6 };          // kN Werte für F_Hrd L
-        private double[] a_6 = { 100.0 };                                   // Sandwichdicke bei e_max für F_Hrd L
-        private double[,] e_max_6 = { { 5.00, 5.00, 5.00, 5.00, 5.00, 5.0 } };  // kN-Wert bei Sandwichdicke 100 cm
-        private double[] a_max_6 = { 540.0, 430.0, 360.0, 310.0, 280.0, 260.0 };   // Sandwichdicke Fhrd-Achse
+        internal static double[] a_max_5 = { 370.0, 290.0, 230.0, 190.0, 170.0, 150.0 };   // Sandwichdicke Fhrd-Achse
+        internal static double[] F_HRd6 = { 2.0, 3.0, 4.0, 5.0, 6.0, 6.6 };          // kN Werte für F_Hrd L
+        internal static double[] a_6 = { 100.0 };                                   // Sandwichdicke bei e_max für F_Hrd L
+        internal static double[,] e_max_6 = { { 5.00, 5.00, 5.00, 5.00, 5.00, 5.0 } };  // kN-Wert bei Sandwichdicke 100 cm
+        internal static double[] a_max_6 = { 540.0, 430.0, 360.0, 310.0, 280.0, 260.0 };   // Sandwichdicke Fhrd-Achse
 
         // Art Nr. of ASN len, dia, steel, hot-dip (45µ)
         // Art Nr. of VBN len, dia, steel, hot-dip (45µ)
