@@ -502,7 +502,7 @@ namespace Sandwichanker
 				printPreviewDialog1.ShowDialog();
 			}
 			else
-				MessageBox.Show(Sandwichanker.str[466][Sandwichanker.spr], Sandwichanker.str[467][Sandwichanker.spr], MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this.str[466][this.spr], this.str[467][this.spr], MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 
 		public void PrintPage()
@@ -525,7 +525,7 @@ namespace Sandwichanker
 					doc.Print();
 			}
 			else
-				MessageBox.Show(Sandwichanker.str[468][Sandwichanker.spr], Sandwichanker.str[469][Sandwichanker.spr], MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this.str[468][this.spr], this.str[469][this.spr], MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 
 		public void PrintPageResultsPreview()
@@ -551,7 +551,7 @@ namespace Sandwichanker
 				pages_topage = 0;
 			}
 			else
-				MessageBox.Show(Sandwichanker.str[470][Sandwichanker.spr], Sandwichanker.str[471][Sandwichanker.spr], MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this.str[470][this.spr], this.str[471][this.spr], MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 
 		public void PrintPageResults()
@@ -607,7 +607,7 @@ namespace Sandwichanker
 				}
 			}
 			else
-				MessageBox.Show(Sandwichanker.str[472][Sandwichanker.spr], Sandwichanker.str[473][Sandwichanker.spr], MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this.str[472][this.spr], this.str[473][this.spr], MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 
 		/// <summary>

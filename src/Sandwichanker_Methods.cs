@@ -19,7 +19,7 @@ namespace Sandwichanker
             if (this.action == actions.berechnet)
             {
                 //Aufruf des Ergebnisfensters
-                result = new frmResult2(str, spr, this.FLAs, this.MSAs, this.SPAs, this.VBAs );
+                result = new frmResult(str, spr, this.FLAs, this.MSAs, this.SPAs, this.VBAs );
                 result.ShowDialog();
             }
         }
@@ -148,7 +148,7 @@ namespace Sandwichanker
                         {
                             // The target point is the mouse position at the moment Return is
                             // pressed, converted to panel1 coordinates.
-                            this.Vorsatzschale2[this.kontIndex].LengthToCoordinate(length, this.panel1.PointToClient(Control.MousePosition));
+                            this.Vorsatzschale2[this.kontIndex].LengthToCoordinate(length, this.panel1.PointToClient(System.Windows.Forms.Control.MousePosition));
                             this.ChangeDimensions();
                             this.PopulateDataGridViewVors();
                         }
@@ -156,7 +156,7 @@ namespace Sandwichanker
                         // updated when both flags are set.
                         if (this.tragschale == true)
                         {
-                            this.Tragschale2[this.kontIndex].LengthToCoordinate(length, this.panel1.PointToClient(Control.MousePosition));
+                            this.Tragschale2[this.kontIndex].LengthToCoordinate(length, this.panel1.PointToClient(System.Windows.Forms.Control.MousePosition));
                             this.ChangeDimensions();
                             this.PopulateDataGridViewTrags();
                         }
