@@ -7,18 +7,50 @@ namespace Sandwichanker
 {
     public partial class Sandwichanker
     {
+        /// <summary>
+        /// Loads the text table and shows the splash screen with the terms of use and the language
+        /// choice. Only OK goes on: Sandwichanker_Load closes the program for any other answer.
+        /// </summary>
         public Sandwichanker()
         {
+            str = TextTable.Load();
+            sprachen = str[0];
+
+            frmSplash splash = new frmSplash(str, spr, sprachen);
+            splash.ShowDialog();
+            startBedingungen = splash.button;
+            spr = splash.spr;
+            splash.Dispose();
+
             InitializeComponent();
+            Initialize();
+
+            // Die erste Position mit den Standardwerten
+            Vorsatzschale2 = new Kontur2[1];
+            Tragschale2 = new Kontur2[1];
+            Vorsatzschale2[0] = new Kontur2(str, spr, vorsDickeStd, dichteStd, daemmDickeStd, raster, ergaenzungsnachweisStd, panel1.Size);
+            Tragschale2[0] = new Kontur2(str, spr, tragDickeStd, dichteStd, daemmDickeStd, raster, ergaenzungsnachweisStd, panel1.Size);
+            for (int i = 0; i < bemerkungen.Length; i++) bemerkungen[i] = "";
+            tsCmbBeton.Text = "C30/37";
+            cmbPosition.Items.Add("1");
+            cmbPosition.SelectedIndex = 0;
+            action = actions.n_kont_poly;
         }
 
+        /// <summary>
+        /// Shows the project name behind the program title that Initialize set.
+        /// </summary>
         private void SetTitle(string title)
         {
+            this.Text = str[626][spr] + " " + title;
         }
 
+        /// <summary>
+        /// Keeps digits, decimal separators and the minus sign, so that "-2,7 kN" becomes "-2,7".
+        /// </summary>
         private string TextSanityCheck(string text)
         {
-            return text;
+            return System.Text.RegularExpressions.Regex.Replace(text, @"[^0-9.,-]", "");
         }
 
         private bool CheckTragschale()
