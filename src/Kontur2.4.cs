@@ -955,7 +955,7 @@ namespace Sandwichanker
                     {
                         if (dists[i] == distsSorted[0])
                         {
-                            nearPointVBAONK = draw.nearPoint = i;
+                            nearPointVBAONK = draw.nearPointVBAONK = i;
                             return true;
                         }
                     }

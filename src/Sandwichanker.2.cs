@@ -542,11 +542,13 @@ namespace Sandwichanker {
 				}
 				//speichern
 				actions progressStatus = this.action;
+				bool savedStatus = this.saved;
 				// The second argument marks an automatic save. The current action is read before
 				// the call and written back after it, so the backup does not change the step the
 				// user is in.
 				WriteFile(path+file, true);
 				this.action = progressStatus;
+				this.saved = savedStatus;
 			}catch(Exception e){
 				MessageBox.Show(e.ToString(), str[457][spr], MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -561,7 +563,7 @@ namespace Sandwichanker {
 					DialogResult dialogResult = DialogResult.None;
 					dialogResult = MessageBox.Show(str[459][spr], str[669][spr], MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 					if (dialogResult == DialogResult.Yes){
-						OpenFileAutoSave(path+file);
+						OpenFile(path+file);
 						// After recovery, the user is made to choose a real project file, so later
 						// saves do not write to the backup path.
 						SaveFileAs();

@@ -454,11 +454,14 @@ namespace Sandwichanker
         }
 
         /// <summary>
-        /// Lets the user pick a project file and loads it. Files from headerless up to "SPRv1.0.5"
-        /// are read, and anything not gated by a version is read in every format.
+        /// Lets the user pick a project file, or takes the given one, and loads it. Files from
+        /// headerless up to "SPRv1.0.5" are read, and anything not gated by a version is read in
+        /// every format.
         /// </summary>
-        public void OpenFile()
+        public void OpenFile(string file = null)
         {
+            if (file == null && openFileDialog.ShowDialog() != DialogResult.OK) return;
+            if (file != null) openFileDialog.FileName = file;
             saved = false;
             action = actions.idle;
             tabControl1.SelectedIndex = 0;
@@ -466,9 +469,6 @@ namespace Sandwichanker
             DelAnchors();
 
             System.IO.StreamReader sw = null;
-            // If the dialog is cancelled, the anchors are still deleted and the refresh below
-            // still runs on the current elements.
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
@@ -479,6 +479,7 @@ namespace Sandwichanker
                     // The title is set before reading, so a file that then fails to load still
                     // appears in the title bar.
                     SetTitle(openFileDialog.FileName);
+                    if (file == null) saveFileDialog.FileName = openFileDialog.FileName;
                     sw = System.IO.File.OpenText(openFileDialog.FileName);
 
                     filestring = sw.ReadLine();
@@ -777,6 +778,8 @@ namespace Sandwichanker
                         else
                         {
                             Tragschale2[i] = new Kontur2(str, spr, tragDickeStd, dichteStd, daemmDickeStd, this.raster, ergaenzungsnachweisStd, panelsize);
+                            // The writer follows the "0" of a missing outline with the cut count.
+                            sw.ReadLine();
                         }
                         // GetAnchorValues works on the element at kontIndex, so kontIndex is
                         // pointed at i for the duration of the call and then restored. Without
@@ -813,9 +816,9 @@ namespace Sandwichanker
                             PaintKontAnchors(i);
                         }
 
-                        sw.ReadLine();
+                        txtWinddruck.Text = sw.ReadLine().Replace(".", decimalSeparator);
 
-                        sw.ReadLine();
+                        txtWindsog.Text = sw.ReadLine().Replace(".", decimalSeparator);
 
                     }
                     ergaenzMeld = System.Convert.ToInt32(sw.ReadLine());

@@ -487,9 +487,8 @@ namespace Sandwichanker
         private void Sandwichanker_FormClosing(object sender, FormClosingEventArgs e)
         {
 
-            string DirPath = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)+System.IO.Path.DirectorySeparatorChar+"DALLETRO_Sandwichanker"+ System.IO.Path.DirectorySeparatorChar;
-            // The name of the autosave file comes from the language table, so it differs between
-            // languages.
+            // The autosave file lies where AutoSave writes it.
+            string DirPath = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)+System.IO.Path.DirectorySeparatorChar+"BGW_Sandwichanker"+ System.IO.Path.DirectorySeparatorChar;
             string FileName = this.str[515][this.spr];
             try
             {

@@ -132,29 +132,35 @@ namespace Sandwichanker
         }
 
 		/// <summary>
-		/// Each call creates new buttons and overwrites btnOK and btnCancel, with the click
-		/// handlers attached only to the new instances. Positions are offsets from (xPos, yPos):
-		/// (0, 0) puts Cancel at (0, 0) and OK at (0, 80).
+		/// Creates OK and Cancel once, below the input rows; a second call keeps them. Positions
+		/// are offsets from (xPos, yPos).
 		/// </summary>
 		private void InitializeButtons(int xPos, int yPos)
 		{
+			if (this.btnOK != null) return;
 			this.btnOK = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
+			yPos += 20 + 30 * this.inputs;
 
-			this.btnOK.Location = new System.Drawing.Point(xPos, yPos + 80);
+			this.btnOK.Location = new System.Drawing.Point(xPos + 150, yPos);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(75, 25);
 			this.btnOK.TabIndex = 4;
 			this.btnOK.Text = "OK";
 			this.btnOK.UseVisualStyleBackColor = true;
 			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
-			this.btnCancel.Location = new System.Drawing.Point(xPos, yPos + 0);
+			this.btnCancel.Location = new System.Drawing.Point(xPos + 240, yPos);
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(75, 25);
 			this.btnCancel.TabIndex = 5;
 			this.btnCancel.Text = "Cancel";
 			this.btnCancel.UseVisualStyleBackColor = true;
 			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+			this.Controls.Add(this.btnOK);
+			this.Controls.Add(this.btnCancel);
+			this.AcceptButton = this.btnOK;
+			this.CancelButton = this.btnCancel;
+			this.ClientSize = new System.Drawing.Size(336, yPos + 40);
 		}
 
 		/// <summary>
@@ -170,18 +176,34 @@ namespace Sandwichanker
 			{
 				this.lblArray[i] = new System.Windows.Forms.Label();
 				this.txtArray[i] = new System.Windows.Forms.TextBox();
+				this.lblArray[i].Text = strLabels[i];
+				this.lblArray[i].Location = new System.Drawing.Point(12, 23 + 30 * i);
+				this.lblArray[i].Size = new System.Drawing.Size(180, 20);
+				this.txtArray[i].Location = new System.Drawing.Point(200, 20 + 30 * i);
+				this.txtArray[i].Size = new System.Drawing.Size(115, 20);
+				this.txtArray[i].TabIndex = i;
+				this.Controls.Add(this.lblArray[i]);
+				this.Controls.Add(this.txtArray[i]);
 			}
 			this.InitializeButtons(0, 0);
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)
 		{
-			
+			this.DialogResult = DialogResult.OK;
 		}
 
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			
+			this.DialogResult = DialogResult.Cancel;
+		}
+
+		/// <summary>
+		/// Text typed into input box i.
+		/// </summary>
+		public string Value(int i)
+		{
+			return this.txtArray[i].Text;
 		}
 
 		/// <summary>
