@@ -82,6 +82,7 @@ namespace Sandwichanker
             schale.draw.DrawKontur(ref g, new Pen(Color.Blue, 2), new Pen(Color.Red, 1), new SolidBrush(Color.FromArgb(200, 220, 255)));
             schale.draw.DrawAnchors(ref g, new Pen(Color.DarkGreen, 2), new Pen(Color.Black, 1), new Pen(Color.DarkBlue, 1), new Pen(Color.Magenta, 2), new Pen(Color.Orange, 2),
                 new Pen(Color.Red, 1), brush, new Pen(Color.Red, 2), new SolidBrush(Color.Red), bemerkungen, true);
+            schale.draw.DrawRemarks(ref g, pen, pen, brush, bemerkungen);
             schale.dimensionsAnchors.Draw(ref g, xTrans, yTrans, new Pen(Color.Gray, 1), brush);
             schale.dimensionsAnchors.DrawChosenAnchors(ref g, brush, schale.ankerCoord, schale.ankerProps);
             schale.dimensionsAnchors.DrawChosenNeedles(ref g, brush, FH_RD_Gewaehlt, a_Gewaehlt, e_max, d_Gewaehlt);
@@ -275,7 +276,7 @@ namespace Sandwichanker
         private void dgvCoords_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
             Kontur2 schale = tragschale ? Tragschale2[kontIndex] : Vorsatzschale2[kontIndex];
-            if (schale != null && schale.draw != null)
+            if (schale != null && schale.draw != null && dgvCoords.ContainsFocus)
             {
                 schale.draw.HighlightLengthStart(e.RowIndex);
                 panel1.Invalidate();
@@ -340,6 +341,7 @@ namespace Sandwichanker
             if (action == actions.berechnet) ResetBerechnung();
             action = neu;
             actionber = actionsber.idle;
+            lblInput.Visible = txtBxInputPanel.Visible = false;
             tsLblMouseEnd.Visible = neu == actions.n_kont_poly || neu == actions.fl_verschieben || neu == actions.fl_verschieben_vs || neu == actions.fl_verschieben_ts;
             panel1.Invalidate();
         }
@@ -429,6 +431,7 @@ namespace Sandwichanker
             vorsatzschale = e.TabPageIndex != 1;
             tragschale = e.TabPageIndex == 1;
             tsLblAktiveSchicht.Text = tragschale ? str[464][spr] : str[465][spr];
+            lblInput.Visible = txtBxInputPanel.Visible = false;
             Kontur2 schale = tragschale ? Tragschale2[kontIndex] : Vorsatzschale2[kontIndex];
             switch (e.TabPageIndex)
             {

@@ -479,12 +479,9 @@ namespace SwresStandIn
             // Five lines the reader skips: counts and load sums, for checking.
             foreach (double v in new double[] { anchors.Count, needles.Count, anchors.Sum(a => a.FV), all.Sum(a => a.FHD), all.Sum(a => a.FHZ) }) put(v);
 
-            remarks.Insert(1, string.Format(CultureInfo.InvariantCulture, "Schwerpunkt VS: x = {0:0.0} cm, y = {1:0.0} cm", vx, vy));
-            remarks.Insert(2, string.Format(CultureInfo.InvariantCulture, "Gewicht VS: G = {0:0.00} kN, Flaeche {1:0.000} m2", G, aVs / 1e4));
-            remarks.Insert(3, string.Format(CultureInfo.InvariantCulture, "Traganker: {0}, Summe F_VEd = {1:0.00} kN = 1.35 x G", anchors.Count, FVtot));
-            remarks.Insert(4, string.Format(CultureInfo.InvariantCulture, "Nadeln: {0}, Raster {1:0.0} x {2:0.0} cm", needles.Count, rx, ry));
-            remarks.Insert(5, string.Format(CultureInfo.InvariantCulture, "Wind x 1.5: Druck {0:0.00}, Sog {1:0.00} kN/m2", wd, ws)
-                + (inp.Lagerung == 1 ? ", Schalungshaftung 1.0 kN/m2" : ""));
+            // Few lines: the form draws them above the anchor data.
+            remarks.Insert(1, string.Format(CultureInfo.InvariantCulture, "Schwerpunkt VS: x = {0:0.0} cm, y = {1:0.0} cm; G = {2:0.00} kN, Flaeche {3:0.000} m2", vx, vy, G, aVs / 1e4));
+            remarks.Insert(2, string.Format(CultureInfo.InvariantCulture, "Traganker: {0}, Summe F_VEd = {1:0.00} kN = 1.35 x G; Nadeln: {2}, Raster {3:0.0} x {4:0.0} cm", anchors.Count, FVtot, needles.Count, rx, ry));
             o.AddRange(remarks);
             return o;
         }
