@@ -12,6 +12,7 @@ if [ -n "$missing" ]; then
 fi
 export LANG=de_DE.UTF-8 MONO_IOMAP=all
 export TEMP="${TEMP:-$(mktemp -d)}" APPDATA="${APPDATA:-$(mktemp -d)}"
+export XDG_CONFIG_HOME="$APPDATA"   # Mono takes ApplicationData from XDG_CONFIG_HOME
 if [ -z "${DISPLAY:-}" ]; then
     exec xvfb-run -a -s "-screen 0 1600x1000x24" dotnet test tests/Sandwichanker.Tests
 fi
