@@ -565,8 +565,7 @@ namespace Sandwichanker
                                     bufferint[k] = System.Convert.ToInt32(sw.ReadLine());
                                 }
                                 // The shared field anker is replaced for every element that has a
-                                // result block. This means a later element with a zero count keeps
-                                // the previous element's rows.
+                                // result block; an element without one clears it below.
                                 anker = new double[count][];
                                 for (int k = 0; k < count; k++)
                                 {
@@ -598,6 +597,7 @@ namespace Sandwichanker
                                     }
                                 }
                             }
+                            else anker = null;
                         }
 
 
@@ -784,7 +784,7 @@ namespace Sandwichanker
                         // GetAnchorValues works on the element at kontIndex, so kontIndex is
                         // pointed at i for the duration of the call and then restored. Without
                         // this, results from the wrong element would be used.
-                        if (version >= 5 && dummounter == 0)
+                        if (version >= 5 && dummounter == 0 && anker != null)
                         {
                             // These three values are read but not used later in this method.
                             double daemm = Vorsatzschale2[i].dicke;

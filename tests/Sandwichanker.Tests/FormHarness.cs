@@ -13,20 +13,82 @@ namespace Sandwichanker.Tests
     /// </summary>
     public static class FormHarness
     {
-        public static Sandwichanker Create()
+        /// <param name="fresh">Removes the autosave and the saved settings first, so the form
+        /// starts as on a new machine.</param>
+        /// <param name="button">The splash button pressed: btnOK accepts the terms.</param>
+        /// <param name="language">Index of the language chosen in the splash screen's list.</param>
+        public static Sandwichanker Create(bool fresh = true, string button = "btnOK", int language = 0)
         {
+            string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            foreach (string dir in new[] { "BGW_Sandwichanker", "DALLETRO_Sandwichanker" })
+                if (fresh && System.IO.Directory.Exists(System.IO.Path.Combine(appData, dir)))
+                    System.IO.Directory.Delete(System.IO.Path.Combine(appData, dir), true);
             EventHandler accept = (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f is frmSplash) ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+                    if (f is frmSplash)
+                    {
+                        ((ComboBox)f.Controls.Find("cmbSprachen", true)[0]).SelectedIndex = language;
+                        ((Button)f.Controls.Find(button, true)[0]).PerformClick();
+                        return;
+                    }
             };
             Application.Idle += accept;
             Sandwichanker form;
             try { form = new Sandwichanker(); }
             finally { Application.Idle -= accept; }
-            form.Show();
-            Application.DoEvents();
+            // Without OK the form's Load closes and disposes it, as it ends the program.
+            try { form.Show(); Application.DoEvents(); }
+            catch (ObjectDisposedException) { }
             return form;
+        }
+
+        /// <summary>
+        /// While the returned handle lives, every modal window that opens (dialog or message box)
+        /// is handed to act, as a user would answer it; act returns true when it has answered.
+        /// The captions of the windows answered are collected in Messages.
+        /// </summary>
+        public static IDisposable Answer(Func<Form, bool> act)
+        {
+            return new Answering(act);
+        }
+
+        public static Func<Form, bool> Click(string buttonText)
+        {
+            return f =>
+            {
+                foreach (Control c in All(f))
+                    if (c is Button && c.Text.Replace("&", "") == buttonText) { Messages.Add(f.Text); ((Button)c).PerformClick(); return true; }
+                return false;
+            };
+        }
+
+        public static System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
+
+        public static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        class Answering : IDisposable
+        {
+            readonly Func<Form, bool> act;
+            readonly EventHandler idle;
+            public Answering(Func<Form, bool> act)
+            {
+                this.act = act;
+                idle = (s, e) =>
+                {
+                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                        if (f.Modal && f.Visible && act(f)) return;
+                };
+                Application.Idle += idle;
+            }
+            public void Dispose() { Application.Idle -= idle; }
         }
 
         public static object Call(object target, string method, params object[] args)

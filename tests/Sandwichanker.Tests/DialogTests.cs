@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Sandwichanker.Tests
+{
+    /// <summary>
+    /// The opening and reinforcement dialogs, filled in and confirmed the way a user does it.
+    /// They need a display (Xvfb) and their embedded layout resources.
+    /// </summary>
+    public class DialogTests
+    {
+        static readonly string[][] str = TextTable.Load();
+
+        static void Type(Form f, string name, string text)
+        {
+            f.Controls.Find(name, true)[0].Text = text;
+        }
+
+        static void Press(Form f, string name)
+        {
+            ((Button)f.Controls.Find(name, true)[0]).PerformClick();
+        }
+
+        static void Enter(Form f, string x, string y, string width, string height)
+        {
+            Type(f, "txtXPos", x);
+            Type(f, "txtYPos", y);
+            Type(f, "txtWidth", width);
+            Type(f, "txtHeight", height);
+        }
+
+        [Fact]
+        public void CutoutDialogReturnsTheEnteredOpening()
+        {
+            var dlg = new frmEditCutout(str, 1, 10, 20, 25, 8);
+            dlg.Show();
+            Enter(dlg, "20", "30", "40 cm", "10");
+            Press(dlg, "btnOK");
+
+            // Position counts from the outline's corner (10, 20); point 1 has the smaller x and y.
+            Assert.Equal(new double[] { 30, 30, 70, 70, 30 }, dlg.cuts[0].xCoordinates);
+            Assert.Equal(new double[] { 60, 50, 50, 60, 60 }, dlg.cuts[0].yCoordinates);
+        }
+
+        [Fact]
+        public void CutoutDialogRejectsAWidthThatIsNoNumber()
+        {
+            using (var dlg = new frmEditCutout(str, 1, 10, 20, 25, 8))
+            {
+                dlg.Show();
+                Enter(dlg, "20", "30", "abc", "10");
+                Press(dlg, "btnUebernehmen");
+
+                // The letters are stripped, the empty field blocks the take-over: the default
+                // 100 x 100 opening at (50, 50) stays as it was.
+                Assert.Equal("", dlg.Controls.Find("txtWidth", true)[0].Text);
+                Assert.Equal(new double[] { 60, 60, 160, 160, 60 }, dlg.cuts[0].xCoordinates);
+                Assert.Equal(new double[] { 170, 70, 70, 170, 170 }, dlg.cuts[0].yCoordinates);
+            }
+        }
+
+        [Fact]
+        public void CutoutDialogShowsAnErrorForAnEnteredPositionThatIsNoNumber()
+        {
+            using (var dlg = new frmEditCutout(str, 1, 10, 20, 25, 8))
+            {
+                dlg.Show();
+                Type(dlg, "txtXPos", "1-2");
+                List<string> shown = PressEnterIn(dlg, "txtXPos");
+
+                Assert.Equal(new[] { str[84][1] }, shown);
+                Assert.Equal(new double[] { 60, 60, 160, 160, 60 }, dlg.cuts[0].xCoordinates);
+            }
+        }
+
+        /// <summary>
+        /// Enter in a text box takes its value over at once; a value that does not convert is
+        /// answered by a modal message box (under Mono a Form, which draws its text itself), which is
+        /// closed with its button while it is up. Returns the caption of each box shown.
+        /// </summary>
+        static List<string> PressEnterIn(Form dlg, string box)
+        {
+            var shown = new List<string>();
+            EventHandler answer = (s, e) =>
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (f == dlg || !f.Modal || !f.Visible) continue;
+                    shown.Add(f.Text);
+                    foreach (Control c in f.Controls)
+                        if (c is Button) { ((Button)c).PerformClick(); break; }
+                }
+            };
+            Application.Idle += answer;
+            try
+            {
+                Control target = dlg.Controls.Find(box, true)[0];
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(target, new object[] { new KeyPressEventArgs((char)Keys.Enter) });
+            }
+            finally { Application.Idle -= answer; }
+            return shown;
+        }
+
+        [Fact]
+        public void ReinforcementDialogReturnsTheEnteredAreaAndThickness()
+        {
+            var dlg = new frmEditReinf(str, 1, 10, 20, 25, 8);
+            dlg.Show();
+            Enter(dlg, "20", "30", "40", "10");
+            Type(dlg, "txtDepth", "12");
+            Press(dlg, "btnOK");
+
+            Assert.Equal(new double[] { 30, 30, 70, 70, 30 }, dlg.reinforcements[0].xCoordinates);
+            Assert.Equal(new double[] { 60, 50, 50, 60, 60 }, dlg.reinforcements[0].yCoordinates);
+            Assert.Equal(12, dlg.reinforcements[0].dicke);
+        }
+
+        [Fact]
+        public void ReinforcementDialogRejectsAThicknessThatIsNoNumber()
+        {
+            using (var dlg = new frmEditReinf(str, 1, 10, 20, 25, 8))
+            {
+                dlg.Show();
+                Enter(dlg, "20", "30", "40", "10");
+                Type(dlg, "txtDepth", "dick");
+                Press(dlg, "btnUebernehmen");
+
+                Assert.Equal("", dlg.Controls.Find("txtDepth", true)[0].Text);
+                Assert.Equal(8, dlg.reinforcements[0].dicke);
+                Assert.Equal(new double[] { 60, 60, 160, 160, 60 }, dlg.reinforcements[0].xCoordinates);
+            }
+        }
+    }
+}
