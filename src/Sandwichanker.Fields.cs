@@ -80,9 +80,9 @@ namespace Sandwichanker
         private double dichteStd = 25;
         private double orthogonalmassStd = 5;
         private int transportdrehStd = 0;
-        private int fertigungStd = 0;
+        private int fertigungStd = 1;
         private int ergaenzungsnachweisStd = 1;
-        private int orthogonalfangenStd = 0;
+        private int orthogonalfangenStd = 1;
         private int nadeld3Std = 1;
         private double raster = 90;
 

@@ -92,7 +92,7 @@ namespace Sandwichanker
                 sw.Close();
                 for (int i = 0; i < bemerkungen.Length; i++) bemerkungen[i] = "";
                 oeffnungenProcessIsAlive = true;
-                oeffnungenProcess.StartInfo.FileName = Path.Combine(Application.StartupPath, "SWRES.Exe");
+                oeffnungenProcess.StartInfo.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SWRES.Exe");
                 oeffnungenProcess.EnableRaisingEvents = true;
                 oeffnungenProcess.Start();
                 timer1.Start();

@@ -76,19 +76,19 @@ namespace Sandwichanker.Tests
 
         class Answering : IDisposable
         {
-            readonly Func<Form, bool> act;
-            readonly EventHandler idle;
+            readonly Timer timer = new Timer { Interval = 50 };
             public Answering(Func<Form, bool> act)
             {
-                this.act = act;
-                idle = (s, e) =>
+                // A timer ticks in every message loop of this thread, also in one that a message
+                // box opens while a calculation's result is read.
+                timer.Tick += (s, e) =>
                 {
                     foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
                         if (f.Modal && f.Visible && act(f)) return;
                 };
-                Application.Idle += idle;
+                timer.Start();
             }
-            public void Dispose() { Application.Idle -= idle; }
+            public void Dispose() { timer.Stop(); timer.Dispose(); }
         }
 
         public static object Call(object target, string method, params object[] args)

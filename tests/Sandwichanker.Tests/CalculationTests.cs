@@ -1,0 +1,114 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Sandwichanker.Tests.FormHarness;
+using static Sandwichanker.Tests.MainFormTests;
+
+namespace Sandwichanker.Tests
+{
+    /// <summary>
+    /// Calculating a position on the "Berechnung" tab, through SWRES.Exe and the anchor design.
+    /// </summary>
+    public class CalculationTests
+    {
+        /// <summary>A 300 x 200 cm panel, both layers drawn with the mouse.</summary>
+        static Sandwichanker Panel(string anchorSystem = "rdoFLA")
+        {
+            Sandwichanker f = Create();
+            DrawPolygon(f, Rect(100, 100, 300, 200));
+            Tab(f, 1);
+            DrawPolygon(f, Rect(100, 100, 300, 200));
+            Get<RadioButton>(f, anchorSystem).Checked = true;
+            return f;
+        }
+
+        static void Calculate(Sandwichanker f)
+        {
+            Tab(f, 4);
+            WaitFor(() => !Get<bool>(f, "berechnung_laeuft"));
+        }
+
+        [Fact]
+        public void AnchorsCarryTheWeightOfTheFacingLayer()
+        {
+            Sandwichanker f = Panel();
+            Calculate(f);
+            Assert.Equal(actions.berechnet, Get<actions>(f, "action"));
+            // 3.00 m x 2.00 m x 0.08 m x 25 kN/m3 = 12 kN, times the factor 1.35 for dead load.
+            Assert.Equal(12, VS(f).gew_vs, 2);
+            FLA[] flas = Get<FLA[]>(f, "FLAs");
+            Assert.Equal(1.35 * 12, flas.Sum(a => a.F_VEd), 2);
+            Assert.All(flas, a => Assert.Equal(0, a.error));
+            Assert.Contains("FLA", VS(f).result);
+            Assert.NotNull(VS(f).bmp_thumb);
+            Assert.NotEqual("", Get<TextBox>(f, "txtBxPreis").Text);
+            f.Dispose();
+        }
+
+        [Theory]
+        [InlineData("rdoFLA", true, false, false)]
+        [InlineData("rdoSPA", false, true, false)]
+        [InlineData("rdoMSAFLA", true, false, true)]
+        [InlineData("rdoMSASPA", false, true, true)]
+        public void EachAnchorSystemGivesItsAnchors(string system, bool fla, bool spa, bool msa)
+        {
+            Sandwichanker f = Panel(system);
+            Calculate(f);
+            Assert.Equal(fla, Get<FLA[]>(f, "FLAs") != null);
+            Assert.Equal(spa, Get<SPA[]>(f, "SPAs") != null);
+            Assert.Equal(msa, Get<MSA[]>(f, "MSAs") != null);
+            Assert.NotNull(Get<VBA[]>(f, "VBAs"));
+            f.Dispose();
+        }
+
+        [Fact]
+        public void AnOutlineWithoutAreaGivesTheKernelsError()
+        {
+            Sandwichanker f = Create();
+            DrawPolygon(f, new System.Drawing.Point(100, 100), new System.Drawing.Point(300, 100));
+            Tab(f, 1);
+            DrawPolygon(f, Rect(100, 100, 300, 200));
+            string[][] str = Get<string[][]>(f, "str");
+            Messages.Clear();
+            using (Answer(FormHarness.Click("OK")))
+                Calculate(f);
+            Assert.Contains(str[669][1], Messages);
+            Assert.Equal(double.MaxValue, Get<double[][]>(f, "anker")[0][0]);
+            Assert.NotEqual(actions.berechnet, Get<actions>(f, "action"));
+            f.Dispose();
+        }
+
+        [Fact]
+        public void ExtraNeedlesAndAMovedAnchorChangeTheResult()
+        {
+            Sandwichanker f = Panel();
+            Calculate(f);
+            string before = VS(f).result;
+
+            Call(f, "tsBtnZusatznadel_Click", null, null);
+            MainFormTests.Click(f, 250, 180);
+            WaitFor(() => !Get<bool>(f, "berechnung_laeuft"));
+            Assert.Single(VS(f).VBAONKs);
+            Assert.NotEqual(before, VS(f).result);
+
+            Call(f, "tsBtnZusatznadelDel_Click", null, null);
+            MainFormTests.Click(f, 250, 180);
+            WaitFor(() => !Get<bool>(f, "berechnung_laeuft"));
+            Assert.Null(VS(f).VBAONKs);
+            Assert.Equal(before, VS(f).result);
+
+            // Anchor 1 is moved to one of its docking points.
+            FLA first = Get<FLA[]>(f, "FLAs")[0];
+            AP target = Get<AP[]>(f, "APs").First(ap => ap.number == first.number && (ap.x != first.x || ap.y != first.y));
+            using (Answer(FormHarness.Click("OK")))
+                Call(f, "tsBtnAnkerVerschieben_Click", null, null);
+            MainFormTests.Click(f, VS(f).Conv2PointX(target.x), VS(f).Conv2PointY(target.y));
+            WaitFor(() => !Get<bool>(f, "berechnung_laeuft"));
+            FLA moved = Get<FLA[]>(f, "FLAs")[0];
+            Assert.Equal(target.x, moved.x, 1);
+            Assert.Equal(target.y, moved.y, 1);
+            Assert.NotEqual(before, VS(f).result);
+            f.Dispose();
+        }
+    }
+}
