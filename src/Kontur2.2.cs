@@ -295,7 +295,7 @@ namespace Sandwichanker
 
                     if (stueckzahl > 1)
                     {
-                        art_nr_daten += VBAart.PadRight(5, ' ') + TrhlrTpVBAges[i].PadRight(16, ' ') + (anzahlVBA[i] + present_ges_anzahlVBAON + present_ges_anzahlVBAONK + str[286][spr] + stueckzahl.ToString() + str[287][spr] + ((anzahlVBA[i] + present_ges_anzahlVBAON) * stueckzahl).ToString() + "").PadRight(12, ' ') + VVK_Mengeinh[i] + "\n";
+                        art_nr_daten += VBAart.PadRight(5, ' ') + TrhlrTpVBAges[i].PadRight(16, ' ') + (anzahlVBA[i] + present_ges_anzahlVBAON + present_ges_anzahlVBAONK + str[286][spr] + stueckzahl.ToString() + str[287][spr] + ((anzahlVBA[i] + present_ges_anzahlVBAON + present_ges_anzahlVBAONK) * stueckzahl).ToString() + "").PadRight(12, ' ') + VVK_Mengeinh[i] + "\n";
                     }
                     else
                     {

@@ -458,8 +458,8 @@ namespace Sandwichanker
             }
 
             /// <summary>
-            /// Copies only the coordinates of existingCut, so the new cut does not share arrays
-            /// with the old one.
+            /// Copies the coordinates, thickness and density of existingCut, so the new cut does
+            /// not share arrays with the old one.
             /// </summary>
             public Cut(string[][] str, int spr, Cut existingCut)
                 : base(str, spr)
@@ -470,6 +470,8 @@ namespace Sandwichanker
                 yCoordinates = new double[existingCut.yCoordinates.Length];
                 Array.Copy(existingCut.xCoordinates, this.xCoordinates, this.xCoordinates.Length);
                 Array.Copy(existingCut.yCoordinates, this.yCoordinates, this.yCoordinates.Length);
+                this.dicke = existingCut.dicke;
+                this.dichte = existingCut.dichte;
                 finished = true;
             }
 

@@ -194,7 +194,7 @@ namespace Sandwichanker
                             }
                             else
                             {
-                                if (mY > yCoordsSorted[yCoordsSorted.Length - 1] && mY < width)
+                                if (mY > yCoordsSorted[yCoordsSorted.Length - 1] && mY < height)
                                 {
                                     double y1 = Math.Round(yCoordsSorted[yCoordsSorted.Length - 1] - yCoordsSorted[0], 0);
                                     double y2 = Math.Round(mY - yCoordsSorted[yCoordsSorted.Length - 1], 0);
