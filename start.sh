@@ -5,6 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build src -nologo -v q >/dev/null
+bash printer.sh >/dev/null
 export LANG=de_DE.UTF-8 MONO_IOMAP=all
 export APPDATA="${APPDATA:-$HOME/.sandwichanker/appdata}" TEMP="${TEMP:-$HOME/.sandwichanker/temp}"
 export XDG_CONFIG_HOME="$APPDATA"

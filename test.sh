@@ -10,6 +10,7 @@ if [ -n "$missing" ]; then
     $sudo apt-get update
     DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y --no-install-recommends $missing
 fi
+bash printer.sh
 export LANG=de_DE.UTF-8 MONO_IOMAP=all
 export TEMP="${TEMP:-$(mktemp -d)}" APPDATA="${APPDATA:-$(mktemp -d)}"
 export XDG_CONFIG_HOME="$APPDATA"   # Mono takes ApplicationData from XDG_CONFIG_HOME

@@ -564,6 +564,9 @@ namespace Sandwichanker
 
 				doc.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.Doc_PrintPageResults);
 
+				// Up to the last position unless the dialog's To page says otherwise.
+				pages_topage = Vorsatzschale2.Length - 1;
+
 				printDialog1.AllowSomePages = true;
 				printDialog1.ShowHelp = true;
 				printDialog1.AllowSelection = true;

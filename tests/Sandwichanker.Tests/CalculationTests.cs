@@ -12,7 +12,7 @@ namespace Sandwichanker.Tests
     public class CalculationTests
     {
         /// <summary>A 300 x 200 cm panel, both layers drawn with the mouse.</summary>
-        static Sandwichanker Panel(string anchorSystem = "rdoFLA")
+        internal static Sandwichanker Panel(string anchorSystem = "rdoFLA")
         {
             Sandwichanker f = Create();
             DrawPolygon(f, Rect(100, 100, 300, 200));
@@ -22,7 +22,7 @@ namespace Sandwichanker.Tests
             return f;
         }
 
-        static void Calculate(Sandwichanker f)
+        internal static void Calculate(Sandwichanker f)
         {
             Tab(f, 4);
             WaitFor(() => !Get<bool>(f, "berechnung_laeuft"));
