@@ -3,7 +3,7 @@
 # Forms need a display: without DISPLAY the tests run under xvfb-run.
 set -euo pipefail
 cd "$(dirname "$0")"
-packages="mono-devel libmono-system-windows-forms4.0-cil libgdiplus xvfb xauth fonts-liberation fonts-dejavu-core"
+packages="mono-devel libmono-system-windows-forms4.0-cil libgdiplus xvfb xauth fonts-liberation fonts-dejavu-core xdg-utils"
 missing=$(for p in $packages; do dpkg -s "$p" >/dev/null 2>&1 || echo "$p"; done)
 if [ -n "$missing" ]; then
     sudo=""; [ "$(id -u)" = 0 ] || sudo=sudo
