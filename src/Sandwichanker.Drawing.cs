@@ -19,7 +19,7 @@ namespace Sandwichanker
             if (Vorsatzschale2 == null || Vorsatzschale2[kontIndex] == null || Tragschale2[kontIndex] == null) return;
 
             Graphics g = e.Graphics;
-            Kontur2 schale = tragschale ? Tragschale2[kontIndex] : Vorsatzschale2[kontIndex];
+            Kontur2 schale = AktiveSchicht();
             Kontur2 schale2 = tragschale ? Vorsatzschale2[kontIndex] : Tragschale2[kontIndex];
             int xTrans = panel1.AutoScrollPosition.X;
             int yTrans = panel1.AutoScrollPosition.Y;
@@ -206,7 +206,7 @@ namespace Sandwichanker
         /// </summary>
         private void panel1_MouseHover(object sender, EventArgs e)
         {
-            Kontur2 schale = tragschale ? Tragschale2[kontIndex] : Vorsatzschale2[kontIndex];
+            Kontur2 schale = AktiveSchicht();
             if (action == actions.n_kont_poly && schale != null && schale.xCoordinates != null)
             {
                 lblInput.Visible = true;
@@ -252,7 +252,7 @@ namespace Sandwichanker
         /// </summary>
         private void dgvCoords_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            Kontur2 schale = tragschale ? Tragschale2[kontIndex] : Vorsatzschale2[kontIndex];
+            Kontur2 schale = AktiveSchicht();
             if (schale == null || schale.xCoordinates == null || e.RowIndex >= schale.xCoordinates.Length - 1) return;
             object value = dgvCoords.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             string text = TextSanityCheck(value == null ? "" : value.ToString());
@@ -275,7 +275,7 @@ namespace Sandwichanker
 
         private void dgvCoords_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            Kontur2 schale = tragschale ? Tragschale2[kontIndex] : Vorsatzschale2[kontIndex];
+            Kontur2 schale = AktiveSchicht();
             if (schale != null && schale.draw != null && dgvCoords.ContainsFocus)
             {
                 schale.draw.HighlightLengthStart(e.RowIndex);
@@ -290,7 +290,7 @@ namespace Sandwichanker
 
         private void dgvCoords_Leave(object sender, EventArgs e)
         {
-            Kontur2 schale = tragschale ? Tragschale2[kontIndex] : Vorsatzschale2[kontIndex];
+            Kontur2 schale = AktiveSchicht();
             if (schale != null && schale.draw != null)
             {
                 schale.draw.HighlightLengthEnd();
@@ -352,7 +352,7 @@ namespace Sandwichanker
         /// </summary>
         private void tsBtnNewRect_Click(object sender, EventArgs e)
         {
-            Kontur2 schale = tragschale ? Tragschale2[kontIndex] : Vorsatzschale2[kontIndex];
+            Kontur2 schale = AktiveSchicht();
             frmGenericInput input = new frmGenericInput(str[171][spr], str[172][spr], str[173][spr]);
             if (input.ShowDialog() == DialogResult.OK)
             {
@@ -432,7 +432,7 @@ namespace Sandwichanker
             tragschale = e.TabPageIndex == 1;
             tsLblAktiveSchicht.Text = tragschale ? str[464][spr] : str[465][spr];
             lblInput.Visible = txtBxInputPanel.Visible = false;
-            Kontur2 schale = tragschale ? Tragschale2[kontIndex] : Vorsatzschale2[kontIndex];
+            Kontur2 schale = AktiveSchicht();
             switch (e.TabPageIndex)
             {
                 case 0:
