@@ -692,12 +692,16 @@ namespace Sandwichanker
                     }
                 }
             }
-            // Extra VBAON anchors are priced at the per-piece price of the first VBA. They are
-            // added only when both arrays are non-null, and no list line is created for them.
+            // Extra VBAON anchors, the kernel's and the user's, are priced at the per-piece price
+            // of the first VBA, and no list line is created for them.
             // Example: 5 extra anchors at 1.20 add 6.00.
             if (VBAONs != null && VBAs != null)
             {
                 preis = preis + VBAs[0].preis_einzeln * VBAONs.Length;
+            }
+            if (VBAONKs != null && VBAs != null)
+            {
+                preis = preis + VBAs[0].preis_einzeln * VBAONKs.Length;
             }
         }
 

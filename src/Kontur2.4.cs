@@ -589,7 +589,8 @@ namespace Sandwichanker
             }
             // The shoelace sum is positive for counter-clockwise vertices and negative for
             // clockwise ones. The centroid is the same either way, because sum_x and sum_y are
-            // divided by the same signed area. surfacearea keeps that sign for the caller.
+            // divided by the same signed area. The caller gets the area without that sign, so the
+            // weight does not depend on the direction the outline was drawn in.
             surfacearea = surfacearea / 2;
             // A degenerate outline with zero area divides by zero here, so sX and sY become NaN or
             // infinity.
@@ -598,6 +599,7 @@ namespace Sandwichanker
 
             sX = sum_x; // Schwerpunkt X-Achse
             sY = sum_y; // Schwerpunkt Y-Achse
+            surfacearea = Math.Abs(surfacearea);
         }
 
         public double GetForce(ref double surfacearea, ref double dicke, ref double dichte)

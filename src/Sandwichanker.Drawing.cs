@@ -35,7 +35,7 @@ namespace Sandwichanker
             if (schale2.draw != null)
                 schale2.draw.DrawKontur(ref g, new Pen(Color.DarkGray, 1), new Pen(Color.DarkGray, 1), new SolidBrush(Color.FromArgb(235, 235, 235)));
 
-            if (action == actions.berechnet && schale == Vorsatzschale2[kontIndex] && schale.dimensionsAnchors != null)
+            if ((action == actions.berechnet || action == actions.festanker_verschieben) && schale == Vorsatzschale2[kontIndex] && schale.dimensionsAnchors != null)
             {
                 PaintAnchors(ref g, schale, xTrans, yTrans);
                 return;
@@ -232,7 +232,7 @@ namespace Sandwichanker
                 double ly = Math.Round(y[i + 1] - y[i], 2);
                 double laenge = Math.Round(Math.Sqrt(lx * lx + ly * ly), 2);
                 double winkel = Math.Round(Math.Atan2(ly, lx) * 180 / Math.PI, 1);
-                dgvCoords.Rows.Add(i + 1, lx, ly, laenge, winkel);
+                dgvCoords.Rows.Add(i + 1, lx.ToString(), ly.ToString(), laenge, winkel);
             }
         }
 
@@ -257,10 +257,11 @@ namespace Sandwichanker
             object value = dgvCoords.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             string text = TextSanityCheck(value == null ? "" : value.ToString());
             int i = e.RowIndex;
-            if (text != "" && text != "-" && (e.ColumnIndex == 1 || e.ColumnIndex == 2))
+            double laenge;
+            if (double.TryParse(text, out laenge) && (e.ColumnIndex == 1 || e.ColumnIndex == 2))
             {
                 double[] coords = e.ColumnIndex == 1 ? schale.xCoordinates : schale.yCoordinates;
-                double delta = Convert.ToDouble(text) - (coords[i + 1] - coords[i]);
+                double delta = laenge - (coords[i + 1] - coords[i]);
                 // The last point repeats the first one; it stays where it is.
                 for (int k = i + 1; k < coords.Length - 1; k++) coords[k] += delta;
                 if (i + 1 == coords.Length - 1) coords[0] = coords[coords.Length - 1] += delta;

@@ -479,7 +479,7 @@ namespace Sandwichanker
                 // "3".
                 this.Vorsatzschale2[this.kontIndex].position = (this.kontIndex + 1).ToString();
                 this.Tragschale2[this.kontIndex].position = (this.kontIndex + 1).ToString();
-                this.ChangeProperties();
+                this.PositionAnzeigen(this.kontIndex);
                 this.tabControl1.SelectedIndex = 0;
             }
         }

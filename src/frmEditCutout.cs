@@ -331,7 +331,8 @@ namespace Sandwichanker
 
         private void cmbOeffnung_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!this.init && this.cuts!=null)
+            // Removing the selected entry leaves no selection (-1) until Löschen selects the first.
+            if (!this.init && this.cuts!=null && this.cmbOeffnung.SelectedIndex >= 0)
             {
                 this.txtXPos.Text = (this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[1] - this.xMin).ToString();
                 this.txtYPos.Text = (this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[1] - this.yMin).ToString();

@@ -28,6 +28,17 @@ namespace Sandwichanker.Tests
             WaitFor(() => !Get<bool>(f, "berechnung_laeuft"));
         }
 
+        /// <summary>The colours of the panel's picture as it paints itself.</summary>
+        static int[] Pixels(Sandwichanker f)
+        {
+            MyPanel panel = Get<MyPanel>(f, "panel1");
+            using (var bmp = new System.Drawing.Bitmap(panel.Width, panel.Height))
+            {
+                panel.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height));
+                return Enumerable.Range(0, bmp.Width * bmp.Height).Select(i => bmp.GetPixel(i % bmp.Width, i / bmp.Width).ToArgb()).ToArray();
+            }
+        }
+
         [Fact]
         public void AnchorsCarryTheWeightOfTheFacingLayer()
         {
@@ -84,24 +95,31 @@ namespace Sandwichanker.Tests
             Sandwichanker f = Panel();
             Calculate(f);
             string before = VS(f).result;
+            System.Func<double> price = () => double.Parse(Get<TextBox>(f, "txtBxPreis").Text);
+            double priceBefore = price();
 
             Call(f, "tsBtnZusatznadel_Click", null, null);
             MainFormTests.Click(f, 250, 180);
             WaitFor(() => !Get<bool>(f, "berechnung_laeuft"));
             Assert.Single(VS(f).VBAONKs);
             Assert.NotEqual(before, VS(f).result);
+            // The needle's row "K" is priced at one needle's price; the Richtpreis includes it.
+            Assert.Equal(priceBefore + Get<VBA[]>(f, "VBAs")[0].preis_einzeln, price(), 2);
 
             Call(f, "tsBtnZusatznadelDel_Click", null, null);
             MainFormTests.Click(f, 250, 180);
             WaitFor(() => !Get<bool>(f, "berechnung_laeuft"));
             Assert.Null(VS(f).VBAONKs);
             Assert.Equal(before, VS(f).result);
+            Assert.Equal(priceBefore, price(), 2);
 
             // Anchor 1 is moved to one of its docking points.
             FLA first = Get<FLA[]>(f, "FLAs")[0];
             AP target = Get<AP[]>(f, "APs").First(ap => ap.number == first.number && (ap.x != first.x || ap.y != first.y));
             using (Answer(FormHarness.Click("OK")))
                 Call(f, "tsBtnAnkerVerschieben_Click", null, null);
+            // While it is moved, the anchors are drawn (in dark green), not just the outline.
+            Assert.Contains(Pixels(f), c => c == System.Drawing.Color.DarkGreen.ToArgb());
             MainFormTests.Click(f, VS(f).Conv2PointX(target.x), VS(f).Conv2PointY(target.y));
             WaitFor(() => !Get<bool>(f, "berechnung_laeuft"));
             FLA moved = Get<FLA[]>(f, "FLAs")[0];

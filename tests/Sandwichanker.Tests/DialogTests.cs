@@ -106,6 +106,38 @@ namespace Sandwichanker.Tests
         }
 
         [Fact]
+        public void DeletingTheSecondOfTwoOpeningsKeepsTheFirstInBothLayers()
+        {
+            Sandwichanker f = FormHarness.Create();
+            MainFormTests.DrawPolygon(f, MainFormTests.Rect(100, 100, 400, 300));
+            MainFormTests.Tab(f, 1);
+            MainFormTests.DrawPolygon(f, MainFormTests.Rect(100, 100, 400, 300));
+            using (FormHarness.Answer(FormHarness.Click("OK")))
+                FormHarness.Call(f, "tsBtnCutoutDefine_Click", null, null);
+            MainFormTests.Tab(f, 2);
+            MainFormTests.Click(f, 300, 150);
+            MainFormTests.Click(f, 350, 200);
+            double[] first = MainFormTests.VS(f).cuts[0].xCoordinates;
+
+            string shown = null;
+            using (FormHarness.Answer(d =>
+            {
+                if (!(d is frmEditCutout)) return false;
+                ((ComboBox)d.Controls.Find("cmbOeffnung", true)[0]).SelectedIndex = 1;
+                Press(d, "btnLoeschen");
+                shown = d.Controls.Find("txtXPos", true)[0].Text;
+                Press(d, "btnOK");
+                return true;
+            }))
+                FormHarness.Call(f, "tsBtnCutoutDefine_Click", null, null);
+
+            Assert.Equal((first[1] - MainFormTests.VS(f).xCoordsSorted[0]).ToString(), shown);
+            Assert.Equal(first, Assert.Single(MainFormTests.VS(f).cuts).xCoordinates);
+            Assert.Equal(first, Assert.Single(MainFormTests.TS(f).cuts).xCoordinates);
+            f.Dispose();
+        }
+
+        [Fact]
         public void ReinforcementDialogReturnsTheEnteredAreaAndThickness()
         {
             var dlg = new frmEditReinf(str, 1, 10, 20, 25, 8);

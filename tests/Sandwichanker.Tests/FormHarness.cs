@@ -13,6 +13,9 @@ namespace Sandwichanker.Tests
     /// </summary>
     public static class FormHarness
     {
+        // The forms calculate with the price lists, which they read next to the test host.
+        static FormHarness() { new PriceListFixture(); }
+
         /// <param name="fresh">Removes the autosave and the saved settings first, so the form
         /// starts as on a new machine.</param>
         /// <param name="button">The splash button pressed: btnOK accepts the terms.</param>

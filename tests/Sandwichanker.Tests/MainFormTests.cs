@@ -96,6 +96,20 @@ namespace Sandwichanker.Tests
             Call(f, "dgvCoords_CellEndEdit", grid, new DataGridViewCellEventArgs(1, 1));
             Assert.Equal(300, Width(VS(f)), 1);
             Assert.True(VS(f).dimensions.xMax - VS(f).dimensions.xMin >= 300);
+
+            // "1,2,5" typed as Ly, then Return as the message loop hands it to the cell's text
+            // box: the outline stays, the grid leaves editing and shows the old value.
+            Application.DoEvents();
+            double[] ys = (double[])VS(f).yCoordinates.Clone();
+            grid.CurrentCell = grid.Rows[1].Cells[2];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "1,2,5";
+            Message enter = Message.Create(grid.EditingControl.Handle, 0x100, (System.IntPtr)Keys.Enter, System.IntPtr.Zero);
+            grid.EditingControl.PreProcessMessage(ref enter);
+            Application.DoEvents();
+            Assert.False(grid.IsCurrentCellInEditMode);
+            Assert.Equal(ys, VS(f).yCoordinates);
+            Assert.Equal("0", grid.Rows[1].Cells[2].FormattedValue);
             f.Dispose();
         }
 
@@ -167,6 +181,28 @@ namespace Sandwichanker.Tests
             Assert.Equal(2, VS(f).cuts.Length);
             Assert.Equal(2, TS(f).cuts.Length);
             f.Dispose();
+        }
+
+        [Fact]
+        public void CentroidWithOpeningAndReinforcementDoesNotDependOnTheDrawingDirection()
+        {
+            System.Func<bool, double[]> centroids = clockwise =>
+            {
+                Sandwichanker f = Create();
+                Point[] corners = Rect(100, 100, 400, 300);
+                DrawPolygon(f, clockwise ? corners.Reverse().ToArray() : corners);
+                using (Answer(FormHarness.Click("OK")))
+                    Call(f, "tsBtnCutoutDefine_Click", null, null);
+                double[] found = { VS(f).sXGes, VS(f).sYGes, 0, 0 };
+                using (Answer(FormHarness.Click("OK")))
+                    Call(f, "tsBtnVerstDefine_Click", null, null);
+                found[2] = VS(f).sXGes;
+                found[3] = VS(f).sYGes;
+                f.Dispose();
+                return found;
+            };
+            double[] counterClockwise = centroids(false), clockwiseFound = centroids(true);
+            for (int i = 0; i < 4; i++) Assert.Equal(counterClockwise[i], clockwiseFound[i], 2);
         }
 
         [Fact]

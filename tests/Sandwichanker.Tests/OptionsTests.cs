@@ -82,9 +82,19 @@ namespace Sandwichanker.Tests
             using (Sandwichanker f = FormHarness.Create())
             {
                 ComboBox positions = Find<ComboBox>(f, "cmbPosition");
+                MainFormTests.DrawPolygon(f, MainFormTests.Rect(100, 100, 300, 200));
+                Click(f, "tsMnKopieren_Click");
                 Click(f, "btnNeuePosition_Click");
                 Click(f, "btnNeuePosition_Click");
                 Assert.Equal(new[] { "1", "2", "3" }, Items(positions));
+
+                // The copy pasted into the new position is shown finished: a click does not
+                // extend it.
+                Click(f, "tsMnEinfuegen_Click");
+                Assert.Equal(actions.idle, FormHarness.Get<actions>(f, "action"));
+                MainFormTests.Click(f, 450, 400);
+                Assert.Equal(5, MainFormTests.VS(f).xCoordinates.Length);
+                Assert.Equal("3", MainFormTests.VS(f).position);
                 Assert.Equal(3, FormHarness.Get<Kontur2[]>(f, "Vorsatzschale2").Length);
                 Assert.Equal(3, FormHarness.Get<Kontur2[]>(f, "Tragschale2").Length);
                 Assert.Equal(2, FormHarness.Get<int>(f, "kontIndexGes"));
