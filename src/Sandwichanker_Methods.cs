@@ -301,6 +301,7 @@ namespace Sandwichanker
             }
             if (this.Tragschale2[this.kontIndex] != null)
             {
+                this.Tragschale2[this.kontIndex].berechnet = false;
                 if (this.Tragschale2[this.kontIndex].xCoordinates != null)
                     this.Tragschale2[this.kontIndex].SwitchView(false);
             }

@@ -175,6 +175,8 @@ namespace Sandwichanker.Tests
             Assert.Single(VS(f).cuts);
             Assert.Single(TS(f).cuts);
 
+            // After a calculation, an opening drawn with the mouse also goes into both layers.
+            CalculationTests.Calculate(f);
             Tab(f, 2);
             Click(f, 300, 150);
             Click(f, 350, 200);
