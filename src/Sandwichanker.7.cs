@@ -561,11 +561,17 @@ namespace Sandwichanker
                 //New Opening
                 case (actions.n_cut):
                     // Openings go into both shells with the same mouse state, so the facing and
-                    // the load-bearing layer get the same cut.
+                    // the load-bearing layer get the same cut; a layer with no outline gets none.
                     if (th == null)
                     {
-                        NeueOeffnung(ref schale);
-                        NeueOeffnung(ref schale2);
+                        if (schale.xCoordinates != null)
+                        {
+                            NeueOeffnung(ref schale);
+                        }
+                        if (schale2.xCoordinates != null)
+                        {
+                            NeueOeffnung(ref schale2);
+                        }
                     }
                     break;
                 //New Reinforcement

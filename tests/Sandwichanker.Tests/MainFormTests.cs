@@ -168,8 +168,14 @@ namespace Sandwichanker.Tests
         {
             Sandwichanker f = Create();
             DrawPolygon(f, Rect(100, 100, 400, 300));
+            // With no load-bearing layer drawn yet, a mouse opening goes into the facing layer alone.
+            Tab(f, 2);
+            Click(f, 150, 250);
+            Click(f, 200, 280);
+            Assert.Single(VS(f).cuts);
             Tab(f, 1);
             DrawPolygon(f, Rect(100, 100, 400, 300));
+            Assert.Equal(400, Width(TS(f)));
             using (Answer(FormHarness.Click("OK")))
                 Call(f, "tsBtnCutoutDefine_Click", null, null);
             Assert.Single(VS(f).cuts);
