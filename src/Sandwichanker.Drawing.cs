@@ -257,11 +257,11 @@ namespace Sandwichanker
             object value = dgvCoords.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             string text = TextSanityCheck(value == null ? "" : value.ToString());
             int i = e.RowIndex;
-            double laenge;
-            if (double.TryParse(text, out laenge) && (e.ColumnIndex == 1 || e.ColumnIndex == 2))
+            double eingabe;
+            if (double.TryParse(text, out eingabe) && (e.ColumnIndex == 1 || e.ColumnIndex == 2))
             {
                 double[] coords = e.ColumnIndex == 1 ? schale.xCoordinates : schale.yCoordinates;
-                double delta = laenge - (coords[i + 1] - coords[i]);
+                double delta = eingabe - (coords[i + 1] - coords[i]);
                 // The last point repeats the first one; it stays where it is.
                 for (int k = i + 1; k < coords.Length - 1; k++) coords[k] += delta;
                 if (i + 1 == coords.Length - 1) coords[0] = coords[coords.Length - 1] += delta;
