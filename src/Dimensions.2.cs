@@ -531,7 +531,7 @@ namespace Sandwichanker
                         DrawStringAngle(ref g, ref b, distMin.ToString(), mPos.X + 15, Conv2PointY(yCoordsSorted[0] + distMin / 2), 90);
                         DrawStringAngle(ref g, ref b, distMax.ToString(), mPos.X + 15, Conv2PointY(yCoordsSorted[xCoordsSorted.Length - 1] - (distMax / 2)), 90);
                     }
-                    else if (yCoordsMouse > yCoordsSorted[yCoordsSorted.Length - 1] && yCoordsMouse < width)
+                    else if (yCoordsMouse > yCoordsSorted[yCoordsSorted.Length - 1] && yCoordsMouse < height)
                     {
                         distMin = yCoordsSorted[yCoordsSorted.Length - 1] - yCoordsSorted[0];
                         distMax = yCoordsMouse - yCoordsSorted[yCoordsSorted.Length - 1];
@@ -563,11 +563,11 @@ namespace Sandwichanker
         /// <returns></returns>
         double Conv2CoordX(double x)
         {
-            return x + scaleFactor;
+            return x / scaleFactor;
         }
         double Conv2CoordY(double y)
         {
-            return (height - y) * scaleFactor;
+            return height - y / scaleFactor;
         }
         #endregion
         /// <summary>
@@ -575,7 +575,7 @@ namespace Sandwichanker
         /// </summary>
         public void Delete()
         {
-            pointArrayCircles.Initialize();
+            Array.Clear(pointArrayCircles, 0, pointArrayCircles.Length);
             coordinateIndex = 0;
         }
 

@@ -966,7 +966,7 @@ namespace Sandwichanker
                 }
                 else
                 {
-                    syges = ys;
+                    syges = ksyw;
                 }
 
                 for (int i = 0; i < gesIndex; i++)
@@ -1140,15 +1140,15 @@ namespace Sandwichanker
                     yPoint++;
                 }
 
-                if (pointY[yPoint] >= syges - (disY / 2) && pointY[yPoint] <= syges + (disY / 2) && pointX[i % 5] >= sxges - (disX / 2) && pointX[yPoint] <= sxges + (disX / 2))
+                if (pointY[yPoint] >= syges - (disY / 2) && pointY[yPoint] <= syges + (disY / 2) && pointX[i % xCount] >= sxges - (disX / 2) && pointX[i % xCount] <= sxges + (disX / 2))
                 {
-                    needleCoords[i].X = needleCoords[i - 1].X = needleCoords[i + 1].X = 0;
-                    needleCoords[i].Y = needleCoords[i - 1].Y = needleCoords[i + 1].Y = 0;
+                    needleCoords[i].X = needleCoords[Math.Max(i - 1, 0)].X = needleCoords[Math.Min(i + 1, needleCoords.Length - 1)].X = 0;
+                    needleCoords[i].Y = needleCoords[Math.Max(i - 1, 0)].Y = needleCoords[Math.Min(i + 1, needleCoords.Length - 1)].Y = 0;
                     i++;
                 }
                 else
                 {
-                    needleCoords[i].X = Conv2PointX(pointX[i % 5]);
+                    needleCoords[i].X = Conv2PointX(pointX[i % xCount]);
                     needleCoords[i].Y = Conv2PointY(pointY[yPoint]);
                 }
             }
@@ -1164,7 +1164,7 @@ namespace Sandwichanker
         public void LengthToCoordinate(double lengthL2,Point mPos)
         {
             double distance;
-            double X = Conv2PointX(mPos.X);
+            double X = Conv2CoordX(mPos.X);
             double Y = Conv2CoordY(mPos.Y);
 
             if (coordinateIndex >= 1)
@@ -1768,12 +1768,12 @@ namespace Sandwichanker
 
         public double Conv2CoordX(double x)
         {
-            return (x + scaleFactor);
+            return (x / scaleFactor);
         }
 
         public double Conv2CoordY(double y)
         {
-            return ((height - y) * scaleFactor);
+            return (height - y / scaleFactor);
         }
 
         public void Conv2PointAll()
@@ -1810,11 +1810,11 @@ namespace Sandwichanker
             rectBaseX = 0;
             rectBaseY = 0;
 
-            coordinateArray.Initialize();
-            rectArray.Initialize();
-            pixelArray.Initialize();
-            intersectionArray.Initialize();
-            rectCenterCoords.Initialize();
+            Array.Clear(coordinateArray, 0, coordinateArray.Length);
+            Array.Clear(rectArray, 0, rectArray.Length);
+            Array.Clear(pixelArray, 0, pixelArray.Length);
+            Array.Clear(intersectionArray, 0, intersectionArray.Length);
+            Array.Clear(rectCenterCoords, 0, rectCenterCoords.Length);
         }
 
         /// <summary>

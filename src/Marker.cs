@@ -25,8 +25,8 @@ namespace Sandwichanker
             
             Size size=new Size(6,6);
             Rectangle rectangle = new Rectangle(point, size);
-            g.FillEllipse(new SolidBrush(Color.Green), rectangle);
-            g.DrawEllipse(new Pen(Color.Black), rectangle);
+            g.FillEllipse(Brushes.Green, rectangle);
+            g.DrawEllipse(Pens.Black, rectangle);
             
         }
         
@@ -42,8 +42,8 @@ namespace Sandwichanker
                 coordArray[i].Y -= 4;
                 Rectangle rectangle = new Rectangle(coordArray[i], size);
                 
-                g.FillEllipse(new SolidBrush(Color.White), rectangle);
-                g.DrawEllipse(new Pen(Color.Black), rectangle);
+                g.FillEllipse(Brushes.White, rectangle);
+                g.DrawEllipse(Pens.Black, rectangle);
             }
         }
         public void DrawLineMarker(ref Graphics g, ref Pen p, ref Point[] points)
