@@ -62,10 +62,12 @@ namespace Sandwichanker
 
         /// <summary>
         /// Removes the point at nearPoint. With two points or fewer the whole outline is cleared
-        /// instead, because a shorter outline cannot be drawn.
+        /// instead, because a shorter outline cannot be drawn. Nothing is removed while nearPoint
+        /// is Int32.MaxValue, which marks that no point is selected.
         /// </summary>
         public void DelCoordinate()
         {
+            if (nearPoint == Int32.MaxValue) return;
             //Koordinaten löschen
             if (xCoordinates.Length > 2)
             {
@@ -150,6 +152,8 @@ namespace Sandwichanker
                 }
 
                 lengthL1 = Math.Sqrt(Math.Pow(newCoordX - xCoordinates[xCoordinates.Length - 2], 2) + Math.Pow(newCoordY - yCoordinates[yCoordinates.Length - 2], 2));
+                // The mouse on the second-last point gives no direction, so the outline stays.
+                if (lengthL1 == 0) return;
 
                 double vecFact = lengthL2 / lengthL1;
 

@@ -80,6 +80,12 @@ namespace Sandwichanker.Tests
             MyPanel panel = Get<MyPanel>(f, "panel1");
             Click(f, 100, 400);
             Click(f, 100, 200);
+            // A length typed with the mouse on the last point has no direction: nothing changes.
+            Cursor.Position = panel.PointToScreen(new Point(100, 200));
+            double[] drawn = (double[])VS(f).xCoordinates.Clone();
+            Get<TextBox>(f, "txtBxInputPanel").Text = "250";
+            Call(f, "txtBxInputPanel_KeyPress", null, new KeyPressEventArgs((char)Keys.Return));
+            Assert.Equal(drawn, VS(f).xCoordinates);
             // Typed length: the next point lies 250 along the direction to the mouse.
             Cursor.Position = panel.PointToScreen(new Point(500, 200));
             Get<TextBox>(f, "txtBxInputPanel").Text = "250";
