@@ -236,11 +236,12 @@ namespace Sandwichanker
             //DrawMarkerNewPoint draws a filled ellipse onto the midpoint where the next new point would be added to the contour
             public void DrawMarkerNewPoint(ref Graphics g, Pen p, SolidBrush b)
             {
-                if (coordinates != null && nearPoint != Int32.MaxValue)
+                // nearPoint may still hold the last index from another tool (or Int32.MaxValue);
+                // only an index with a next point has a segment midpoint.
+                if (coordinates != null && nearPoint < xCoordinates.Length - 1)
                 {
-                    // Midpoint of the segment from nearPoint to the next point, so nearPoint must
-                    // be below the last index here. Integer division rounds toward zero: screen x
-                    // 10 and 15 give 10 + 5/2 = 12.
+                    // Midpoint of the segment from nearPoint to the next point. Integer division
+                    // rounds toward zero: screen x 10 and 15 give 10 + 5/2 = 12.
                     int x = Conv2PointX(xCoordinates[nearPoint]) + (Conv2PointX(xCoordinates[nearPoint + 1]) - Conv2PointX(xCoordinates[nearPoint])) / 2;
                     int y = Conv2PointY(yCoordinates[nearPoint]) + (Conv2PointY(yCoordinates[nearPoint + 1]) - Conv2PointY(yCoordinates[nearPoint])) / 2;
 

@@ -139,6 +139,11 @@ namespace Sandwichanker.Tests
             Click(f, 450, 100);
             Assert.Equal(5, VS(f).xCoordinates.Length);
             Assert.Equal(300, Width(VS(f)), 1);
+            // The deleted point was the last before the closing one; inserting then paints.
+            Call(f, "tsBtnPktNeu_Click", null, null);
+            MyPanel panel = Get<MyPanel>(f, "panel1");
+            using (var bmp = new Bitmap(panel.Width, panel.Height))
+                panel.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
             f.Dispose();
         }
 
