@@ -25,9 +25,9 @@ namespace Sandwichanker
                     // Anchors with a nonzero error are left out of the list and the price.
                     if (FLAs[x].error == 0)
                     {
-                        // Growth rule: an array gets one more slot only when its last slot is in
-                        // use. A null string or a 0 number counts as an unused slot. This keeps at
-                        // most one spare slot at the end for the current anchor.
+                        // Growth rule: FLA_art_nrs gets one more slot only when its last slot is
+                        // in use (not null); the other arrays follow its length, so a 0 value keeps
+                        // its slot. This keeps at most one spare slot at the end for the anchor.
                         if (FLA_art_nrs == null)
                         {
                             FLA_art_nrs = new string[1];
@@ -45,7 +45,7 @@ namespace Sandwichanker
                         {
                             FLA_art_nrs_anz = new int[1];
                         }
-                        else if (FLA_art_nrs_anz[FLA_art_nrs_anz.Length - 1] != 0)
+                        else if (FLA_art_nrs_anz.Length < FLA_art_nrs.Length)
                         {
                             int[] temp = new int[FLA_art_nrs_anz.Length];
                             Array.Copy(FLA_art_nrs_anz, temp, temp.Length);
@@ -56,7 +56,7 @@ namespace Sandwichanker
                         {
                             FLA_daten = new string[1];
                         }
-                        else if (FLA_daten[FLA_daten.Length - 1] != null)
+                        else if (FLA_daten.Length < FLA_art_nrs.Length)
                         {
                             string[] temp = new string[FLA_daten.Length];
                             Array.Copy(FLA_daten, temp, temp.Length);
@@ -67,7 +67,7 @@ namespace Sandwichanker
                         {
                             FLA_b = new double[1];
                         }
-                        else if (FLA_b[FLA_b.Length - 1] != 0)
+                        else if (FLA_b.Length < FLA_art_nrs.Length)
                         {
                             double[] temp = new double[FLA_b.Length];
                             Array.Copy(FLA_b, temp, temp.Length);
@@ -78,7 +78,7 @@ namespace Sandwichanker
                         {
                             FLA_preise = new double[1];
                         }
-                        else if (FLA_preise[FLA_preise.Length - 1] != 0)
+                        else if (FLA_preise.Length < FLA_art_nrs.Length)
                         {
                             double[] temp = new double[FLA_preise.Length];
                             Array.Copy(FLA_preise, temp, temp.Length);
@@ -89,7 +89,7 @@ namespace Sandwichanker
                         {
                             FLA_gewichte = new double[1];
                         }
-                        else if (FLA_gewichte[FLA_gewichte.Length - 1] != 0)
+                        else if (FLA_gewichte.Length < FLA_art_nrs.Length)
                         {
                             double[] temp = new double[FLA_gewichte.Length];
                             Array.Copy(FLA_gewichte, temp, temp.Length);
@@ -145,7 +145,8 @@ namespace Sandwichanker
                             FLA_gewichte[FLA_gewichte.Length - 1] = FLAs[x].gewicht;
                         }
                         // Shrink rule: if the anchor was added to an existing group, the spare
-                        // slot is still null or 0 and is cut off. This restores the state of
+                        // slot of FLA_art_nrs is still null and is cut off, and the other arrays
+                        // are cut back to its length. This restores the state of
                         // having no spare before the next anchor. Example: three equal FLAs first
                         // give [A] with count 1, then [A, null] matched at 0 and trimmed back to
                         // [A] with count 2, then count 3.
@@ -156,37 +157,35 @@ namespace Sandwichanker
                             FLA_art_nrs = new string[temp.Length];
                             Array.Copy(temp, FLA_art_nrs, temp.Length);
                         }
-                        if (FLA_art_nrs_anz[FLA_art_nrs_anz.Length - 1] == 0)
+                        if (FLA_art_nrs_anz.Length > FLA_art_nrs.Length)
                         {
                             int[] temp = new int[FLA_art_nrs_anz.Length - 1];
                             Array.Copy(FLA_art_nrs_anz, temp, temp.Length);
                             FLA_art_nrs_anz = new int[temp.Length];
                             Array.Copy(temp, FLA_art_nrs_anz, temp.Length);
                         }
-                        if (FLA_daten[FLA_daten.Length - 1] == null)
+                        if (FLA_daten.Length > FLA_art_nrs.Length)
                         {
                             string[] temp = new string[FLA_daten.Length - 1];
                             Array.Copy(FLA_daten, temp, temp.Length);
                             FLA_daten = new string[temp.Length];
                             Array.Copy(temp, FLA_daten, temp.Length);
                         }
-                        // A slot holding a real 0 value is treated the same as an unused slot and
-                        // is cut off here.
-                        if (FLA_b[FLA_b.Length - 1] == 0)
+                        if (FLA_b.Length > FLA_art_nrs.Length)
                         {
                             double[] temp = new double[FLA_b.Length - 1];
                             Array.Copy(FLA_b, temp, temp.Length);
                             FLA_b = new double[temp.Length];
                             Array.Copy(temp, FLA_b, temp.Length);
                         }
-                        if (FLA_preise[FLA_preise.Length - 1] == 0)
+                        if (FLA_preise.Length > FLA_art_nrs.Length)
                         {
                             double[] temp = new double[FLA_preise.Length - 1];
                             Array.Copy(FLA_preise, temp, temp.Length);
                             FLA_preise = new double[temp.Length];
                             Array.Copy(temp, FLA_preise, temp.Length);
                         }
-                        if (FLA_gewichte[FLA_gewichte.Length - 1] == 0)
+                        if (FLA_gewichte.Length > FLA_art_nrs.Length)
                         {
                             double[] temp = new double[FLA_gewichte.Length - 1];
                             Array.Copy(FLA_gewichte, temp, temp.Length);
@@ -226,7 +225,7 @@ namespace Sandwichanker
                         {
                             MSA_art_nrs_anz = new int[1];
                         }
-                        else if (MSA_art_nrs_anz[MSA_art_nrs_anz.Length - 1] != 0)
+                        else if (MSA_art_nrs_anz.Length < MSA_art_nrs.Length)
                         {
                             int[] temp = new int[MSA_art_nrs_anz.Length];
                             Array.Copy(MSA_art_nrs_anz, temp, temp.Length);
@@ -237,7 +236,7 @@ namespace Sandwichanker
                         {
                             MSA_daten = new string[1];
                         }
-                        else if (MSA_daten[MSA_daten.Length - 1] != null)
+                        else if (MSA_daten.Length < MSA_art_nrs.Length)
                         {
                             string[] temp = new string[MSA_daten.Length];
                             Array.Copy(MSA_daten, temp, temp.Length);
@@ -248,7 +247,7 @@ namespace Sandwichanker
                         {
                             MSA_d = new double[1];
                         }
-                        else if (MSA_d[MSA_d.Length - 1] != 0)
+                        else if (MSA_d.Length < MSA_art_nrs.Length)
                         {
                             double[] temp = new double[MSA_d.Length];
                             Array.Copy(MSA_d, temp, temp.Length);
@@ -259,7 +258,7 @@ namespace Sandwichanker
                         {
                             MSA_preise = new double[1];
                         }
-                        else if (MSA_preise[MSA_preise.Length - 1] != 0)
+                        else if (MSA_preise.Length < MSA_art_nrs.Length)
                         {
                             double[] temp = new double[MSA_preise.Length];
                             Array.Copy(MSA_preise, temp, temp.Length);
@@ -270,7 +269,7 @@ namespace Sandwichanker
                         {
                             MSA_gewichte = new double[1];
                         }
-                        else if (MSA_gewichte[MSA_gewichte.Length - 1] != 0)
+                        else if (MSA_gewichte.Length < MSA_art_nrs.Length)
                         {
                             double[] temp = new double[MSA_gewichte.Length];
                             Array.Copy(MSA_gewichte, temp, temp.Length);
@@ -319,35 +318,35 @@ namespace Sandwichanker
                             MSA_art_nrs = new string[temp.Length];
                             Array.Copy(temp, MSA_art_nrs, temp.Length);
                         }
-                        if (MSA_art_nrs_anz[MSA_art_nrs_anz.Length - 1] == 0)
+                        if (MSA_art_nrs_anz.Length > MSA_art_nrs.Length)
                         {
                             int[] temp = new int[MSA_art_nrs_anz.Length - 1];
                             Array.Copy(MSA_art_nrs_anz, temp, temp.Length);
                             MSA_art_nrs_anz = new int[temp.Length];
                             Array.Copy(temp, MSA_art_nrs_anz, temp.Length);
                         }
-                        if (MSA_daten[MSA_daten.Length - 1] == null)
+                        if (MSA_daten.Length > MSA_art_nrs.Length)
                         {
                             string[] temp = new string[MSA_daten.Length - 1];
                             Array.Copy(MSA_daten, temp, temp.Length);
                             MSA_daten = new string[temp.Length];
                             Array.Copy(temp, MSA_daten, temp.Length);
                         }
-                        if (MSA_d[MSA_d.Length - 1] == 0)
+                        if (MSA_d.Length > MSA_art_nrs.Length)
                         {
                             double[] temp = new double[MSA_d.Length - 1];
                             Array.Copy(MSA_d, temp, temp.Length);
                             MSA_d = new double[temp.Length];
                             Array.Copy(temp, MSA_d, temp.Length);
                         }
-                        if (MSA_preise[MSA_preise.Length - 1] == 0)
+                        if (MSA_preise.Length > MSA_art_nrs.Length)
                         {
                             double[] temp = new double[MSA_preise.Length - 1];
                             Array.Copy(MSA_preise, temp, temp.Length);
                             MSA_preise = new double[temp.Length];
                             Array.Copy(temp, MSA_preise, temp.Length);
                         }
-                        if (MSA_gewichte[MSA_gewichte.Length - 1] == 0)
+                        if (MSA_gewichte.Length > MSA_art_nrs.Length)
                         {
                             double[] temp = new double[MSA_gewichte.Length - 1];
                             Array.Copy(MSA_gewichte, temp, temp.Length);
@@ -387,7 +386,7 @@ namespace Sandwichanker
                         {
                             SPA_art_nrs_anz = new int[1];
                         }
-                        else if (SPA_art_nrs_anz[SPA_art_nrs_anz.Length - 1] != 0)
+                        else if (SPA_art_nrs_anz.Length < SPA_art_nrs.Length)
                         {
                             int[] temp = new int[SPA_art_nrs_anz.Length];
                             Array.Copy(SPA_art_nrs_anz, temp, temp.Length);
@@ -398,7 +397,7 @@ namespace Sandwichanker
                         {
                             SPA_daten = new string[1];
                         }
-                        else if (SPA_daten[SPA_daten.Length - 1] != null)
+                        else if (SPA_daten.Length < SPA_art_nrs.Length)
                         {
                             string[] temp = new string[SPA_daten.Length];
                             Array.Copy(SPA_daten, temp, temp.Length);
@@ -409,7 +408,7 @@ namespace Sandwichanker
                         {
                             SPA_df = new double[1];
                         }
-                        else if (SPA_df[SPA_df.Length - 1] != 0)
+                        else if (SPA_df.Length < SPA_art_nrs.Length)
                         {
                             double[] temp = new double[SPA_df.Length];
                             Array.Copy(SPA_df, temp, temp.Length);
@@ -420,7 +419,7 @@ namespace Sandwichanker
                         {
                             SPA_preise = new double[1];
                         }
-                        else if (SPA_preise[SPA_preise.Length - 1] != 0)
+                        else if (SPA_preise.Length < SPA_art_nrs.Length)
                         {
                             double[] temp = new double[SPA_preise.Length];
                             Array.Copy(SPA_preise, temp, temp.Length);
@@ -431,7 +430,7 @@ namespace Sandwichanker
                         {
                             SPA_gewichte = new double[1];
                         }
-                        else if (SPA_gewichte[SPA_gewichte.Length - 1] != 0)
+                        else if (SPA_gewichte.Length < SPA_art_nrs.Length)
                         {
                             double[] temp = new double[SPA_gewichte.Length];
                             Array.Copy(SPA_gewichte, temp, temp.Length);
@@ -465,7 +464,7 @@ namespace Sandwichanker
                                 SPA_daten[SPA_daten.Length - 1] = SPAs[i].result[14];
                                 SPA_df[SPA_df.Length - 1] = SPAs[i].d;
                                 SPA_preise[SPA_preise.Length - 1] = SPAs[i].preis * SPA_art_nrs_anz[SPA_preise.Length - 1];
-                                SPA_gewichte[SPA_gewichte.Length - 1] = SPAs[i].gewicht;
+                                SPA_gewichte[SPA_gewichte.Length - 1] = SPAs[i].gewicht * SPA_art_nrs_anz[SPA_gewichte.Length - 1];
                             }
                         }
                         else
@@ -475,7 +474,7 @@ namespace Sandwichanker
                             SPA_daten[SPA_daten.Length - 1] = SPAs[i].result[14];
                             SPA_df[SPA_df.Length - 1] = SPAs[i].d;
                             SPA_preise[SPA_preise.Length - 1] = SPAs[i].preis * SPA_art_nrs_anz[SPA_art_nrs_anz.Length - 1];
-                            SPA_gewichte[SPA_gewichte.Length - 1] = SPAs[i].gewicht;
+                            SPA_gewichte[SPA_gewichte.Length - 1] = SPAs[i].gewicht * SPA_art_nrs_anz[SPA_art_nrs_anz.Length - 1];
                         }
                         if (SPA_art_nrs[SPA_art_nrs.Length - 1] == null)
                         {
@@ -484,37 +483,35 @@ namespace Sandwichanker
                             SPA_art_nrs = new string[temp.Length];
                             Array.Copy(temp, SPA_art_nrs, temp.Length);
                         }
-                        // A factor of 0 leaves the count slot at 0, so it counts as unused here
-                        // and gets removed.
-                        if (SPA_art_nrs_anz[SPA_art_nrs_anz.Length - 1] == 0)
+                        if (SPA_art_nrs_anz.Length > SPA_art_nrs.Length)
                         {
                             int[] temp = new int[SPA_art_nrs_anz.Length - 1];
                             Array.Copy(SPA_art_nrs_anz, temp, temp.Length);
                             SPA_art_nrs_anz = new int[temp.Length];
                             Array.Copy(temp, SPA_art_nrs_anz, temp.Length);
                         }
-                        if (SPA_daten[SPA_daten.Length - 1] == null)
+                        if (SPA_daten.Length > SPA_art_nrs.Length)
                         {
                             string[] temp = new string[SPA_daten.Length - 1];
                             Array.Copy(SPA_daten, temp, temp.Length);
                             SPA_daten = new string[temp.Length];
                             Array.Copy(temp, SPA_daten, temp.Length);
                         }
-                        if (SPA_df[SPA_df.Length - 1] == 0)
+                        if (SPA_df.Length > SPA_art_nrs.Length)
                         {
                             double[] temp = new double[SPA_df.Length - 1];
                             Array.Copy(SPA_df, temp, temp.Length);
                             SPA_df = new double[temp.Length];
                             Array.Copy(temp, SPA_df, temp.Length);
                         }
-                        if (SPA_preise[SPA_preise.Length - 1] == 0)
+                        if (SPA_preise.Length > SPA_art_nrs.Length)
                         {
                             double[] temp = new double[SPA_preise.Length - 1];
                             Array.Copy(SPA_preise, temp, temp.Length);
                             SPA_preise = new double[temp.Length];
                             Array.Copy(temp, SPA_preise, temp.Length);
                         }
-                        if (SPA_gewichte[SPA_gewichte.Length - 1] == 0)
+                        if (SPA_gewichte.Length > SPA_art_nrs.Length)
                         {
                             double[] temp = new double[SPA_gewichte.Length - 1];
                             Array.Copy(SPA_gewichte, temp, temp.Length);
@@ -552,7 +549,7 @@ namespace Sandwichanker
                     {
                         VBA_art_nrs_anz = new int[1];
                     }
-                    else if (VBA_art_nrs_anz[VBA_art_nrs_anz.Length - 1] != 0)
+                    else if (VBA_art_nrs_anz.Length < VBA_art_nrs.Length)
                     {
                         int[] temp = new int[VBA_art_nrs_anz.Length];
                         Array.Copy(VBA_art_nrs_anz, temp, temp.Length);
@@ -563,7 +560,7 @@ namespace Sandwichanker
                     {
                         VBA_daten = new string[1];
                     }
-                    else if (VBA_daten[VBA_daten.Length - 1] != null)
+                    else if (VBA_daten.Length < VBA_art_nrs.Length)
                     {
                         string[] temp = new string[VBA_daten.Length];
                         Array.Copy(VBA_daten, temp, temp.Length);
@@ -574,7 +571,7 @@ namespace Sandwichanker
                     {
                         VBA_d = new double[1];
                     }
-                    else if (VBA_d[VBA_d.Length - 1] != 0)
+                    else if (VBA_d.Length < VBA_art_nrs.Length)
                     {
                         double[] temp = new double[VBA_d.Length];
                         Array.Copy(VBA_d, temp, temp.Length);
@@ -585,7 +582,7 @@ namespace Sandwichanker
                     {
                         VBA_preise = new double[1];
                     }
-                    else if (VBA_preise[VBA_preise.Length - 1] != 0)
+                    else if (VBA_preise.Length < VBA_art_nrs.Length)
                     {
                         double[] temp = new double[VBA_preise.Length];
                         Array.Copy(VBA_preise, temp, temp.Length);
@@ -596,7 +593,7 @@ namespace Sandwichanker
                     {
                         VBA_gewichte = new double[1];
                     }
-                    else if (VBA_gewichte[VBA_gewichte.Length - 1] != 0)
+                    else if (VBA_gewichte.Length < VBA_art_nrs.Length)
                     {
                         double[] temp = new double[VBA_gewichte.Length];
                         Array.Copy(VBA_gewichte, temp, temp.Length);
@@ -614,7 +611,9 @@ namespace Sandwichanker
                                 // Each VBA adds as many pieces as its xVerbAnker array has
                                 // elements. Example: 6 entries make the count rise by 6.
                                 VBA_art_nrs_anz[y] += VBAs[i].xVerbAnker.Length;
-                                VBA_preise[y] = VBAs[i].preis * VBA_art_nrs_anz[y];
+                                // preis already holds all pieces of one VBA, so the group
+                                // price is the single needle's price times the count.
+                                VBA_preise[y] = VBAs[i].preis_einzeln * VBA_art_nrs_anz[y];
                                 VBA_gewichte[y] = VBAs[i].gewicht * VBA_art_nrs_anz[y];
                                 flag = true;
                                 break;
@@ -627,19 +626,18 @@ namespace Sandwichanker
                             VBA_daten[VBA_daten.Length - 1] = VBAs[i].result[14];
                             VBA_d[VBA_d.Length - 1] = VBAs[i].d;
                             VBA_preise[VBA_preise.Length - 1] = VBAs[i].preis;
-                            VBA_gewichte[VBA_gewichte.Length - 1] = VBAs[i].gewicht;
+                            VBA_gewichte[VBA_gewichte.Length - 1] = VBAs[i].gewicht * VBA_art_nrs_anz[VBA_gewichte.Length - 1];
                         }
                     }
                     else
                     {
                         VBA_art_nrs[VBA_art_nrs.Length - 1] = VBAs[i].art_nr;
-                        // A VBA with an empty xVerbAnker array gives a count of 0. That slot then
-                        // counts as unused and is removed by the shrink step below.
+                        // A VBA with an empty xVerbAnker array gives a count of 0.
                         VBA_art_nrs_anz[VBA_art_nrs_anz.Length - 1] = VBAs[i].xVerbAnker.Length;
                         VBA_daten[VBA_daten.Length - 1] = VBAs[i].result[14];
                         VBA_d[VBA_d.Length - 1] = VBAs[i].d;
                         VBA_preise[VBA_preise.Length - 1] = VBAs[i].preis;
-                        VBA_gewichte[VBA_gewichte.Length - 1] = VBAs[i].gewicht;
+                        VBA_gewichte[VBA_gewichte.Length - 1] = VBAs[i].gewicht * VBA_art_nrs_anz[VBA_art_nrs_anz.Length - 1];
                     }
                     if (VBA_art_nrs[VBA_art_nrs.Length - 1] == null)
                     {
@@ -648,35 +646,35 @@ namespace Sandwichanker
                         VBA_art_nrs = new string[temp.Length];
                         Array.Copy(temp, VBA_art_nrs, temp.Length);
                     }
-                    if (VBA_art_nrs_anz[VBA_art_nrs_anz.Length - 1] == 0)
+                    if (VBA_art_nrs_anz.Length > VBA_art_nrs.Length)
                     {
                         int[] temp = new int[VBA_art_nrs_anz.Length - 1];
                         Array.Copy(VBA_art_nrs_anz, temp, temp.Length);
                         VBA_art_nrs_anz = new int[temp.Length];
                         Array.Copy(temp, VBA_art_nrs_anz, temp.Length);
                     }
-                    if (VBA_daten[VBA_daten.Length - 1] == null)
+                    if (VBA_daten.Length > VBA_art_nrs.Length)
                     {
                         string[] temp = new string[VBA_daten.Length - 1];
                         Array.Copy(VBA_daten, temp, temp.Length);
                         VBA_daten = new string[temp.Length];
                         Array.Copy(temp, VBA_daten, temp.Length);
                     }
-                    if (VBA_d[VBA_d.Length - 1] == 0)
+                    if (VBA_d.Length > VBA_art_nrs.Length)
                     {
                         double[] temp = new double[VBA_d.Length - 1];
                         Array.Copy(VBA_d, temp, temp.Length);
                         VBA_d = new double[temp.Length];
                         Array.Copy(temp, VBA_d, temp.Length);
                     }
-                    if (VBA_preise[VBA_preise.Length - 1] == 0)
+                    if (VBA_preise.Length > VBA_art_nrs.Length)
                     {
                         double[] temp = new double[VBA_preise.Length - 1];
                         Array.Copy(VBA_preise, temp, temp.Length);
                         VBA_preise = new double[temp.Length];
                         Array.Copy(temp, VBA_preise, temp.Length);
                     }
-                    if (VBA_gewichte[VBA_gewichte.Length - 1] == 0)
+                    if (VBA_gewichte.Length > VBA_art_nrs.Length)
                     {
                         double[] temp = new double[VBA_gewichte.Length - 1];
                         Array.Copy(VBA_gewichte, temp, temp.Length);

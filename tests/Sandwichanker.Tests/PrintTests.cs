@@ -39,6 +39,19 @@ namespace Sandwichanker.Tests
         }
 
         [Fact]
+        public void AnArticlePricedZeroKeepsItsOrderLine()
+        {
+            Sandwichanker f = CalculationTests.Panel();
+            CalculationTests.Calculate(f);
+            // A price list row of 0,00 for the flat anchors chosen.
+            FLA[] flas = Get<FLA[]>(f, "FLAs");
+            foreach (FLA a in flas) a.preis = 0;
+            VS(f).FindArtNrs();
+            Assert.Contains(flas[0].art_nr + " ", VS(f).art_nr_daten);
+            f.Dispose();
+        }
+
+        [Fact]
         public void PrintingBeforeACalculationShowsTheMessage()
         {
             Sandwichanker f = Create();
