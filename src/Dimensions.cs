@@ -408,11 +408,11 @@ namespace Sandwichanker
 
                     //
                     //Schritt 3: Arrays mit xMin etc.
-                    //sortierte Koordinaten vergrößert um einen Platz für die Maße der Randanschlüsse
+                    //sortierte Koordinaten vergrößert um zwei Plätze für die Maße der Randanschlüsse
                     //und Berechnungen zu den Strings, den Markern und den Strecken
 
-                    int xCount = xCoordsPartSorted.Length + 1;
-                    int yCount = yCoordsPartSorted.Length + 1;
+                    int xCount = xCoordsPartSorted.Length + 2;
+                    int yCount = yCoordsPartSorted.Length + 2;
 
 
                     xMetricsReinf = new double[xCount];  //xMetrics vergrößertes Array

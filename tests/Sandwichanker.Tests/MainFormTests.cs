@@ -250,6 +250,23 @@ namespace Sandwichanker.Tests
         }
 
         [Fact]
+        public void AReinforcementIsDimensionedAtEachOfItsEdges()
+        {
+            Sandwichanker f = Create();
+            DrawPolygon(f, Rect(100, 100, 400, 300));
+            Tab(f, 3);
+            using (Answer(d => d is frmReinfDepth && FormHarness.Click("OK")(d)))
+            {
+                Click(f, 150, 150);
+                Click(f, 250, 200);
+            }
+            Point[] ticks = Get<Point[]>(VS(f).dimensions, "xMarkerReinfEnd");
+            foreach (double x in VS(f).reinforcements[0].xCoordinates)
+                Assert.Contains(ticks, t => t.X == VS(f).Conv2PointX(x));
+            f.Dispose();
+        }
+
+        [Fact]
         public void LayersAreMovedTogetherOrAlone()
         {
             Sandwichanker f = Create();
