@@ -171,12 +171,12 @@ namespace Sandwichanker
             result = Result(FLAs, MSAs, SPAs, VBAs, VBAONs, VBAONKs);
             resultop = ResultOhnePreis(FLAs, MSAs, SPAs, VBAs, VBAONs, VBAONKs);
             konturen_daten = KontDaten();
-            draw_mod = new Draw(str, spr, ref cuts, ref reinforcements, ankerCoord, ankerProps, dNeedle, new System.Drawing.Size(width, height), result, FLAs, MSAs, SPAs, VBAs, VBAONs, VBAONKs, APs);
-            dimensions_mod = new Dimensions(str, spr, ref cuts, ref reinforcements, new System.Drawing.Size(width, height), true);
+            draw_mod = new Draw(str, spr, ref cuts_mod, ref reinforcements_mod, ankerCoord, ankerProps, dNeedle, new System.Drawing.Size(width, height), result, FLAs, MSAs, SPAs, VBAs, VBAONs, VBAONKs, APs);
+            dimensions_mod = new Dimensions(str, spr, ref cuts_mod, ref reinforcements_mod, new System.Drawing.Size(width, height), true);
             // The anchor dimensions need the sorted coordinates, so the sorting has to run before
             // DimensionsAnchors is created.
-            SortCoordinates(xCoordinates, ref xCoordsSorted);
-            SortCoordinates(yCoordinates, ref yCoordsSorted);
+            SortCoordinates(xCoordinates_mod, ref xCoordsSorted);
+            SortCoordinates(yCoordinates_mod, ref yCoordsSorted);
             dimensionsAnchors = new DimensionsAnchors(str, spr, xCoordsSorted, yCoordsSorted, xVerbAnker, yVerbAnker, new System.Drawing.Size(width, height), FLAs, MSAs, SPAs, VBAs);
             this.ankerCoord = ankerCoord;
             RefreshProperties();

@@ -160,12 +160,12 @@ namespace Sandwichanker
         public actions action;
 
         /// <summary>
-        /// This constructor sets only the material defaults. str and spr are not stored, so str
-        /// stays null and spr keeps its default of 1. Any text method called on an instance built
-        /// this way fails on the null str.
+        /// This constructor stores str and spr and sets only the material defaults.
         /// </summary>
         public Kontur2(string[][] str, int spr)
         {
+            this.str = str;
+            this.spr = spr;
             dicke = 8;
             dichte = 25;
             daemmung = 8;
