@@ -722,6 +722,9 @@ namespace Sandwichanker
                         draw.DrawStringAngle(ref g, xTrans, yTrans, b, this.yMetricsStrings[i], this.yMetricsStringsCoords[i].X, this.yMetricsStringsCoords[i].Y, 90);
                     }
                 }
+                font.Dispose();
+                sFormat.Dispose();
+                sFormatPair.Dispose();
             }
             //
             //Methode zum Zeichnen der Metrik Strings Ernzeugung von yMetric Coords in der Paint-Methode,

@@ -123,6 +123,8 @@ namespace Sandwichanker
                         }
                     }
                 }
+                F.Dispose();
+                fBig.Dispose();
                 #endregion
             }
 
@@ -150,6 +152,7 @@ namespace Sandwichanker
                     g.DrawString(str[364][spr] + " " + FH_RD_Gewaehlt.ToString(), F, b, new Point(20, iy));
                 }
                 else { g.DrawString(str[365][spr].ToString(), F, b, new Point(20, iy)); }
+                F.Dispose();
                 #endregion
             }
 

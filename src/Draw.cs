@@ -454,7 +454,7 @@ namespace Sandwichanker
             public void DrawRemarks(ref Graphics g, Pen p1, Pen p2, SolidBrush b, string[] bemerkungen)
             {
                 // The font is named ArialFont, but it is Courier New at 9 points, a fixed-width
-                // face. The font is created on every call and is not disposed.
+                // face. The font is created on every call and disposed at its end.
                 Font ArialFont = new Font("Courier New", 9);
                 int i = 20;
                 int ii = 20;
@@ -469,6 +469,7 @@ namespace Sandwichanker
                         ii += 20;
                     }
                 }
+                ArialFont.Dispose();
             }
             #endregion
 
@@ -506,6 +507,7 @@ namespace Sandwichanker
                                 int len = 20;
                                 var penRed = new Pen(Color.Red, 2);
                                 g.DrawLine(penRed, new Point(ankerCoordPts[ii].X - len / 2, ankerCoordPts[ii].Y - len / 2), new Point(ankerCoordPts[ii].X + len / 2, ankerCoordPts[ii].Y + len / 2));
+                                penRed.Dispose();
                             }
                         }
 
@@ -688,6 +690,8 @@ namespace Sandwichanker
                         DrawResult(ref g, b);
                     }
                 }
+                fontA.Dispose();
+                bloa.Dispose();
 
 
 

@@ -514,6 +514,8 @@ namespace Sandwichanker
             gTGT.InterpolationMode = InterpolationMode.HighQualityBicubic;
             gTGT.DrawImage(bmp, 0, 0, w, h);
             gTGT.Dispose();
+            // With dimensions, bmp is the crop cloned above, not the caller's bitmap.
+            if (dimensions != null) bmp.Dispose();
         }
 
         /// <summary>
