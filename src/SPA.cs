@@ -346,6 +346,7 @@ namespace Sandwichanker
             this.number = number;
             this.beton = beton;
             daemmschicht = daemmschichtdicke;
+            this.sandwichdicke = sandwichdicke;
             F_HZRd = double.MaxValue;
             F_HDRd = double.MaxValue;
             F_HZEd = double.MaxValue;
@@ -932,7 +933,7 @@ namespace Sandwichanker
             // Rounds length up to the first stock height that is not above sandwichdicke. Example:
             // 185 becomes 200. If no height qualifies, length stays unrounded and the article is
             // not found in the list.
-            for (i = 0; i < spa_height_list.Length; i++) if (length <= spa_height_list[i] && length <= sandwichdicke) { length = spa_height_list[i]; break; }
+            for (i = 0; i < spa_height_list.Length; i++) if (length <= spa_height_list[i] && spa_height_list[i] <= sandwichdicke) { length = spa_height_list[i]; break; }
 
 
 
@@ -1026,9 +1027,9 @@ namespace Sandwichanker
                     for (int i = 1; i < pr_list.Length; i++)
                     {
                         splitted = pr_list[i].Split(';');
-                        // Rows whose length column equals this localized text are skipped, and
-                        // their slots stay null or 0.
-                        if (splitted[2] != str[646][spr])
+                        // Rows with fewer than five fields (a blank line) or whose length column
+                        // equals this localized text are skipped, and their slots stay null or 0.
+                        if (splitted.Length >= 5 && splitted[2] != str[646][spr])
                         {
                             art_nrs_spa[i] = string.Copy(splitted[0]);
                             durchmesser[i] = Convert.ToDouble(string.Copy(splitted[1]));

@@ -29,7 +29,7 @@ namespace Sandwichanker
 					sr = new StreamReader(filenameIn, System.Text.Encoding.Default, false);
 
 					// All result arrays are cleared first, so a section with count 0 leaves null
-					// rather than data from an earlier run. The pin arrays are not cleared here.
+					// rather than data from an earlier run.
 					oVorsOeffnungen = null;
 					xVorsOeffnungen = null;
 					yVorsOeffnungen = null;
@@ -47,6 +47,13 @@ namespace Sandwichanker
 					oVerstaerkungen = null;
 					xVerstaerkungen = null;
 					yVerstaerkungen = null;
+
+					xVerbAnker = null;
+					yVerbAnker = null;
+					fVerbAnker = null;
+					fwVerbAnker = null;
+					fgVerbAnker = null;
+					distVerbAnker = null;
 
 					string line;
 
@@ -431,8 +438,8 @@ namespace Sandwichanker
 			}
 
 			// This relies on xVerbAnker and the other pin arrays being set. When the file reports
-			// zero pins, they keep the values from an earlier run, or stay null on a first run,
-			// and this line then throws.
+			// zero pins, the reader has left them null and this line throws, so the reader shows
+			// its error and discards the result: the needles' drawing needs at least one needle.
 			anker[anker.Length - 6] = new double[xVerbAnker.Length];
 			anker[anker.Length - 5] = new double[yVerbAnker.Length];
 			anker[anker.Length - 4] = new double[fVerbAnker.Length];
@@ -967,7 +974,8 @@ namespace Sandwichanker
 												vtyp,
 												0,
 												Vorsatzschale2[kontIndex].nadeld3);
-					if (VBAs[0].length > max_len)
+					// A needle that was not found has no length to hand on to the anchors.
+					if (VBAs[0].d_Gewaehlt != double.MaxValue && VBAs[0].length > max_len)
 					{
 						max_len = VBAs[0].length;
 					}
@@ -1111,7 +1119,7 @@ namespace Sandwichanker
 
 			double[] h = new double[3];
 			// A distance of 0 means the largest allowed spacing among the three sheet sizes for
-			// this insulation thickness.
+			// this insulation thickness, in cm like dist.
 			if (dist == 0)
 			{
 				h[0] = maxAbstand[0, cmbDaemmschichtDicke.SelectedIndex];
@@ -1119,11 +1127,12 @@ namespace Sandwichanker
 				h[2] = maxAbstand[2, cmbDaemmschichtDicke.SelectedIndex];
 
 				Array.Sort(h);
-				dist = h[2];
+				dist = h[2] * 100;
 			}
 
 			// Lengths are searched in ascending index. The first length where any sheet size
-			// carries more than F_VEd within the allowed spacing is chosen.
+			// carries more than F_VEd within the allowed spacing is chosen, with the first such
+			// sheet size.
 			for (l = 0; l < 9; l++)
 			{
 				for (q = 0; q < 3; q++)
@@ -1132,6 +1141,7 @@ namespace Sandwichanker
 					if ( aWert > F_VEd && dist <= maxAbstand[q, cmbDaemmschichtDicke.SelectedIndex] * 100 )
 					{
 						gefunden = true;
+						break;
 					}
 				}
 				if (q >= 3)

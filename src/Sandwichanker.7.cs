@@ -191,7 +191,7 @@ namespace Sandwichanker
                                     d = 70;
                                     f = 90;
                                     fpE = 10.0;
-                                    fpN = 200.0;
+                                    fpN = 20.0;
                                     th = (System.Convert.ToDouble(cmbDaemmschichtDicke.Text) + 5.4 + (2.5 + 3));
                                     th2 = 2 * (th - 4);
                                     type = 10;

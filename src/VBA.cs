@@ -636,12 +636,12 @@ namespace Sandwichanker
                     }
                 }
 
-                // These lines run for every kN column tried, not only on success, so e, e_max and
+                // These lines run for every kN column tried, not only on success, so e and
                 // this.F_HRd always hold the last column's state when the method returns.
                 e = Math.Round(max_Abstand_VA, 0);        // Abstand e wird zu int [cm]
-                // e_max is multiplied on each pass of the outer loop; if several columns are tried
-                // after a match was stored, the factor of 100 is applied again to the same value.
-                e_max = e_max * 100;                        // e_max in [cm]
+                // e_max is turned into cm only on the pass that stored a match, so a value kept
+                // from an earlier table or column is not multiplied again.
+                if (found == true) e_max = e_max * 100;     // e_max in [cm]
                 this.F_HRd = F_HRdGewaehlt;
                 if (found == true)
                 {
@@ -810,9 +810,8 @@ namespace Sandwichanker
                     // below.
                     MessageBox.Show(e.Message, str[669][spr], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                finally { if (sr != null) sr.Close(); }
 
-                // The reader is never closed here, so the file stays open until the garbage
-                // collector finalizes it.
                 if (dummy != null)
                 {
                     string[] line2;           // 7 String line2 werden erstellt
@@ -835,9 +834,10 @@ namespace Sandwichanker
                     // Zeilen 1-n werden am ";" in ihre Felder zerlegt
                     for (int i = 1; i < dummy.Length; i++)
                     {
-                        // Each data row needs at least six fields separated by ";"; fewer fields
-                        // throw IndexOutOfRangeException, which is not caught.
+                        // Each data row needs at least six fields separated by ";"; a row with
+                        // fewer (a blank line) is skipped, and its slots stay null or 0.
                         line2 = dummy[i].Split(';');  //     typ, durchmesser, laengen, art_nr, gewicht, preis -> alles Strings
+                        if (line2.Length < 6) continue;
 
                         typen[i] = string.Copy(line2[0]);                       // erstes String übernehmen ist Stabtyp 3,3S,4,4U,ST52U
                         durchmesser[i] = Convert.ToDouble(string.Copy(line2[1])); // zweites String übernehmen in Parameter Durchmessers  

@@ -104,5 +104,21 @@ namespace Sandwichanker.Tests
             Assert.Equal(str[662][spr], tooHeavy.art_nr);
             Assert.Equal(str[654][spr], tooHeavy.result[14]);
         }
+
+        [Fact]
+        public void ABlankLastLineInThePriceListsIsSkipped()
+        {
+            string dir = Path.GetDirectoryName(Application.ExecutablePath);
+            foreach (string file in new[] { "Preisliste_SPA.csv", "Preisliste_Nadeln.csv" })
+                File.AppendAllText(Path.Combine(dir, file), "\n");
+            try
+            {
+                Assert.Equal("SPA-1-5-200-A4", new SPA(str, spr, Anker(1, 2, 1, 0.5), 0, 0, 7, 8, 3000, 0, 1).art_nr);
+                double[] one = { 100 }, zero = { 0 };
+                VBA vba = new VBA(str, spr, one, zero, zero, new double[] { 1.2 }, new double[] { 0.5 }, one, 4, 3000, 1, 0, 2);
+                Assert.Equal("ZSN-3-140", vba.art_nr);
+            }
+            finally { new PriceListFixture(); }
+        }
     }
 }

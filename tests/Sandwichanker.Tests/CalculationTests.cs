@@ -11,13 +11,13 @@ namespace Sandwichanker.Tests
     /// </summary>
     public class CalculationTests
     {
-        /// <summary>A 300 x 200 cm panel, both layers drawn with the mouse.</summary>
-        internal static Sandwichanker Panel(string anchorSystem = "rdoFLA")
+        /// <summary>A 300 x 200 cm panel (or w x h), both layers drawn with the mouse.</summary>
+        internal static Sandwichanker Panel(string anchorSystem = "rdoFLA", int w = 300, int h = 200)
         {
             Sandwichanker f = Create();
-            DrawPolygon(f, Rect(100, 100, 300, 200));
+            DrawPolygon(f, Rect(100, 100, w, h));
             Tab(f, 1);
-            DrawPolygon(f, Rect(100, 100, 300, 200));
+            DrawPolygon(f, Rect(100, 100, w, h));
             Get<RadioButton>(f, anchorSystem).Checked = true;
             return f;
         }
@@ -126,6 +126,81 @@ namespace Sandwichanker.Tests
             Assert.Equal(target.x, moved.x, 1);
             Assert.Equal(target.y, moved.y, 1);
             Assert.NotEqual(before, VS(f).result);
+            f.Dispose();
+        }
+
+        /// <summary>Empties the needle section (count, then 16 lines a needle) of the kernel's result.</summary>
+        static void WithoutNeedles()
+        {
+            string file = System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("TEMP"), "SWRES.b");
+            var l = System.IO.File.ReadAllLines(file, System.Text.Encoding.Default).ToList();
+            int i = 10;
+            for (int s = 0; s < 5; s++) i += 1 + 3 * int.Parse(l[i]);
+            l.RemoveRange(i + 1, 16 * int.Parse(l[i]));
+            l[i] = "0";
+            System.IO.File.WriteAllLines(file, l, System.Text.Encoding.Default);
+        }
+
+        [Fact]
+        public void AResultWithoutNeedlesIsAnErrorNotTheNeedlesOfTheRunBefore()
+        {
+            Sandwichanker f = Panel();
+            Calculate(f);
+            // The kernel's next result reports no needles, which the drawing cannot show.
+            var process = Get<System.Diagnostics.Process>(f, "oeffnungenProcess");
+            var read = (System.EventHandler)System.Delegate.CreateDelegate(typeof(System.EventHandler), f, "oeffnungenProcess_Exited");
+            process.Exited -= read;
+            process.Exited += (s, e) => { WithoutNeedles(); read(s, e); };
+            Tab(f, 0);
+            Messages.Clear();
+            using (Answer(FormHarness.Click("OK")))
+                Calculate(f);
+            Assert.Contains(Get<string[][]>(f, "str")[669][1], Messages);
+            Assert.Equal(double.MaxValue, Get<double[][]>(f, "anker")[0][0]);
+            Assert.NotEqual(actions.berechnet, Get<actions>(f, "action"));
+            f.Dispose();
+        }
+
+        [Fact]
+        public void WithoutAFittingNeedleTheAnchorsKeepTheirLength()
+        {
+            // 3 cm insulation: only the 3 mm needle, which the setting leaves out, reaches 183 cm.
+            Sandwichanker f = Panel("rdoFLA", 450, 150);
+            Get<ComboBox>(f, "cmbDaemmschichtDicke").SelectedIndex = 0;
+            using (Answer(FormHarness.Click("OK")))
+                Calculate(f);
+            VBA vba = Get<VBA[]>(f, "VBAs")[0];
+            Assert.Equal(double.MaxValue, vba.d);
+            // The 3 mm needle's limit, in cm once; the anchors keep their length, so their price.
+            Assert.Equal(197, vba.e_max, 6);
+            Assert.All(Get<FLA[]>(f, "FLAs"), a => Assert.NotEqual(double.MaxValue, a.preis));
+            f.Dispose();
+        }
+
+        [Fact]
+        public void TheLargestStageTwoRodAnchorGetsItsDimensions()
+        {
+            Sandwichanker f = Panel("rdoSPA");
+            ComboBox daemmung = Get<ComboBox>(f, "cmbDaemmschichtDicke");
+            daemmung.SelectedIndex = daemmung.Items.IndexOf("20");
+            double[] props = new double[18];
+            Call(f, "CalcStabtragAnker", new double[] { 1, 100, 100, 100, 19, 1, 1 }, props, 0.0, 0.0);
+            // Type 1000x600x70 at stage 2.
+            Assert.Equal(new double[] { 0, 10, 2 }, props.Take(3));
+            Assert.Equal(20, props[16]);
+            f.Dispose();
+        }
+
+        [Fact]
+        public void TheLightestFlatAnchorSheetThatCarriesIsChosen()
+        {
+            Sandwichanker f = Panel();
+            double[] werte = new double[3];
+            Call(f, "CalcFlachAnkerMinimal", 1.0, 100.0, werte);
+            Assert.Equal(new double[] { 40, 1.5, 2.4 }, werte);
+            // Spacing 0 asks for the largest allowed one, 240 cm, which only the 1.5 mm sheet has.
+            Call(f, "CalcFlachAnkerMinimal", 2.0, 0.0, werte);
+            Assert.Equal(new double[] { 60, 1.5, 2.4 }, werte);
             f.Dispose();
         }
     }
