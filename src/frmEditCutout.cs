@@ -251,12 +251,14 @@ namespace Sandwichanker
             this.spr = spr;
             this.InitializeComponent();
             // Separate arrays, so deleting from cuts leaves cutsBackup's length and order intact
-            // for Cancel to restore.
+            // for Cancel to restore. The dialog edits copies; cutsBackup keeps the caller's cuts
+            // unchanged.
             this.cuts = new Kontur2.Cut[cuts.Length];
             this.cutsBackup = new Kontur2.Cut[cuts.Length];
             for (int i = 0; i < cuts.Length; i++)
             {
-                this.cuts[i] = this.cutsBackup[i] = cuts[i];
+                this.cuts[i] = new Kontur2.Cut(str, spr, cuts[i].xCoordinates, cuts[i].yCoordinates, cuts[i].dichte, cuts[i].dicke);
+                this.cutsBackup[i] = cuts[i];
             }
             this.xMin = xMin;
             this.yMin = yMin;
@@ -290,9 +292,10 @@ namespace Sandwichanker
                 this.txtYPos.Text = this.TextSanityCheck(this.txtYPos.Text);
                 this.txtWidth.Text = this.TextSanityCheck(this.txtWidth.Text);
                 this.txtHeight.Text = this.TextSanityCheck(this.txtHeight.Text);
-                // The selected cut is written only when all four fields are non-empty after
+                // The selected cut is written only when all four fields hold a number after
                 // stripping. Otherwise the dialog closes without changing it.
-                if (this.txtXPos.Text.Length > 0 && this.txtYPos.Text.Length > 0 && this.txtWidth.Text.Length > 0 && this.txtHeight.Text.Length > 0)
+                double cutValue;
+                if (double.TryParse(this.txtXPos.Text, out cutValue) && double.TryParse(this.txtYPos.Text, out cutValue) && double.TryParse(this.txtWidth.Text, out cutValue) && double.TryParse(this.txtHeight.Text, out cutValue))
                 {
                     // Each cut is a closed five-point rectangle. Points 0, 1 and 4 share the left
                     // x, and points 2 and 3 share the right x. Points 1 and 2 hold y from the
@@ -429,7 +432,8 @@ if(e.KeyChar.ToString() == "("){
                 this.txtYPos.Text = this.TextSanityCheck(this.txtYPos.Text);
                 this.txtWidth.Text = this.TextSanityCheck(this.txtWidth.Text);
                 this.txtHeight.Text = this.TextSanityCheck(this.txtHeight.Text);
-                if (this.txtXPos.Text.Length > 0 && this.txtYPos.Text.Length>0 && this.txtWidth.Text.Length>0 && this.txtHeight.Text.Length>0)
+                double cutValue;
+                if (double.TryParse(this.txtXPos.Text, out cutValue) && double.TryParse(this.txtYPos.Text, out cutValue) && double.TryParse(this.txtWidth.Text, out cutValue) && double.TryParse(this.txtHeight.Text, out cutValue))
                 {
                     this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[0] = this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[1] = this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[4] = this.xMin + Convert.ToDouble(this.txtXPos.Text);
                     this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[2] = this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[3] = this.xMin + Convert.ToDouble(this.txtXPos.Text) + Convert.ToDouble(this.txtWidth.Text);
@@ -484,29 +488,37 @@ if(e.KeyChar.ToString() == "("){
 
         /// <summary>
         /// Uses the width still shown in txtWidth, so moving keeps the size. ChangeYPos,
-        /// ChangeWidth and ChangeHeight likewise read the other fields, so those texts must hold
-        /// numbers.
+        /// ChangeWidth and ChangeHeight likewise read the other fields; while that text holds no
+        /// number, the cut stays as it is.
         /// </summary>
         private void ChangeXPos(double xPos, int index)
         {
+            double width;
+            if (!double.TryParse(this.txtWidth.Text, out width)) return;
             this.cuts[index].xCoordinates[0] = this.cuts[index].xCoordinates[1] = this.cuts[index].xCoordinates[4] = this.xMin + xPos;
-            this.cuts[index].xCoordinates[2] = this.cuts[index].xCoordinates[3] = this.xMin + xPos + Convert.ToDouble(this.txtWidth.Text);
+            this.cuts[index].xCoordinates[2] = this.cuts[index].xCoordinates[3] = this.xMin + xPos + width;
         }
 
         private void ChangeYPos(double yPos, int index)
         {
-            this.cuts[index].yCoordinates[0] = this.cuts[index].yCoordinates[3] = this.cuts[index].yCoordinates[4] = this.yMin + yPos + Convert.ToDouble(this.txtHeight.Text);
+            double height;
+            if (!double.TryParse(this.txtHeight.Text, out height)) return;
+            this.cuts[index].yCoordinates[0] = this.cuts[index].yCoordinates[3] = this.cuts[index].yCoordinates[4] = this.yMin + yPos + height;
             this.cuts[index].yCoordinates[1] = this.cuts[index].yCoordinates[2] = this.yMin + yPos;
         }
 
         private void ChangeWidth(double width, int index)
         {
-            this.cuts[index].xCoordinates[2] = this.cuts[index].xCoordinates[3] = this.xMin + Convert.ToDouble(this.txtXPos.Text) + width;
+            double xPos;
+            if (!double.TryParse(this.txtXPos.Text, out xPos)) return;
+            this.cuts[index].xCoordinates[2] = this.cuts[index].xCoordinates[3] = this.xMin + xPos + width;
         }
 
         private void ChangeHeight(double height, int index)
         {
-            this.cuts[index].yCoordinates[0] = this.cuts[index].yCoordinates[3] = this.cuts[index].yCoordinates[4] = this.yMin + Convert.ToDouble(this.txtYPos.Text) + height;
+            double yPos;
+            if (!double.TryParse(this.txtYPos.Text, out yPos)) return;
+            this.cuts[index].yCoordinates[0] = this.cuts[index].yCoordinates[3] = this.cuts[index].yCoordinates[4] = this.yMin + yPos + height;
         }
 
         private void txtXPos_Enter(object sender, EventArgs e)

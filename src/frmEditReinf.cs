@@ -89,13 +89,15 @@ namespace Sandwichanker
 
             txtDepth.Text = reinf[0].dicke.ToString();
 
-            // Both arrays receive the same elements, so Cancel can bring back areas deleted in the
-            // meantime.
+            // The dialog edits copies, and reinfBackup keeps the caller's areas unchanged, so
+            // Cancel can bring back areas deleted or changed in the meantime.
             reinforcements = new Kontur2.Reinforcement[reinf.Length];
             reinfBackup = new Kontur2.Reinforcement[reinf.Length];
             for (int i = 0; i < reinf.Length; i++)
             {
-                reinforcements[i] = reinfBackup[i] = reinf[i];
+                reinforcements[i] = new Kontur2.Reinforcement(str, spr, reinf[i].xCoordinates, reinf[i].yCoordinates, reinf[i].dichte, reinf[i].dicke);
+                reinforcements[i].finished = reinf[i].finished;
+                reinfBackup[i] = reinf[i];
             }
             this.xMin = xMin;
             this.yMin = yMin;
@@ -134,9 +136,10 @@ namespace Sandwichanker
                 txtHeight.Text = TextSanityCheck(txtHeight.Text);
                 txtDepth.Text = TextSanityCheck(txtDepth.Text);
 
-                // All five fields must hold something after cleaning, or nothing is written,
+                // All five fields must hold a number after cleaning, or nothing is written,
                 // though the dialog still closes.
-                if (txtXPos.Text.Length > 0 && txtYPos.Text.Length > 0 && txtWidth.Text.Length > 0 && txtHeight.Text.Length > 0 && txtDepth.Text.Length > 0) 
+                double val;
+                if (double.TryParse(txtXPos.Text, out val) && double.TryParse(txtYPos.Text, out val) && double.TryParse(txtWidth.Text, out val) && double.TryParse(txtHeight.Text, out val) && double.TryParse(txtDepth.Text, out val)) 
                 {
                     reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[0] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[1] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[4] = xMin + Convert.ToDouble(txtXPos.Text);
                     reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[2] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[3] = xMin + Convert.ToDouble(txtXPos.Text) + Convert.ToDouble(txtWidth.Text); ;
@@ -268,7 +271,8 @@ namespace Sandwichanker
                 txtHeight.Text = TextSanityCheck(txtHeight.Text);
                 txtDepth.Text = TextSanityCheck(txtDepth.Text);
 
-                if (txtXPos.Text.Length > 0 && txtYPos.Text.Length > 0 && txtWidth.Text.Length > 0 && txtHeight.Text.Length > 0 && txtDepth.Text.Length > 0)
+                double val;
+                if (double.TryParse(txtXPos.Text, out val) && double.TryParse(txtYPos.Text, out val) && double.TryParse(txtWidth.Text, out val) && double.TryParse(txtHeight.Text, out val) && double.TryParse(txtDepth.Text, out val))
                 {
                     reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[0] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[1] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[4] = xMin + Convert.ToDouble(txtXPos.Text);
                     reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[2] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[3] = xMin + Convert.ToDouble(txtXPos.Text) + Convert.ToDouble(txtWidth.Text); ;
@@ -334,8 +338,10 @@ namespace Sandwichanker
         /// </summary>
         private void ChangeXPos(double xPos, int index)
         {
+            double width;
+            if (!double.TryParse(txtWidth.Text, out width)) return;
             reinforcements[index].xCoordinates[0] = reinforcements[index].xCoordinates[1] = reinforcements[index].xCoordinates[4] = xMin + xPos;
-            reinforcements[index].xCoordinates[2] = reinforcements[index].xCoordinates[3] = xMin + xPos + Convert.ToDouble(txtWidth.Text); ;
+            reinforcements[index].xCoordinates[2] = reinforcements[index].xCoordinates[3] = xMin + xPos + width; ;
         }
 
         /// <summary>
@@ -343,7 +349,9 @@ namespace Sandwichanker
         /// </summary>
         private void ChangeYPos(double yPos, int index)
         {
-            reinforcements[index].yCoordinates[0] = reinforcements[index].yCoordinates[3] = reinforcements[index].yCoordinates[4] = reinforcements[index].yCoordinates[4] = yMin + yPos + Convert.ToDouble(txtHeight.Text);
+            double height;
+            if (!double.TryParse(txtHeight.Text, out height)) return;
+            reinforcements[index].yCoordinates[0] = reinforcements[index].yCoordinates[3] = reinforcements[index].yCoordinates[4] = reinforcements[index].yCoordinates[4] = yMin + yPos + height;
             reinforcements[index].yCoordinates[1] = reinforcements[index].yCoordinates[2] = yMin + yPos;
         }
 
@@ -352,12 +360,16 @@ namespace Sandwichanker
         /// </summary>
         private void ChangeWidth(double width, int index)
         {
-            reinforcements[index].xCoordinates[2] = reinforcements[index].xCoordinates[3] = xMin + Convert.ToDouble(txtXPos.Text) + width;
+            double xPos;
+            if (!double.TryParse(txtXPos.Text, out xPos)) return;
+            reinforcements[index].xCoordinates[2] = reinforcements[index].xCoordinates[3] = xMin + xPos + width;
         }
 
         private void ChangeHeight(double height, int index)
         {
-            reinforcements[index].yCoordinates[0] = reinforcements[index].yCoordinates[3] = reinforcements[index].yCoordinates[4] = yMin + Convert.ToDouble(txtYPos.Text) + height;
+            double yPos;
+            if (!double.TryParse(txtYPos.Text, out yPos)) return;
+            reinforcements[index].yCoordinates[0] = reinforcements[index].yCoordinates[3] = reinforcements[index].yCoordinates[4] = yMin + yPos + height;
         }
 
         private void txtXPos_Enter(object sender, EventArgs e)

@@ -59,6 +59,14 @@ namespace Sandwichanker.Tests
                 Assert.Equal("", dlg.Controls.Find("txtWidth", true)[0].Text);
                 Assert.Equal(new double[] { 60, 60, 160, 160, 60 }, dlg.cuts[0].xCoordinates);
                 Assert.Equal(new double[] { 170, 70, 70, 170, 170 }, dlg.cuts[0].yCoordinates);
+
+                // "1-2" survives the stripping but is no number: Apply, Enter in another box that
+                // reads it, and OK leave the opening as it was.
+                Enter(dlg, "1-2", "30", "40", "10");
+                Press(dlg, "btnUebernehmen");
+                PressEnterIn(dlg, "txtWidth");
+                Press(dlg, "btnOK");
+                Assert.Equal(new double[] { 60, 60, 160, 160, 60 }, dlg.cuts[0].xCoordinates);
             }
         }
 
@@ -164,7 +172,50 @@ namespace Sandwichanker.Tests
                 Assert.Equal("", dlg.Controls.Find("txtDepth", true)[0].Text);
                 Assert.Equal(8, dlg.reinforcements[0].dicke);
                 Assert.Equal(new double[] { 60, 60, 160, 160, 60 }, dlg.reinforcements[0].xCoordinates);
+
+                Enter(dlg, "1-2", "30", "40", "10");
+                Type(dlg, "txtDepth", "12");
+                Press(dlg, "btnUebernehmen");
+                PressEnterIn(dlg, "txtWidth");
+                Press(dlg, "btnOK");
+                Assert.Equal(8, dlg.reinforcements[0].dicke);
+                Assert.Equal(new double[] { 60, 60, 160, 160, 60 }, dlg.reinforcements[0].xCoordinates);
             }
+        }
+
+        [Fact]
+        public void CancelLeavesEditedOpeningsAndReinforcementsAsTheyWere()
+        {
+            Sandwichanker f = FormHarness.Create();
+            MainFormTests.DrawPolygon(f, MainFormTests.Rect(100, 100, 400, 300));
+            MainFormTests.Tab(f, 1);
+            MainFormTests.DrawPolygon(f, MainFormTests.Rect(100, 100, 400, 300));
+            using (FormHarness.Answer(FormHarness.Click("OK")))
+            {
+                FormHarness.Call(f, "tsBtnCutoutDefine_Click", null, null);
+                FormHarness.Call(f, "tsBtnVerstDefine_Click", null, null);
+            }
+            double[] cut = (double[])MainFormTests.VS(f).cuts[0].xCoordinates.Clone();
+            double[] reinf = (double[])MainFormTests.VS(f).reinforcements[0].xCoordinates.Clone();
+
+            // A new X position taken over with Enter, then Cancel.
+            using (FormHarness.Answer(d =>
+            {
+                if (!(d is frmEditCutout || d is frmEditReinf)) return false;
+                Type(d, "txtXPos", "120");
+                PressEnterIn(d, "txtXPos");
+                Press(d, "btnCancel");
+                return true;
+            }))
+            {
+                FormHarness.Call(f, "tsBtnCutoutDefine_Click", null, null);
+                FormHarness.Call(f, "tsBtnVerstDefine_Click", null, null);
+            }
+
+            Assert.Equal(cut, MainFormTests.VS(f).cuts[0].xCoordinates);
+            Assert.Equal(cut, MainFormTests.TS(f).cuts[0].xCoordinates);
+            Assert.Equal(reinf, MainFormTests.VS(f).reinforcements[0].xCoordinates);
+            f.Dispose();
         }
     }
 }
