@@ -162,16 +162,19 @@ namespace Sandwichanker
             {
                 for (int b = 0; b < lblKraft.Length; b++)
                 {
-                    grpBxKraft[gr].Controls.Add(this.lblKraft[gr]);
+                    // Each group box gets its own labels; caption b sits in row b, left column,
+                    // beside the anchor boxes' row b.
+                    this.lblKraft[b] = new System.Windows.Forms.Label();
+                    grpBxKraft[gr].Controls.Add(this.lblKraft[b]);
                     // 
                     // lblKraft
                     //
-                    this.lblKraft[gr].AutoSize = true;
-                    this.lblKraft[gr].Location = new System.Drawing.Point(lbl_x[gr], lbl_y[gr]);
-                    this.lblKraft[gr].Name = bem_l[gr];
-                    this.lblKraft[gr].Text = bem_l[gr];
-                    this.lblKraft[gr].Size = new System.Drawing.Size(lb_w, lb_h);
-                    this.lblKraft[gr].TabIndex = 0;
+                    this.lblKraft[b].AutoSize = true;
+                    this.lblKraft[b].Location = new System.Drawing.Point(lbl_x[2 * b], lbl_y[2 * b]);
+                    this.lblKraft[b].Name = bem_l[b];
+                    this.lblKraft[b].Text = bem_l[b];
+                    this.lblKraft[b].Size = new System.Drawing.Size(lb_w, lb_h);
+                    this.lblKraft[b].TabIndex = 0;
 
                 }
             }
@@ -258,14 +261,16 @@ namespace Sandwichanker
                     this.grpBxAnker[k + MSA_i].TabIndex = k + MSA_i;
                     this.grpBxAnker[k + MSA_i].TabStop = false;
                     this.grpBxAnker[k + MSA_i].Text = str[165][spr] + " " + MSAs[MSA_i].number.ToString();
-                    bem_l_vals[0] = MSAs[MSA_i].F_HZEd.ToString();
-                    bem_l_vals[1] = MSAs[MSA_i].F_HDEd.ToString();
-                    bem_l_vals[2] = MSAs[MSA_i].F_VEd.ToString();
-                    bem_l_vals[3] = MSAs[MSA_i].e.ToString();
-                    bem_r_vals[0] = MSAs[MSA_i].F_HRd.ToString();
+                    bem_l_vals[0] = str[156][spr];
+                    bem_l_vals[1] = MSAs[MSA_i].F_HZEd.ToString();
+                    bem_l_vals[2] = MSAs[MSA_i].F_HDEd.ToString();
+                    bem_l_vals[3] = MSAs[MSA_i].F_VEd.ToString();
+                    bem_l_vals[4] = MSAs[MSA_i].e.ToString();
+                    bem_r_vals[0] = str[157][spr];
                     bem_r_vals[1] = MSAs[MSA_i].F_HRd.ToString();
-                    bem_r_vals[2] = MSAs[MSA_i].F_VRd.ToString();
-                    bem_r_vals[3] = MSAs[MSA_i].e_max.ToString();
+                    bem_r_vals[2] = MSAs[MSA_i].F_HRd.ToString();
+                    bem_r_vals[3] = MSAs[MSA_i].F_VRd.ToString();
+                    bem_r_vals[4] = MSAs[MSA_i].e_max.ToString();
                     for (int l = 0; l < lblAnker[k + MSA_i].Length; l++)
                     {
 
@@ -308,14 +313,16 @@ namespace Sandwichanker
                     this.grpBxAnker[k + SPA_i].TabIndex = k + SPA_i;
                     this.grpBxAnker[k + SPA_i].TabStop = false;
                     this.grpBxAnker[k + SPA_i].Text = str[167][spr] + " " + SPAs[SPA_i].number.ToString();
-                    bem_l_vals[0] = SPAs[SPA_i].F_HZEd.ToString();
-                    bem_l_vals[1] = SPAs[SPA_i].F_HDEd.ToString();
-                    bem_l_vals[2] = SPAs[SPA_i].F_VEd.ToString();
-                    bem_l_vals[3] = SPAs[SPA_i].e.ToString();
-                    bem_r_vals[0] = SPAs[SPA_i].F_HZRd.ToString();
-                    bem_r_vals[1] = SPAs[SPA_i].F_HDRd.ToString();
-                    bem_r_vals[2] = SPAs[SPA_i].F_VRd.ToString();
-                    bem_r_vals[3] = SPAs[SPA_i].e_max.ToString();
+                    bem_l_vals[0] = str[156][spr];
+                    bem_l_vals[1] = SPAs[SPA_i].F_HZEd.ToString();
+                    bem_l_vals[2] = SPAs[SPA_i].F_HDEd.ToString();
+                    bem_l_vals[3] = SPAs[SPA_i].F_VEd.ToString();
+                    bem_l_vals[4] = SPAs[SPA_i].e.ToString();
+                    bem_r_vals[0] = str[157][spr];
+                    bem_r_vals[1] = SPAs[SPA_i].F_HZRd.ToString();
+                    bem_r_vals[2] = SPAs[SPA_i].F_HDRd.ToString();
+                    bem_r_vals[3] = SPAs[SPA_i].F_VRd.ToString();
+                    bem_r_vals[4] = SPAs[SPA_i].e_max.ToString();
                     for (int l = 0; l < lblAnker[k + SPA_i].Length; l++)
                     {
 
@@ -358,14 +365,16 @@ namespace Sandwichanker
                     this.grpBxAnker[k + VBA_i].TabIndex = k + VBA_i;
                     this.grpBxAnker[k + VBA_i].TabStop = false;
                     this.grpBxAnker[k + VBA_i].Text = str[169][spr];
-                    bem_l_vals[0] = VBAs[VBA_i].maxFHDd.ToString();
-                    bem_l_vals[1] = VBAs[VBA_i].maxFHZd.ToString();
-                    bem_l_vals[2] = 0.ToString();
-                    bem_l_vals[3] = VBAs[VBA_i].e.ToString();
-                    bem_r_vals[0] = VBAs[VBA_i].F_HRdGewaehlt.ToString();
+                    bem_l_vals[0] = str[156][spr];
+                    bem_l_vals[1] = VBAs[VBA_i].maxFHDd.ToString();
+                    bem_l_vals[2] = VBAs[VBA_i].maxFHZd.ToString();
+                    bem_l_vals[3] = 0.ToString();
+                    bem_l_vals[4] = VBAs[VBA_i].e.ToString();
+                    bem_r_vals[0] = str[157][spr];
                     bem_r_vals[1] = VBAs[VBA_i].F_HRdGewaehlt.ToString();
-                    bem_r_vals[2] = 0.ToString();
-                    bem_r_vals[3] = VBAs[VBA_i].e_max.ToString();
+                    bem_r_vals[2] = VBAs[VBA_i].F_HRdGewaehlt.ToString();
+                    bem_r_vals[3] = 0.ToString();
+                    bem_r_vals[4] = VBAs[VBA_i].e_max.ToString();
                     for (int l = 0; l < lblAnker[k + VBA_i].Length; l++)
                     {
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -216,6 +217,29 @@ namespace Sandwichanker.Tests
             Assert.Equal(cut, MainFormTests.TS(f).cuts[0].xCoordinates);
             Assert.Equal(reinf, MainFormTests.VS(f).reinforcements[0].xCoordinates);
             f.Dispose();
+        }
+
+        [Fact]
+        public void ResultWindowShowsEachValueBesideItsCaption()
+        {
+            new PriceListFixture();
+            // 17 anchors fill six rows of three boxes; each row has its own box of captions.
+            FLA[] flas = new FLA[16];
+            for (int i = 0; i < flas.Length; i++) flas[i] = new FLA(str, 1);
+            MSA msa = new MSA(str, 1, new double[] { 2, 100, 0, 3, 5.0, 1, 0.5 }, 7, 7, 10, 3000, 1);
+            using (var dlg = new frmResult(str, 1, flas, new[] { msa }, null, null))
+            {
+                var forces = dlg.Controls.OfType<GroupBox>().Where(g => g.Text == str[153][1]).ToList();
+                Assert.Equal(6, forces.Count);
+                foreach (GroupBox g in forces)
+                    Assert.Contains(str[144][1] + " ", g.Controls.OfType<Label>().Select(l => l.Text));
+
+                GroupBox box = dlg.Controls.OfType<GroupBox>().Single(g => g.Text == str[165][1] + " 1");
+                var texts = box.Controls.OfType<Label>().Select(l => l.Text).ToList();
+                Assert.Contains(str[144][1] + " " + msa.F_HZEd, texts);
+                Assert.Contains(str[147][1] + " " + msa.e, texts);
+                Assert.Contains(str[151][1] + " " + msa.e_max, texts);
+            }
         }
     }
 }
