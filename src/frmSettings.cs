@@ -105,6 +105,10 @@ namespace Sandwichanker
             cmbTragDicke.Text = tragDickeStd.ToString();
             cmbDaemmDicke.Text = daemmDickeStd.ToString();
             cmbOrthogonalMass.Text = orthogonalmassStd.ToString();
+            this.vorsatzschaleDicke = vorsDickeStd;
+            this.tragschaleDicke = tragDickeStd;
+            this.daemmschichtDicke = daemmDickeStd;
+            this.orthogonalmass = orthogonalmassStd;
 
             // Without Manual start position the Location set below is ignored. Example: parent X
             // 100, width 800, form width 250 gives 100 + 400 - 125 = 375.
@@ -117,8 +121,8 @@ namespace Sandwichanker
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // An empty or out-of-range entry leaves the field at its current value, which is its
-            // initializer (16, 8, 8, 5).
+            // An empty, unreadable or out-of-range entry leaves the field at its current value,
+            // which is the value passed in.
             double temp = 0;
             string temp2;
 
@@ -129,9 +133,8 @@ namespace Sandwichanker
             nadeld3 = chkBxNadelD3.Checked;
 
             temp2 = TextSanityCheck(cmbTragDicke.Text);
-            if (temp2.Length > 0)
+            if (double.TryParse(temp2, out temp))
             {
-                temp = Convert.ToDouble(temp2);
                 // Math.Round rounds halves to even: 12.5 becomes 12, 13.5 becomes 14.
                 temp = System.Math.Round(temp, 0);
                 if (temp <= 25 && temp >= 12)
@@ -141,9 +144,8 @@ namespace Sandwichanker
             }
 
             temp2 = TextSanityCheck(cmbVorsDicke.Text);
-            if (temp2.Length > 0)
+            if (double.TryParse(temp2, out temp))
             {
-                temp = Convert.ToDouble(temp2);
                 temp = System.Math.Round(temp, 0);
                 if (temp >= 7 && temp <= 12)
                 {
@@ -152,9 +154,8 @@ namespace Sandwichanker
             }
 
             temp2 = TextSanityCheck(cmbDaemmDicke.Text);
-            if (temp2.Length > 0)
+            if (double.TryParse(temp2, out temp))
             {
-                temp = Convert.ToDouble(temp2);
                 temp = System.Math.Round(temp, 0);
                 // The accepted range 3–14 includes 11 and 13, though the combo list omits them.
                 if (temp >= 3 && temp <= 14)
@@ -164,9 +165,8 @@ namespace Sandwichanker
             }
 
             temp2 = TextSanityCheck(cmbOrthogonalMass.Text);
-            if (temp2.Length > 0)
+            if (double.TryParse(temp2, out temp))
             {
-                temp = Convert.ToDouble(temp2);
                 temp = System.Math.Round(temp, 0);
                 // No range check here, and the sanity filter drops '-', so "-5" is stored as 5.
                 this.orthogonalmass = temp;

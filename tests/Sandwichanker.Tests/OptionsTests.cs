@@ -44,6 +44,8 @@ namespace Sandwichanker.Tests
                     Find<ComboBox>(f, "cmbVorsDicke").Text = "10";
                     Find<ComboBox>(f, "cmbTragDicke").Text = "20";
                     Find<ComboBox>(f, "cmbDaemmDicke").Text = "12";
+                    // No number: the catch distance keeps its default.
+                    Find<ComboBox>(f, "cmbOrthogonalMass").Text = "1,2,3";
                     Find<CheckBox>(f, "chkSchalungshaftung").Checked = true;
                     Find<CheckBox>(f, "chkTransportdreh").Checked = true;
                     Find<CheckBox>(f, "chkBxNadelD3").Checked = false;
@@ -63,6 +65,7 @@ namespace Sandwichanker.Tests
                 Assert.Equal(10.0, FormHarness.Get<double>(next, "vorsDickeStd"));
                 Assert.Equal(20.0, FormHarness.Get<double>(next, "tragDickeStd"));
                 Assert.Equal(12.0, FormHarness.Get<double>(next, "daemmDickeStd"));
+                Assert.Equal(5.0, FormHarness.Get<double>(next, "orthogonalmassStd"));
                 Assert.Equal(1, FormHarness.Get<int>(next, "fertigungStd"));
                 Assert.Equal(1, FormHarness.Get<int>(next, "transportdrehStd"));
                 Assert.Equal(0, FormHarness.Get<int>(next, "nadeld3Std"));
