@@ -17,7 +17,7 @@ namespace Sandwichanker
             this.Initialize(str, spr);
 
             // Entry 0 of sprachen is skipped, so combo index i stands for language column i + 1.
-            // At least one entry after index 0 is needed, or setting SelectedIndex below throws.
+            // The entry of the language passed in is needed, or setting SelectedIndex below throws.
             object[] ob_sprachen = new object[sprachen.Length - 1];
             for (int i = 1; i < sprachen.Length; i++)
             {
@@ -25,9 +25,9 @@ namespace Sandwichanker
             }
             cmbSprachen.Items.Clear();
             cmbSprachen.Items.AddRange(ob_sprachen);
-            // This raises SelectedIndexChanged, which sets spr to 1 and reapplies the texts,
-            // whatever spr was passed in.
-            cmbSprachen.SelectedIndex = 0;
+            // This raises SelectedIndexChanged, which keeps spr and reapplies the texts in the
+            // language passed in.
+            cmbSprachen.SelectedIndex = spr - 1;
 
             //Load impressum 
             strImpressum = new string[10];
@@ -145,6 +145,9 @@ namespace Sandwichanker
         {
             spr = cmbSprachen.SelectedIndex + 1;
             Initialize(str, spr);
+            // The impressum is built in the constructor, after the first selection.
+            for (int i = 0; lblImpressum != null && i < lblImpressum.Length; i++)
+                lblImpressum[i].Text = str[197 + i][spr];
         }
     }
 }

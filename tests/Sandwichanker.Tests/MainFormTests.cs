@@ -50,6 +50,14 @@ namespace Sandwichanker.Tests
             Sandwichanker cancelled = Create(button: "btnAbbruch");
             Assert.True(cancelled.IsDisposed);
 
+            // Choosing English in the splash screen also switches its impressum.
+            string[][] texts = TextTable.Load();
+            using (frmSplash splash = new frmSplash(texts, 1, texts[0]))
+            {
+                ((ComboBox)splash.Controls.Find("cmbSprachen", true)[0]).SelectedIndex = 1;
+                Assert.Contains(texts[198][2], All(splash).Select(c => c.Text));
+            }
+
             Sandwichanker english = Create(language: 1);
             string[][] str = Get<string[][]>(english, "str");
             Assert.Equal(str[626][2] + " ", english.Text);
