@@ -38,7 +38,7 @@ namespace Sandwichanker
             strLabels[0] = label1;
 
             InitFrm(ref strLabels);
-            this.SuspendLayout();
+            this.ResumeLayout(false);
         }
         public frmGenericInput(string title, string label1, string label2)
         {
@@ -55,7 +55,7 @@ namespace Sandwichanker
 
             InitFrm(ref strLabels);
             InitializeButtons(0,0);
-            this.SuspendLayout();
+            this.ResumeLayout(false);
         }
         public frmGenericInput(string title, string label1, string label2, string label3)
         {
@@ -71,7 +71,7 @@ namespace Sandwichanker
             strLabels[2] = label3;
             InitFrm(ref strLabels);
             InitializeButtons(0,0);
-            this.SuspendLayout();
+            this.ResumeLayout(false);
         }
         public frmGenericInput(string title, string label1, string label2, string label3, string label4)
         {
@@ -89,7 +89,7 @@ namespace Sandwichanker
             strLabels[3] = label4;
             InitFrm(ref strLabels);
             InitializeButtons(0,0);
-            this.SuspendLayout();
+            this.ResumeLayout(false);
         }
         public frmGenericInput(string title, string label1, string label2, string label3, string label4, string label5)
         {
@@ -108,7 +108,7 @@ namespace Sandwichanker
             strLabels[4] = label5;
             InitFrm(ref strLabels);
             InitializeButtons(0,0);
-            this.SuspendLayout();
+            this.ResumeLayout(false);
         }
         public frmGenericInput(string title, string label1, string label2, string label3, string label4, string label5, string label6)
         {
@@ -128,7 +128,7 @@ namespace Sandwichanker
             strLabels[5] = label6;
             InitFrm(ref strLabels);
             InitializeButtons(0,0);
-            this.SuspendLayout();
+            this.ResumeLayout(false);
         }
 
 		/// <summary>
