@@ -448,15 +448,14 @@ namespace Sandwichanker {
 			DialogResult dialogResult = DialogResult.None;
 			dialogResult = MessageBox.Show(str[455][spr], str[669][spr], MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
 			if (dialogResult == DialogResult.No){	// nicht speichern
-				// Only this branch calls Delete on the old contours and resets kontIndexGes.
 				SetTitle("Neues Projekt");
 				
 				//Dispose der Konturen					vor allem wegen Grafiken
 				for (int i=0; i<Vorsatzschale2.Length; i++){
-					Vorsatzschale2[i].Delete();
+					if (Vorsatzschale2[i] != null) Vorsatzschale2[i].Delete();
 				}
 				for (int i=0; i<Tragschale2.Length; i++){
-					Tragschale2[i].Delete();
+					if (Tragschale2[i] != null) Tragschale2[i].Delete();
 				}
 				Vorsatzschale2 = null;
 				Tragschale2 = null;
@@ -473,17 +472,24 @@ namespace Sandwichanker {
 				cmbPosition.Items.AddRange(new object[] {"1"});
 				cmbPosition.SelectedIndex = 0;
 			}else if (dialogResult == DialogResult.Yes){	// speichern
-				// SaveFile may open a dialog. If that dialog is cancelled, the reset below still
-				// goes ahead.
+				// SaveFile may open a dialog. If that dialog is cancelled or the save fails, the
+				// project stays as it is.
 				SaveFile();
+				if (!saved) return;
 				SetTitle("Neues Projekt");
 				
+				for (int i=0; i<Vorsatzschale2.Length; i++){
+					if (Vorsatzschale2[i] != null) Vorsatzschale2[i].Delete();
+				}
+				for (int i=0; i<Tragschale2.Length; i++){
+					if (Tragschale2[i] != null) Tragschale2[i].Delete();
+				}
 				Vorsatzschale2 = new Kontur2[1];
 				Tragschale2 = new Kontur2[1];
 				kontIndex = 0;
+				kontIndexGes = 0;
 				// In the save branch, the new facing layer takes its thickness from the
-				// layer-thickness box instead of the defaults. The old contours are replaced
-				// without Delete.
+				// layer-thickness box instead of the defaults.
 				Vorsatzschale2[0] = new Kontur2(str, spr, Convert.ToDouble(TextSanityCheck(tsCmbSchichtdicke.Text)), panel1.Size);
 				Tragschale2[0] = new Kontur2(str, spr, tragDickeStd, dichteStd, daemmDickeStd, raster, ergaenzungsnachweisStd, panel1.Size);
 				panel1_TriggerPaintEvent();

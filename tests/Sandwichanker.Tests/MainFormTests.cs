@@ -74,10 +74,26 @@ namespace Sandwichanker.Tests
             using (Answer(FormHarness.Click("Cancel")))
                 Call(f, "tsBtnNewProject_Click", null, null);
             Assert.NotNull(VS(f).xCoordinates);
+            // Yes, then the save dialog cancelled: nothing is saved, so the project stays.
+            using (Answer(d => FormHarness.Click("Yes")(d) || FormHarness.Click("Cancel")(d)))
+                Call(f, "tsMnNeu_Click", null, null);
+            Assert.NotNull(VS(f).xCoordinates);
+            // No also with a position cut out.
+            Call(f, "tsMnAusschneiden_Click", null, null);
             using (Answer(FormHarness.Click("No")))
                 Call(f, "tsMnNeu_Click", null, null);
             Assert.Null(VS(f).xCoordinates);
             Assert.Equal(actions.n_kont_poly, Get<actions>(f, "action"));
+
+            // Yes with a file name saves first; the new project has one position.
+            string file = Path.Combine(Path.GetTempPath(), "beforenew.spr");
+            Call(f, "btnNeuePosition_Click", null, null);
+            Get<SaveFileDialog>(f, "saveFileDialog").FileName = file;
+            using (Answer(FormHarness.Click("Yes")))
+                Call(f, "tsMnNeu_Click", null, null);
+            Assert.True(File.Exists(file));
+            Assert.Single(Get<Kontur2[]>(f, "Vorsatzschale2"));
+            Assert.Equal(0, Get<int>(f, "kontIndexGes"));
             f.Dispose();
         }
 
