@@ -496,13 +496,18 @@ namespace Sandwichanker
                 if (this.saved == false)
                 {
                     DialogResult res = DialogResult.None;
-                    // Yes saves and then deletes the autosave file, Cancel keeps the form open,
-                    // and No closes without deleting it.
+                    // Yes saves and then deletes the autosave file, Cancel (also of the save
+                    // dialog) keeps the form open, and No closes without deleting it.
                     res = MessageBox.Show(this.str[516][this.spr], this.str[669][this.spr], MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
                     if (res == DialogResult.Yes)
                     {
                         //Speichern Aufruf
                         this.SaveFileAs();
+                        if (!this.saved)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
                         if (!Directory.Exists(DirPath))
                         {
                             Directory.CreateDirectory(DirPath);

@@ -365,6 +365,10 @@ namespace Sandwichanker.Tests
             using (Answer(FormHarness.Click("Cancel")))
                 Call(f, "tsMnBeenden_Click", null, null);
             Assert.False(f.IsDisposed);
+            // Yes, then the save dialog cancelled: the form stays open with the work.
+            using (Answer(d => FormHarness.Click("Yes")(d) || FormHarness.Click("Cancel")(d)))
+                Call(f, "tsMnBeenden_Click", null, null);
+            Assert.False(f.IsDisposed);
             using (Answer(FormHarness.Click("No")))
                 Call(f, "tsMnBeenden_Click", null, null);
             Assert.True(f.IsDisposed);
