@@ -259,16 +259,17 @@ namespace Sandwichanker
         {
             if (this.chkBxErgänzungsnachweis.Checked == true)
             {
-                // The flag applies to every position, not just the one being shown.
+                // The flag applies to every position, not just the one being shown; a cut
+                // position (empty slot) is skipped.
                 for (int i = 0; i < this.Vorsatzschale2.Length; i++)
                 {
-                    this.Vorsatzschale2[i].ergaenzungsnachweis = 1;
+                    if (this.Vorsatzschale2[i] != null) this.Vorsatzschale2[i].ergaenzungsnachweis = 1;
                 }
             }
             else
                 for (int i = 0; i < this.Vorsatzschale2.Length; i++)
                 {
-                    this.Vorsatzschale2[i].ergaenzungsnachweis = 0;
+                    if (this.Vorsatzschale2[i] != null) this.Vorsatzschale2[i].ergaenzungsnachweis = 0;
                 }
             // The calculation is rerun only if results already exist and no calculation is in
             // progress. This prevents a nested run when the box changes during Berechnung.
@@ -284,7 +285,8 @@ namespace Sandwichanker
 
         private void txtBemerkung_TextChanged(object sender, EventArgs e)
         {
-            this.Vorsatzschale2[this.kontIndex].bemerkung = this.txtBemerkung.Text;
+            if (this.Vorsatzschale2[this.kontIndex] != null)
+                this.Vorsatzschale2[this.kontIndex].bemerkung = this.txtBemerkung.Text;
         }
 
         /// <summary>
@@ -356,8 +358,8 @@ namespace Sandwichanker
 
         private void txtDatum_TextChanged(object sender, EventArgs e)
         {
-
-            this.Vorsatzschale2[this.kontIndex].datum = this.txtDatum.Text;
+            if (this.Vorsatzschale2[this.kontIndex] != null)
+                this.Vorsatzschale2[this.kontIndex].datum = this.txtDatum.Text;
         }
 
         private void lieferbedingungenToolStripMenuItem_Click(object sender, EventArgs e)

@@ -345,6 +345,20 @@ namespace Sandwichanker.Tests
         }
 
         [Fact]
+        public void CutPositionTakesOptionsUntilItIsPasted()
+        {
+            Sandwichanker f = Create();
+            DrawPolygon(f, Rect(100, 100, 300, 200));
+            Call(f, "tsMnAusschneiden_Click", null, null);
+            Get<CheckBox>(f, "chkBxErgänzungsnachweis").Checked = false;
+            Get<TextBox>(f, "txtBemerkung").Text = "Attika";
+            Get<TextBox>(f, "txtDatum").Text = "1.2.2026";
+            Call(f, "tsMnEinfuegen_Click", null, null);
+            Assert.Equal(300, Width(VS(f)), 1);
+            f.Dispose();
+        }
+
+        [Fact]
         public void AboutShowsItsCaptions()
         {
             Sandwichanker f = Create();
