@@ -29,6 +29,8 @@ namespace Sandwichanker
             // Existing anchors are removed before reading, so a failed read leaves the view
             // without the previous layout.
             DelAnchors();
+            // A file that fails before its count keeps the elements there are.
+            kontIndexGes = Vorsatzschale2.Length;
             System.IO.StreamReader sw = null;
             try
             {
@@ -66,6 +68,7 @@ namespace Sandwichanker
                 // throws and is caught below. A count of zero leaves both arrays empty.
                 Tragschale2 = new Kontur2[kontIndexGes];
                 Vorsatzschale2 = new Kontur2[kontIndexGes];
+                kontIndex = 0;
                 for (int i = 0; i < kontIndexGes; i++)
                 {
                     string dummystring = sw.ReadLine();
@@ -339,7 +342,7 @@ namespace Sandwichanker
                 }
             }
             // The element count is turned into the index of the last element here. Every caller
-            // must treat kontIndexGes as an index after loading; with an empty file it becomes -1.
+            // must treat kontIndexGes as an index after loading; with a count of 0 it becomes -1.
             kontIndexGes--;
             this.panel1_TriggerPaintEvent();
             ChangeDimensions();
@@ -411,12 +414,13 @@ namespace Sandwichanker
                 tabControl1.SelectedIndex = 0;
             }
 
+            System.IO.StreamWriter sw = null;
             try
             {
                 if (!autosave)
                     SetTitle(file);
                 // Schreiben in Datei
-                System.IO.StreamWriter sw = System.IO.File.CreateText(file);
+                sw = System.IO.File.CreateText(file);
 
                 string filestring = "SPRv1.0.5";
                 sw.WriteLine(filestring);
@@ -441,13 +445,16 @@ namespace Sandwichanker
                     sw.WriteLine(io[i].ToString());
                 }
 
-                // The writer is only closed on success. saved is set only after Close, once
-                // everything has been flushed.
+                // saved is set only after Close, once everything has been flushed; on an error
+                // the writer is closed below and saved stays as it was.
                 sw.Close();
                 saved = true;
             }
             catch (Exception e)
             {
+                // The file is not left open; a second error while closing it is not reported.
+                if (sw != null)
+                    try { sw.Close(); } catch (Exception) { }
                 // The message prefix is looked up in the str table, using spr as the column index.
                 MessageBox.Show(str[461][spr] + e.Message);
             }
@@ -467,6 +474,8 @@ namespace Sandwichanker
             tabControl1.SelectedIndex = 0;
 
             DelAnchors();
+            // A file that fails before its count keeps the elements there are.
+            kontIndexGes = Vorsatzschale2.Length;
 
             System.IO.StreamReader sw = null;
             {
@@ -508,6 +517,8 @@ namespace Sandwichanker
                     cmbPosition.Items.Clear();
                     Tragschale2 = new Kontur2[kontIndexGes];
                     Vorsatzschale2 = new Kontur2[kontIndexGes];
+                    // The file's first position is shown, whichever was shown before.
+                    kontIndex = 0;
                     for (int i = 0; i < kontIndexGes; i++)
                     {
                         string dummystring = sw.ReadLine();

@@ -335,7 +335,10 @@ namespace Sandwichanker.Tests
             Assert.Equal(300, Width(VS(g)), 1);
             g.Dispose();
 
+            // Opened while the third of three positions is shown.
             Sandwichanker h = Create();
+            Call(h, "btnNeuePosition_Click", null, null);
+            Call(h, "btnNeuePosition_Click", null, null);
             Call(h, "OpenFile", file);
             Assert.Equal(300, Width(VS(h)), 1);
             Assert.Equal(200, Height(VS(h)), 1);
