@@ -581,13 +581,13 @@ namespace Sandwichanker
 					try
 					{
 						// Converts the one-based page range from the dialog into zero-based panel
-						// indices for the page handler. A ToPage above the panel count, or not
-						// positive, is clamped to the last panel.
+						// indices for the page handler. A FromPage or ToPage above the panel count,
+						// or a ToPage not positive, is clamped to the last panel.
 						if (doc.PrinterSettings.FromPage != 1)
 						{
 							if (doc.PrinterSettings.FromPage > 0)
 							{
-								if (doc.PrinterSettings.ToPage > Vorsatzschale2.Length)
+								if (doc.PrinterSettings.FromPage > Vorsatzschale2.Length)
 									pages = Vorsatzschale2.Length - 1;
 								else
 									pages = doc.PrinterSettings.FromPage - 1;

@@ -1,4 +1,5 @@
 using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static Sandwichanker.Tests.FormHarness;
@@ -48,6 +49,38 @@ namespace Sandwichanker.Tests
             foreach (FLA a in flas) a.preis = 0;
             VS(f).FindArtNrs();
             Assert.Contains(flas[0].art_nr + " ", VS(f).art_nr_daten);
+            f.Dispose();
+        }
+
+        [Fact]
+        public void ResultsPrintThePagesChosenInThePrintDialog()
+        {
+            // Three calculated positions, one results page each.
+            Sandwichanker f = CalculationTests.Panel();
+            CalculationTests.Calculate(f);
+            for (int p = 0; p < 2; p++)
+            {
+                Tab(f, 0);
+                Call(f, "btnNeuePosition_Click", null, null);
+                DrawPolygon(f, Rect(100, 100, 300, 200));
+                Tab(f, 1);
+                DrawPolygon(f, Rect(100, 100, 300, 200));
+                CalculationTests.Calculate(f);
+            }
+            // Pages 2 to 5 (beyond the last position) print positions 2 and 3, here into a preview.
+            PreviewPrintController preview = new PreviewPrintController();
+            using (Answer(d =>
+            {
+                if (d.Text != "Print") return false;
+                Get<PrintDialog>(f, "printDialog1").Document.PrintController = preview;
+                All(d).OfType<RadioButton>().First(r => r.Text == "Pa&ges").Checked = true;
+                TextBox[] range = All(d).OfType<TextBox>().Where(t => t.GetType() == typeof(TextBox)).ToArray();
+                range[0].Text = "2";
+                range[1].Text = "5";
+                return FormHarness.Click("OK")(d);
+            }))
+                Call(f, "PrintPageResults");
+            Assert.Equal(2, preview.GetPreviewPageInfo().Length);
             f.Dispose();
         }
 
