@@ -258,11 +258,13 @@ namespace Sandwichanker {
 							// count slot while the text slot stays.
 							SPA_art_nrs_anz[SPA_art_nrs_anz.Length-1] = SPAs[i].factor;
 							SPA_daten[SPA_daten.Length-1] = str[442][spr] + " " + SPAs[i].d + str[443][spr] + " " + SPAs[i].length;
+							SPA_df[SPA_df.Length-1] = SPAs[i].d;
 						}
 					}else{
 						SPA_art_nrs[SPA_art_nrs.Length-1] = SPAs[i].art_nr;
 						SPA_art_nrs_anz[SPA_art_nrs_anz.Length-1] = SPAs[i].factor;
 						SPA_daten[SPA_daten.Length-1] = str[444][spr] + " " + SPAs[i].d + str[445][spr] + " " + SPAs[i].length;
+						SPA_df[SPA_df.Length-1] = SPAs[i].d;
 					}
 					if (SPA_art_nrs[SPA_art_nrs.Length-1]==null){
 						string[] temp = new string[SPA_art_nrs.Length-1]; 

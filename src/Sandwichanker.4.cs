@@ -13,7 +13,7 @@ namespace Sandwichanker {
         /// </summary>
         public void ChangeProperties() {
             // A calculated state marks the calculation as running during the load; the flag is
-            // cleared again only when a front layer exists.
+            // cleared again at the end, also when there is no front layer.
             if (action == actions.berechnet) {
                 berechnung_laeuft = true;
             }
@@ -30,8 +30,8 @@ namespace Sandwichanker {
             VBAONs = null;
             VBAONKs = null;
             APs = null;
-            // Everything below runs only when a front layer exists; if it does not, the action
-            // stays idle and is not restored.
+            // Everything below runs only when a front layer exists; if it does not, only the
+            // action and the flag are restored.
             if (Vorsatzschale2[kontIndex] != null) {
                 if (Vorsatzschale2[kontIndex].FLAs != null) {
                     FLAs = Vorsatzschale2[kontIndex].FLAs;
@@ -257,6 +257,12 @@ namespace Sandwichanker {
                         this.ChangeDimensions();
                     }
                 }
+            }
+            else {
+                if (actionTmp == actions.berechnet) {
+                    berechnung_laeuft = false;
+                }
+                action = actionTmp;
             }
         }
 
@@ -636,10 +642,9 @@ namespace Sandwichanker {
                 for (int i = 0; i < Vorsatzschale2[kontIndex].reinforcements.Length; ++i) {
                     writeStream.WriteLine(Vorsatzschale2[kontIndex].reinforcements[i].dicke.ToString().Replace(decimalSeparator, "."));
                     // Each reinforcement writes its thickness, its point count, then its x and y
-                    // pairs; the point count reads xCoordinates.Length before the null check that
-                    // follows.
-                    writeStream.WriteLine(Vorsatzschale2[kontIndex].reinforcements[i].xCoordinates.Length.ToString().Replace(decimalSeparator, "."));
+                    // pairs; one without points writes the count "0".
                     if (Vorsatzschale2[kontIndex].reinforcements[i].xCoordinates != null) {
+                        writeStream.WriteLine(Vorsatzschale2[kontIndex].reinforcements[i].xCoordinates.Length.ToString().Replace(decimalSeparator, "."));
                         for (int j = 0; j < Vorsatzschale2[kontIndex].reinforcements[i].xCoordinates.Length; ++j) {
                             writeStream.WriteLine(Vorsatzschale2[kontIndex].reinforcements[i].xCoordinates[j].ToString().Replace(decimalSeparator, "."));
                             writeStream.WriteLine(Vorsatzschale2[kontIndex].reinforcements[i].yCoordinates[j].ToString().Replace(decimalSeparator, "."));
@@ -677,10 +682,10 @@ namespace Sandwichanker {
             if (Tragschale2[kontIndex].cuts != null) {
                 writeStream.WriteLine(Tragschale2[kontIndex].cuts.Length.ToString().Replace(decimalSeparator, "."));
                 for (int i = 0; i < Tragschale2[kontIndex].cuts.Length; ++i) {
-                    // Each cut-out writes its point count followed by its x and y pairs, and the
-                    // count is read before the null check in the same way.
-                    writeStream.WriteLine(Tragschale2[kontIndex].cuts[i].xCoordinates.Length.ToString().Replace(decimalSeparator, "."));
+                    // Each cut-out writes its point count followed by its x and y pairs, or the
+                    // count "0" in the same way.
                     if (Tragschale2[kontIndex].cuts[i].xCoordinates != null) {
+                        writeStream.WriteLine(Tragschale2[kontIndex].cuts[i].xCoordinates.Length.ToString().Replace(decimalSeparator, "."));
                         for (int j = 0; j < Tragschale2[kontIndex].cuts[i].xCoordinates.Length; ++j) {
                             writeStream.WriteLine(Tragschale2[kontIndex].cuts[i].xCoordinates[j].ToString().Replace(decimalSeparator, "."));
                             writeStream.WriteLine(Tragschale2[kontIndex].cuts[i].yCoordinates[j].ToString().Replace(decimalSeparator, "."));

@@ -156,13 +156,15 @@ namespace Sandwichanker
 				for (int i = 0; i < Vorsatzschale2[kontIndex].reinforcements.Length; i++)
 				{
 					writeStream.WriteLine(Vorsatzschale2[kontIndex].reinforcements[i].dicke.ToString().Replace(decimalSeparator, "."));
-					writeStream.WriteLine(Vorsatzschale2[kontIndex].reinforcements[i].xCoordinates.Length.ToString().Replace(decimalSeparator, "."));
 					if (Vorsatzschale2[kontIndex].reinforcements[i].xCoordinates != null)
+					{
+						writeStream.WriteLine(Vorsatzschale2[kontIndex].reinforcements[i].xCoordinates.Length.ToString().Replace(decimalSeparator, "."));
 						for (int j = 0; j < Vorsatzschale2[kontIndex].reinforcements[i].xCoordinates.Length; j++)
 						{
 							writeStream.WriteLine(Vorsatzschale2[kontIndex].reinforcements[i].xCoordinates[j].ToString().Replace(decimalSeparator, "."));
 							writeStream.WriteLine(Vorsatzschale2[kontIndex].reinforcements[i].yCoordinates[j].ToString().Replace(decimalSeparator, "."));
 						}
+					}
 					else
 						writeStream.WriteLine("0");
 				}
@@ -193,13 +195,15 @@ namespace Sandwichanker
 				writeStream.WriteLine(Tragschale2[kontIndex].cuts.Length.ToString().Replace(decimalSeparator, "."));
 				for (int i = 0; i < Tragschale2[kontIndex].cuts.Length; i++)
 				{
-					writeStream.WriteLine(Tragschale2[kontIndex].cuts[i].xCoordinates.Length.ToString().Replace(decimalSeparator, "."));
 					if (Tragschale2[kontIndex].cuts[i].xCoordinates != null)
+					{
+						writeStream.WriteLine(Tragschale2[kontIndex].cuts[i].xCoordinates.Length.ToString().Replace(decimalSeparator, "."));
 						for (int j = 0; j < Tragschale2[kontIndex].cuts[i].xCoordinates.Length; j++)
 						{
 							writeStream.WriteLine(Tragschale2[kontIndex].cuts[i].xCoordinates[j].ToString().Replace(decimalSeparator, "."));
 							writeStream.WriteLine(Tragschale2[kontIndex].cuts[i].yCoordinates[j].ToString().Replace(decimalSeparator, "."));
 						}
+					}
 					else
 						writeStream.WriteLine("0");
 				}
