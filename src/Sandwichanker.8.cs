@@ -446,7 +446,7 @@ namespace Sandwichanker
             // 
             // tabControl1
             // 
-            this.tabControl1.AccessibleRole = System.Windows.Forms.AccessibleRole.Clock;
+            this.tabControl1.AccessibleRole = System.Windows.Forms.AccessibleRole.PageTabList;
             this.tabControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));

@@ -172,6 +172,13 @@ namespace Sandwichanker {
                 prntank = 0;
                 pages = 0;
             }
+            drawFontAngabenBiegerei.Dispose();
+            drawFontVersion.Dispose();
+            drawFontAngabenBiegereiB.Dispose();
+            drawFontAngabenKunde.Dispose();
+            drawFontAngabenKundeNonB.Dispose();
+            drawFontAngabenKundeU.Dispose();
+            drawBrush.Dispose();
         }
         /// <summary>
         /// Counts matches that do not overlap, because the search jumps past each match. Returns 0

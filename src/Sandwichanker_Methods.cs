@@ -137,9 +137,9 @@ namespace Sandwichanker
                 // Everything except digits, '.' and ',' is stripped. A typed minus is therefore
                 // dropped, so "-250" is read as 250.
                 string input = Regex.Replace(this.txtBxInputPanel.Text, "[^0-9.,]", "");
-                if (input.Length > 0)
+                double length;
+                if (input.Length > 0 && double.TryParse(input, out length))
                 {
-                    double length = Convert.ToDouble(input);
                     // A length of zero leaves the contours unchanged. The panel is still repainted
                     // and the input box is still closed.
                     if (length > 0)
