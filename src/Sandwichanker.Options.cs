@@ -161,12 +161,6 @@ namespace Sandwichanker
             using (frmSettings dlg = new frmSettings(str, spr, vorsDickeStd, tragDickeStd, daemmDickeStd, orthogonalmassStd,
                 transportdrehStd, fertigungStd, ergaenzungsnachweisStd, orthogonalfangenStd, this.Location, this.Size))
             {
-                // Ungültige Eingaben lassen im Dialog den Feldwert stehen: das sollen die bisherigen
-                // Standardwerte sein, nicht die Anfangswerte des Dialogs.
-                dlg.vorsatzschaleDicke = vorsDickeStd;
-                dlg.tragschaleDicke = tragDickeStd;
-                dlg.daemmschichtDicke = daemmDickeStd;
-                dlg.orthogonalmass = orthogonalmassStd;
                 dlg.nadeld3 = (nadeld3Std != MODUS.OFF);
 
                 // Der Konstruktor kennt keinen Wert für die Nadel Ø3; der Haken wird hier gesetzt.
