@@ -187,10 +187,7 @@ namespace Sandwichanker.Tests
         [Fact]
         public void CancelLeavesEditedOpeningsAndReinforcementsAsTheyWere()
         {
-            Sandwichanker f = FormHarness.Create();
-            MainFormTests.DrawPolygon(f, MainFormTests.Rect(100, 100, 400, 300));
-            MainFormTests.Tab(f, 1);
-            MainFormTests.DrawPolygon(f, MainFormTests.Rect(100, 100, 400, 300));
+            Sandwichanker f = CalculationTests.Panel("rdoFLA", 400, 300);
             using (FormHarness.Answer(FormHarness.Click("OK")))
             {
                 FormHarness.Call(f, "tsBtnCutoutDefine_Click", null, null);
