@@ -1199,11 +1199,16 @@ namespace Sandwichanker
                 //Left-Mouse-Button pressed
                 case (btnStates.btn_down):
                     //Change cursor
-                    handgrabBmp = new Bitmap(global::Sandwichanker.Properties.Resources.handgrab);
-                    // The cursor is built from a bitmap icon handle each time the button is
-                    // pressed.
-                    handgrabIco = handgrabBmp.GetHicon();
-                    panel1.Cursor = new Cursor(handgrabIco);
+                    // The cursor is built from a bitmap icon handle on the first press only and
+                    // kept for the later ones.
+                    if (handgrabCursor == null)
+                    {
+                        handgrabBmp = new Bitmap(global::Sandwichanker.Properties.Resources.handgrab);
+                        handgrabIco = handgrabBmp.GetHicon();
+                        handgrabCursor = new Cursor(handgrabIco);
+                        handgrabBmp.Dispose();
+                    }
+                    panel1.Cursor = handgrabCursor;
                     //Save actual mouse position
                     mPosOld = mPos;
                     break;

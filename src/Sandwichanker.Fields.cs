@@ -48,6 +48,7 @@ namespace Sandwichanker
         private btnStates mBtnState = btnStates.btn_up_move;
         private Point mPos;
         private Point mPosOld;
+        private Cursor handgrabCursor;
         private bool nearPoint = false;
         private bool vorsatzschale = true;
         private bool tragschale = false;
