@@ -547,7 +547,7 @@ namespace Sandwichanker
         }
 
 
-        #region scream
+        #region Coordinate conversion
         int Conv2PointX(double x)
         {
             return (int)Math.Round(x * scaleFactor);
