@@ -173,8 +173,8 @@ namespace Sandwichanker
             p.X = Conv2PointX(xa);
             p.Y = Conv2PointY(ya);
             float angle = GetAngle(xb - xa, yb - ya, xc - xa, yc - ya);
-            angle = (float)Math.Abs(angle);
-            g.DrawString(Math.Round((double)angle).ToString(), nFont, b, p);
+            angle = Math.Abs(angle);
+            g.DrawString(Math.Round(angle).ToString(), nFont, b, p);
 
         }
 
@@ -456,9 +456,9 @@ namespace Sandwichanker
                     if (X > xCoordsSorted[0] && X < xCoordsSorted[xCoordsSorted.Length - 1])
                     {
                         lenX = X - xCoordsSorted[0];
-                        g.DrawString(lenX.ToString(), nFont, b, (float)Conv2PointX((xCoordsSorted[0] + lenX / 2)), mPos.Y - 15);
+                        g.DrawString(lenX.ToString(), nFont, b, Conv2PointX((xCoordsSorted[0] + lenX / 2)), mPos.Y - 15);
                         lenX = xCoordsSorted[xCoordsSorted.Length - 1] - X;
-                        g.DrawString(lenX.ToString(), nFont, b, (float)Conv2PointX((xCoordsSorted[xCoordsSorted.Length - 1] - lenX / 2)), mPos.Y - 15);
+                        g.DrawString(lenX.ToString(), nFont, b, Conv2PointX((xCoordsSorted[xCoordsSorted.Length - 1] - lenX / 2)), mPos.Y - 15);
                     }
                     if (Y > yCoordsSorted[0] && Y < yCoordsSorted[yCoordsSorted.Length - 1])
                     {
