@@ -791,7 +791,6 @@ namespace Sandwichanker
             double m_rechts = 0;
             double ksxw,ksyw;
             double ksyForce = 0;
-            double kraft = 0;
 
             // Slots from rectIndex up to gesIndex - 1 are never filled in this method, so they
             // stay 0 and add neither force nor moment.
@@ -805,8 +804,7 @@ namespace Sandwichanker
             GetCentroid();
             if (coordinateIndex > 2)
             {
-                kraft = GetForceKontur();
-                ksyForce = kraft;
+                ksyForce = GetForceKontur();
             }
 
             // Cut-outs count only when the last cut is a real rectangle, at least 1 unit wide and
@@ -1040,7 +1038,6 @@ namespace Sandwichanker
         /// </summary>
         public double GetMostLeft(int index)
         {
-            double tmp;
             double[] tmpArray = new double[coordinateIndex];
             if (coordinateIndex > 0)
             {
@@ -1050,15 +1047,13 @@ namespace Sandwichanker
                 }
 
                 Array.Sort(tmpArray);
-                tmp = tmpArray[0];
-                return tmp;
+                return tmpArray[0];
             }
             return 0;
         }
 
         public double GetMostRight(int index)
         {
-            double tmp;
             double[] tmpArray = new double[coordinateIndex];
             if (coordinateIndex > 0)
             {
@@ -1068,8 +1063,7 @@ namespace Sandwichanker
                 }
 
                 Array.Sort(tmpArray);
-                tmp = tmpArray[tmpArray.Length - 1];
-                return tmp;
+                return tmpArray[tmpArray.Length - 1];
             }
             return 0;
         }
@@ -1820,10 +1814,8 @@ namespace Sandwichanker
         /// <summary>
         /// Cuts move only when the last one has nonzero right and bottom values.
         /// </summary>
-        public void MoveKont(double dxGlob, double dyGlob)
+        public void MoveKont(double dx, double dy)
         {
-            double dx = dxGlob, dy = dyGlob;
-
             for (int i = 0; i < coordinateIndex; i++)
             {
                 coordinateArray[i, 0] += dx;
