@@ -781,7 +781,7 @@ namespace Sandwichanker
 
         public double  GetCentroidsAll()
         {
-            double moment = 0;
+            double pivot = 0;
           
             double stepSize = 10;
             
@@ -840,11 +840,11 @@ namespace Sandwichanker
                 double mostleft = GetMostLeft(0);
                 double mostright = GetMostRight(0);
 
-                moment = mostleft;
+                pivot = mostleft;
 
-                GetMoments(ref m_links, ref m_rechts, sx, force, moment, ksxw, ksyForce, gesIndex);
+                GetMoments(ref m_links, ref m_rechts, sx, force, pivot, ksxw, ksyForce, gesIndex);
 
-                moment = moment + stepSize;
+                pivot = pivot + stepSize;
 
                 // Walks the pivot from the leftmost vertex in steps of 10. Each time the total
                 // moment changes sign between two positions, it turns round and divides the step
@@ -855,28 +855,28 @@ namespace Sandwichanker
                 // - 75000)/49500 ≈ 503.54, moved away from the cut.
                 while (Math.Abs(stepSize) > 0.0001)
                 {
-                    GetMoments(ref m_vlinks, ref m_vrechts, sx, force, moment, ksxw, ksyForce, gesIndex);
+                    GetMoments(ref m_vlinks, ref m_vrechts, sx, force, pivot, ksxw, ksyForce, gesIndex);
 
-                    double Obj = m_links + m_rechts;
-                    double Nobj = m_vlinks + m_vrechts;
+                    double previousTotal = m_links + m_rechts;
+                    double total = m_vlinks + m_vrechts;
 
                     // A total of exactly zero also counts as a crossing here. If no sign change is
                     // met before the pivot passes ±100000, for example when the forces sum to 0
                     // and the moment does not change with the pivot, the search stops unfinished.
-                    if ((Obj >= 0 && Nobj <= 0) || (Obj <= 0 && Nobj >= 0))
+                    if ((previousTotal >= 0 && total <= 0) || (previousTotal <= 0 && total >= 0))
                     {
                         stepSize = -stepSize;
                         stepSize = stepSize / 10;
                     }
 
                     //einschachteln
-                    else if (moment > 100000 || moment < -100000)
+                    else if (pivot > 100000 || pivot < -100000)
                     {
                         //keine lösung
                         break;
                     }
 
-                    moment = moment + stepSize;
+                    pivot = pivot + stepSize;
 
                     // GetMoments only adds, so the new pair becomes the previous one and the
                     // working pair is zeroed before the next call.
@@ -892,7 +892,7 @@ namespace Sandwichanker
                 // whatever value it had before.
                 if (Math.Abs(stepSize) <= 0.0001)
                 {
-                    sxges = moment;
+                    sxges = pivot;
                 }
 
                 //symges
@@ -916,29 +916,29 @@ namespace Sandwichanker
                     mostleft = GetMostLeft(1);
                     mostright = GetMostRight(1);
 
-                    moment = mostleft;
+                    pivot = mostleft;
 
-                    GetMoments(ref m_links, ref m_rechts, sy, force, moment, ksyw, ksyForce, gesIndex);
+                    GetMoments(ref m_links, ref m_rechts, sy, force, pivot, ksyw, ksyForce, gesIndex);
 
-                    moment = moment + stepSize;
+                    pivot = pivot + stepSize;
 
                     while (Math.Abs(stepSize) > 0.0001)
                     {
-                        GetMoments(ref m_vlinks, ref m_vrechts, sy, force, moment, ksyw, ksyForce, gesIndex);
+                        GetMoments(ref m_vlinks, ref m_vrechts, sy, force, pivot, ksyw, ksyForce, gesIndex);
 
-                        double Obj = m_links + m_rechts;
-                        double Nobj = m_vlinks + m_vrechts;
+                        double previousTotal = m_links + m_rechts;
+                        double total = m_vlinks + m_vrechts;
 
                         // Unlike the x search, a total of exactly zero does not count as a
                         // crossing here.
-                        if ((Obj > 0 && Nobj < 0) || (Obj < 0 && Nobj > 0))
+                        if ((previousTotal > 0 && total < 0) || (previousTotal < 0 && total > 0))
                         {
                             stepSize = -stepSize;
                             stepSize = stepSize / 10;
                         }
-                        else if (moment > 100000 || moment < -100000)
+                        else if (pivot > 100000 || pivot < -100000)
                         {
-                            if (Obj < Nobj)
+                            if (previousTotal < total)
                             {
                                 break;
                             }
@@ -948,7 +948,7 @@ namespace Sandwichanker
                             }
                         }
 
-                        moment = moment + stepSize;
+                        pivot = pivot + stepSize;
 
                         m_links = m_vlinks;
                         m_rechts = m_vrechts;
@@ -959,7 +959,7 @@ namespace Sandwichanker
                     }
                     if (Math.Abs(stepSize) <= 0.0001)
                     {
-                        syges = moment;
+                        syges = pivot;
                     }
                 }
                 else
@@ -1388,7 +1388,7 @@ namespace Sandwichanker
         {
             Point tmp = new Point(0,0);
             int n;
-            int todel = Int32.MaxValue;
+            int edge = Int32.MaxValue;
 
             if (coordinateIndex > 2)
             {
@@ -1398,20 +1398,20 @@ namespace Sandwichanker
                     double dis_y = Math.Abs(Conv2PointY(coordinateArray[n, 1] + ((coordinateArray[n + 1, 1] - coordinateArray[n, 1]) / 2)));
                     if (x >= (dis_x - 50) && x <= (dis_x + 50) && y >= (dis_y - 50) && y <= (dis_y + 50))
                     {
-                        todel = n;
+                        edge = n;
                     }                    
                 }
                 double disX = Math.Abs(Conv2PointX(coordinateArray[coordinateIndex - 1, 0] + ((coordinateArray[0, 0] - coordinateArray[coordinateIndex - 1, 0]) / 2)));
                 double disY = Math.Abs(Conv2PointY(coordinateArray[coordinateIndex - 1, 1] + ((coordinateArray[0, 1] - coordinateArray[coordinateIndex - 1, 1]) / 2)));
                 if (x >= (disX - 50) && x <= (disX + 50) && y >= (disY - 50) && y <= (disY + 50))
                 {
-                    todel = coordinateIndex - 1;
+                    edge = coordinateIndex - 1;
                 }
 
-                if (here && todel < coordinateIndex)
+                if (here && edge < coordinateIndex)
                 {
-                    // Shifts every vertex after todel up one slot to make room at todel + 1.
-                    for (n = coordinateIndex; n > todel; n--)
+                    // Shifts every vertex after edge up one slot to make room at edge + 1.
+                    for (n = coordinateIndex; n > edge; n--)
                     {
                         coordinateArray[n, 0] = coordinateArray[n - 1, 0];
                         coordinateArray[n, 1] = coordinateArray[n - 1, 1];
@@ -1420,45 +1420,45 @@ namespace Sandwichanker
                     double X = Conv2CoordX(x);
                     double Y = Conv2CoordY(y);
 
-                    coordinateArray[todel + 1, 0] = X;
-                    coordinateArray[todel + 1, 1] = Y;
+                    coordinateArray[edge + 1, 0] = X;
+                    coordinateArray[edge + 1, 1] = Y;
                     if (X >= coordinateArray[0, 0] - catchStep && X <= coordinateArray[0, 0] + catchStep)
                     {
-                        coordinateArray[todel + 1, 0] = coordinateArray[0, 0];
+                        coordinateArray[edge + 1, 0] = coordinateArray[0, 0];
                     }
                     if (Y >= coordinateArray[0, 1] - catchStep && Y <= coordinateArray[0, 1] + catchStep)
                     {
-                        coordinateArray[todel + 1, 1] = coordinateArray[0, 1];
+                        coordinateArray[edge + 1, 1] = coordinateArray[0, 1];
                     }
                     if (coordinateIndex > 1)
                     {
                         if (X >= coordinateArray[coordinateIndex - 2, 0] - catchStep && X <= coordinateArray[coordinateIndex - 2, 0] + catchStep)
                         {
-                            coordinateArray[todel + 1, 0] = coordinateArray[coordinateIndex - 2, 0];
+                            coordinateArray[edge + 1, 0] = coordinateArray[coordinateIndex - 2, 0];
                         }
                         if (Y >= coordinateArray[coordinateIndex - 2, 1] - catchStep && Y <= coordinateArray[coordinateIndex - 2, 1] + catchStep)
                         {
-                            coordinateArray[todel + 1, 1] = coordinateArray[coordinateIndex - 2, 1];
+                            coordinateArray[edge + 1, 1] = coordinateArray[coordinateIndex - 2, 1];
                         }
                     }
                 }
-                else if (todel < coordinateIndex - 1)
+                else if (edge < coordinateIndex - 1)
                 {
                     // Returns a point 3 pixels up and left of the edge's midpoint, and puts the
                     // edge's two ends into points[1] and points[2].
-                    tmp.X = Math.Abs(Conv2PointX(coordinateArray[todel, 0] + ((coordinateArray[todel + 1, 0] - coordinateArray[todel, 0]) / 2)))-3;
-                    tmp.Y = Math.Abs(Conv2PointY(coordinateArray[todel, 1] + ((coordinateArray[todel + 1, 1] - coordinateArray[todel, 1]) / 2)))-3;
-                    points[1].X = Conv2PointX(coordinateArray[todel, 0]);
-                    points[1].Y = Conv2PointY(coordinateArray[todel, 1]);
-                    points[2].X = Conv2PointX(coordinateArray[todel + 1, 0]);
-                    points[2].Y = Conv2PointY(coordinateArray[todel + 1, 1]);
+                    tmp.X = Math.Abs(Conv2PointX(coordinateArray[edge, 0] + ((coordinateArray[edge + 1, 0] - coordinateArray[edge, 0]) / 2)))-3;
+                    tmp.Y = Math.Abs(Conv2PointY(coordinateArray[edge, 1] + ((coordinateArray[edge + 1, 1] - coordinateArray[edge, 1]) / 2)))-3;
+                    points[1].X = Conv2PointX(coordinateArray[edge, 0]);
+                    points[1].Y = Conv2PointY(coordinateArray[edge, 1]);
+                    points[2].X = Conv2PointX(coordinateArray[edge + 1, 0]);
+                    points[2].Y = Conv2PointY(coordinateArray[edge + 1, 1]);
                 }
-                else if (todel == coordinateIndex - 1)
+                else if (edge == coordinateIndex - 1)
                 {
-                    tmp.X = Math.Abs(Conv2PointX(coordinateArray[todel, 0] + ((coordinateArray[0, 0] - coordinateArray[todel, 0]) / 2)))-3;
-                    tmp.Y = Math.Abs(Conv2PointY(coordinateArray[todel, 1] + ((coordinateArray[0, 1] - coordinateArray[todel, 1]) / 2)))-3;
-                    points[1].X = Conv2PointX(coordinateArray[todel, 0]);
-                    points[1].Y = Conv2PointY(coordinateArray[todel, 1]);
+                    tmp.X = Math.Abs(Conv2PointX(coordinateArray[edge, 0] + ((coordinateArray[0, 0] - coordinateArray[edge, 0]) / 2)))-3;
+                    tmp.Y = Math.Abs(Conv2PointY(coordinateArray[edge, 1] + ((coordinateArray[0, 1] - coordinateArray[edge, 1]) / 2)))-3;
+                    points[1].X = Conv2PointX(coordinateArray[edge, 0]);
+                    points[1].Y = Conv2PointY(coordinateArray[edge, 1]);
                     points[2].X = Conv2PointX(coordinateArray[0, 0]);
                     points[2].Y = Conv2PointY(coordinateArray[0, 1]);
                 }
@@ -1473,14 +1473,14 @@ namespace Sandwichanker
         public void DelCoordinate()
         {
             int i = 0;
-            int state = 0;
+            int target = 0;
             while(i < coordinateIndex)
             {
                 if(i != moveCoord)
                 {
-                    coordinateArray[state, 0] = coordinateArray[i, 0];
-                    coordinateArray[state, 1] = coordinateArray[i, 1];
-                    state++;
+                    coordinateArray[target, 0] = coordinateArray[i, 0];
+                    coordinateArray[target, 1] = coordinateArray[i, 1];
+                    target++;
                 }
                 i++;
             }
