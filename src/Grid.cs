@@ -23,14 +23,14 @@ namespace Sandwichanker
             this.width = width;
             this.height = height;
             this.scaleFactor = scaleFactor;
-            int scale = Conv2PointX(20);
-            for (int i = 0; i < width / scale; i++)
+            int spacing = Conv2PointX(20);
+            for (int i = 0; i < width / spacing; i++)
             {
-                g.DrawLine(p, scale * i, 0, scale * i, (int)height);
+                g.DrawLine(p, spacing * i, 0, spacing * i, (int)height);
             }
-            for (int i = 0; i < height / scale; i++)
+            for (int i = 0; i < height / spacing; i++)
             {
-                g.DrawLine(p, 0, scale * i, (int)width, scale * i);
+                g.DrawLine(p, 0, spacing * i, (int)width, spacing * i);
             }
         }
         int Conv2PointX(double x)
