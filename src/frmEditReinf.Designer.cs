@@ -110,7 +110,7 @@ namespace Sandwichanker
             this.cmbVerstaerkung.FormattingEnabled = true;
             resources.ApplyResources(this.cmbVerstaerkung, "cmbVerstaerkung");
             this.cmbVerstaerkung.Name = "cmbVerstaerkung";
-            this.cmbVerstaerkung.SelectedIndexChanged += new System.EventHandler(this.cmbOeffnung_SelectedIndexChanged);
+            this.cmbVerstaerkung.SelectedIndexChanged += new System.EventHandler(this.cmbVerstaerkung_SelectedIndexChanged);
             this.cmbVerstaerkung.TextChanged += new System.EventHandler(this.cmbVerstaerkung_TextChanged);
             // 
             // lvlReinfNumber

@@ -72,7 +72,7 @@ namespace Sandwichanker
             // (250,60), (350,60), (350,160), (250,160).
             reinforcements[0] = new Kontur2.Reinforcement(str, spr, new double[]{xMin + 50, xMin + 50, xMin + 150, xMin + 150, xMin + 50}, new double[]{yMin + 150, yMin + 50, yMin + 50, yMin + 150, yMin + 150}, dichte, dicke);
             // This is cleared last so that setting SelectedIndex above does not run the body of
-            // cmbOeffnung_SelectedIndexChanged.
+            // cmbVerstaerkung_SelectedIndexChanged.
             init = false;
         }
 
@@ -179,7 +179,7 @@ namespace Sandwichanker
             this.Close();
         }
 
-        private void cmbOeffnung_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbVerstaerkung_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!init && reinforcements != null)
             {
