@@ -222,13 +222,11 @@ namespace Sandwichanker
         public frmEditCutout(string[][] str, int spr, double xMin, double yMin, double dichte, double dicke)     //Aufruf wenn noch keine Aussparung angelegt ist
         {
             Initialize(str, spr);
-            object[] cutList = new object[1];
             this.xMin = xMin;
             this.yMin = yMin;                
             this.InitializeComponent();
-            cutList[0] = str[81][spr];
             this.cmbOeffnung.BeginUpdate();
-            this.cmbOeffnung.Items.Add(cutList[0]);
+            this.cmbOeffnung.Items.Add(str[81][spr]);
             this.cmbOeffnung.SelectedIndex = 0;
             this.cmbOeffnung.EndUpdate();
             txtXPos.Text = "50";
@@ -409,8 +407,7 @@ if(e.KeyChar.ToString() == "("){
                 {
                     if (box.Text.Length != 0)
                     {
-                        double cutValue = Convert.ToDouble(box.Text);
-                        return cutValue;
+                        return Convert.ToDouble(box.Text);
                     }
                 }
                 catch

@@ -46,8 +46,6 @@ namespace Sandwichanker
             this.str = str;
             this.spr = spr;
 
-            Object element;
-
             InitializeComponent();
 
             txtDepth.Text = dicke.ToString();
@@ -56,9 +54,8 @@ namespace Sandwichanker
             this.yMin = yMin;
             // Row 86 of the language table labels the single new area, and spr selects the
             // language column.
-            element = str[86][spr];
             cmbVerstaerkung.BeginUpdate();
-            cmbVerstaerkung.Items.Add(element);
+            cmbVerstaerkung.Items.Add(str[86][spr]);
             cmbVerstaerkung.SelectedIndex = 0;
             cmbVerstaerkung.EndUpdate();
             txtXPos.Text = "50";
