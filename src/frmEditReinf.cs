@@ -236,7 +236,7 @@ namespace Sandwichanker
         private double ReadInputToDouble(ref TextBox box, ref KeyPressEventArgs e)
         {
             box.Text = TextSanityCheck(box.Text);
-            if (e.KeyChar == ((char)13))
+            if (e.KeyChar == (char)Keys.Enter)
             {
 
                 try
