@@ -302,7 +302,7 @@ namespace Sandwichanker
                     this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[0] = this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[1] = this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[4] = this.xMin + Convert.ToDouble(this.txtXPos.Text);
                     this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[2] = this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[3] = this.xMin + Convert.ToDouble(this.txtXPos.Text) + Convert.ToDouble(this.txtWidth.Text);
                     this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[1] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[2] = this.yMin + Convert.ToDouble(this.txtYPos.Text);
-                    this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[0] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[3] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[4] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[4] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[1] + Convert.ToDouble(this.txtHeight.Text);
+                    this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[0] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[3] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[4] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[1] + Convert.ToDouble(this.txtHeight.Text);
                 }
             }
             // The dialog is closing, so nothing stays highlighted.
@@ -435,7 +435,7 @@ if(e.KeyChar.ToString() == "("){
                     this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[0] = this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[1] = this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[4] = this.xMin + Convert.ToDouble(this.txtXPos.Text);
                     this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[2] = this.cuts[this.cmbOeffnung.SelectedIndex].xCoordinates[3] = this.xMin + Convert.ToDouble(this.txtXPos.Text) + Convert.ToDouble(this.txtWidth.Text);
                     this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[1] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[2] = this.yMin + Convert.ToDouble(this.txtYPos.Text);
-                    this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[0] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[3] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[4] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[4] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[1] + Convert.ToDouble(this.txtHeight.Text);
+                    this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[0] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[3] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[4] = this.cuts[this.cmbOeffnung.SelectedIndex].yCoordinates[1] + Convert.ToDouble(this.txtHeight.Text);
                     this.werteNeu = true;
                 }
             }

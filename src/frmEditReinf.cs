@@ -139,11 +139,11 @@ namespace Sandwichanker
                 if (double.TryParse(txtXPos.Text, out val) && double.TryParse(txtYPos.Text, out val) && double.TryParse(txtWidth.Text, out val) && double.TryParse(txtHeight.Text, out val) && double.TryParse(txtDepth.Text, out val)) 
                 {
                     reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[0] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[1] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[4] = xMin + Convert.ToDouble(txtXPos.Text);
-                    reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[2] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[3] = xMin + Convert.ToDouble(txtXPos.Text) + Convert.ToDouble(txtWidth.Text); ;
+                    reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[2] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[3] = xMin + Convert.ToDouble(txtXPos.Text) + Convert.ToDouble(txtWidth.Text);
                     // The top edge must be written before the next line, which derives the bottom
                     // edge from it.
                     reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[1] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[2] = yMin + Convert.ToDouble(txtYPos.Text);
-                    reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[0] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[3] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[4] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[4] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[1] + Convert.ToDouble(txtHeight.Text);
+                    reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[0] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[3] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[4] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[1] + Convert.ToDouble(txtHeight.Text);
 
                     // Thickness is taken over only here and in btnUebernehmen_Click, because its
                     // box has no KeyPress handler.
@@ -272,9 +272,9 @@ namespace Sandwichanker
                 if (double.TryParse(txtXPos.Text, out val) && double.TryParse(txtYPos.Text, out val) && double.TryParse(txtWidth.Text, out val) && double.TryParse(txtHeight.Text, out val) && double.TryParse(txtDepth.Text, out val))
                 {
                     reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[0] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[1] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[4] = xMin + Convert.ToDouble(txtXPos.Text);
-                    reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[2] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[3] = xMin + Convert.ToDouble(txtXPos.Text) + Convert.ToDouble(txtWidth.Text); ;
+                    reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[2] = reinforcements[cmbVerstaerkung.SelectedIndex].xCoordinates[3] = xMin + Convert.ToDouble(txtXPos.Text) + Convert.ToDouble(txtWidth.Text);
                     reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[1] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[2] = yMin + Convert.ToDouble(txtYPos.Text);
-                    reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[0] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[3] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[4] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[4] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[1] + Convert.ToDouble(txtHeight.Text);
+                    reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[0] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[3] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[4] = reinforcements[cmbVerstaerkung.SelectedIndex].yCoordinates[1] + Convert.ToDouble(txtHeight.Text);
 
                     reinforcements[cmbVerstaerkung.SelectedIndex].dicke = Convert.ToDouble(txtDepth.Text);
 
@@ -348,7 +348,7 @@ namespace Sandwichanker
         {
             double height;
             if (!double.TryParse(txtHeight.Text, out height)) return;
-            reinforcements[index].yCoordinates[0] = reinforcements[index].yCoordinates[3] = reinforcements[index].yCoordinates[4] = reinforcements[index].yCoordinates[4] = yMin + yPos + height;
+            reinforcements[index].yCoordinates[0] = reinforcements[index].yCoordinates[3] = reinforcements[index].yCoordinates[4] = yMin + yPos + height;
             reinforcements[index].yCoordinates[1] = reinforcements[index].yCoordinates[2] = yMin + yPos;
         }
 

@@ -256,7 +256,7 @@ namespace Sandwichanker
                         this.grpBxAnker[k + MSA_i].Controls.Add(this.lblAnker[k + MSA_i][l]);
                     }
                     this.grpBxAnker[k + MSA_i].Location = new System.Drawing.Point(bx_x[k + MSA_i], bx_y[k + MSA_i]);
-                    this.grpBxAnker[k + MSA_i].Name = this.str[164][spr] + MSAs[MSA_i].number.ToString(); ;
+                    this.grpBxAnker[k + MSA_i].Name = this.str[164][spr] + MSAs[MSA_i].number.ToString();
                     this.grpBxAnker[k + MSA_i].Size = new System.Drawing.Size(grp_w, grp_h);
                     this.grpBxAnker[k + MSA_i].TabIndex = k + MSA_i;
                     this.grpBxAnker[k + MSA_i].TabStop = false;
@@ -308,7 +308,7 @@ namespace Sandwichanker
                         this.grpBxAnker[k + SPA_i].Controls.Add(this.lblAnker[k + SPA_i][l]);
                     }
                     this.grpBxAnker[k + SPA_i].Location = new System.Drawing.Point(bx_x[k + SPA_i], bx_y[k + SPA_i]);
-                    this.grpBxAnker[k + SPA_i].Name = this.str[166][spr] + SPAs[SPA_i].number.ToString(); ;
+                    this.grpBxAnker[k + SPA_i].Name = this.str[166][spr] + SPAs[SPA_i].number.ToString();
                     this.grpBxAnker[k + SPA_i].Size = new System.Drawing.Size(grp_w, grp_h);
                     this.grpBxAnker[k + SPA_i].TabIndex = k + SPA_i;
                     this.grpBxAnker[k + SPA_i].TabStop = false;
@@ -360,7 +360,7 @@ namespace Sandwichanker
                         this.grpBxAnker[k + VBA_i].Controls.Add(this.lblAnker[k + VBA_i][l]);
                     }
                     this.grpBxAnker[k + VBA_i].Location = new System.Drawing.Point(bx_x[k + VBA_i], bx_y[k + VBA_i]);
-                    this.grpBxAnker[k + VBA_i].Name = this.str[168][spr] + VBAs[VBA_i].number.ToString(); ;
+                    this.grpBxAnker[k + VBA_i].Name = this.str[168][spr] + VBAs[VBA_i].number.ToString();
                     this.grpBxAnker[k + VBA_i].Size = new System.Drawing.Size(grp_w, grp_h);
                     this.grpBxAnker[k + VBA_i].TabIndex = k + VBA_i;
                     this.grpBxAnker[k + VBA_i].TabStop = false;
