@@ -124,7 +124,6 @@ namespace Sandwichanker
             // An empty, unreadable or out-of-range entry leaves the field at its current value,
             // which is the value passed in.
             double temp = 0;
-            string temp2;
 
             transportdreh = chkTransportdreh.Checked;
             fertigung = chkSchalungshaftung.Checked;
@@ -132,8 +131,7 @@ namespace Sandwichanker
             orthogonalfangen = chkbxOrthogonalFangen.Checked;
             nadeld3 = chkBxNadelD3.Checked;
 
-            temp2 = TextSanityCheck(cmbTragDicke.Text);
-            if (double.TryParse(temp2, out temp))
+            if (double.TryParse(TextSanityCheck(cmbTragDicke.Text), out temp))
             {
                 // Math.Round rounds halves to even: 12.5 becomes 12, 13.5 becomes 14.
                 temp = System.Math.Round(temp, 0);
@@ -143,8 +141,7 @@ namespace Sandwichanker
                 }
             }
 
-            temp2 = TextSanityCheck(cmbVorsDicke.Text);
-            if (double.TryParse(temp2, out temp))
+            if (double.TryParse(TextSanityCheck(cmbVorsDicke.Text), out temp))
             {
                 temp = System.Math.Round(temp, 0);
                 if (temp >= 7 && temp <= 12)
@@ -153,8 +150,7 @@ namespace Sandwichanker
                 }
             }
 
-            temp2 = TextSanityCheck(cmbDaemmDicke.Text);
-            if (double.TryParse(temp2, out temp))
+            if (double.TryParse(TextSanityCheck(cmbDaemmDicke.Text), out temp))
             {
                 temp = System.Math.Round(temp, 0);
                 // The accepted range 3–14 includes 11 and 13, though the combo list omits them.
@@ -164,8 +160,7 @@ namespace Sandwichanker
                 }
             }
 
-            temp2 = TextSanityCheck(cmbOrthogonalMass.Text);
-            if (double.TryParse(temp2, out temp))
+            if (double.TryParse(TextSanityCheck(cmbOrthogonalMass.Text), out temp))
             {
                 temp = System.Math.Round(temp, 0);
                 // No range check here, and the sanity filter drops '-', so "-5" is stored as 5.
@@ -186,13 +181,9 @@ namespace Sandwichanker
 
         private string TextSanityCheck(string text)
         {
-            string textSane;
-
             // Keeps only digits, '.' and ','. For example "16 cm" becomes "16", and "abc" becomes
             // "", which callers treat as no entry.
-            textSane = System.Text.RegularExpressions.Regex.Replace(text, "[^0-9.,]", "");
-
-            return textSane;
+            return System.Text.RegularExpressions.Regex.Replace(text, "[^0-9.,]", "");
         }
 
         private void chkbxOrthogonalFangen_CheckedChanged(object sender, EventArgs e)
