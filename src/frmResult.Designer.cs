@@ -86,25 +86,25 @@ namespace Sandwichanker
 
             int notice = 6;
             int lbls = bem_l.Length + bem_r.Length + notice;
-            int lbl_w = 10, lbl_h = 20;
+            int lbl_left = 10, lbl_top = 20;
             int[] lbl_x = new int[lbls];
             int[] lbl_y = new int[lbls];
             int lbl_v_off = 10, lbl_h_off = 10;
             int lb_w = grp_w / 2 - lbl_v_off, lb_h = 13;
-            lbl_x[0] = lbl_w;
-            lbl_y[0] = lbl_h;
+            lbl_x[0] = lbl_left;
+            lbl_y[0] = lbl_top;
             for (int l = 1; l < lbls; l++)
             {
-                lbl_w += lb_w + lbl_v_off;
-                lbl_x[l] = lbl_w;
-                lbl_y[l] = lbl_h;
+                lbl_left += lb_w + lbl_v_off;
+                lbl_x[l] = lbl_left;
+                lbl_y[l] = lbl_top;
                 if ((l + 1) % 2 == 0 && l + 1 < lbls) //stop at last odd
                 {
-                    lbl_h += lb_h + lbl_h_off;
-                    lbl_w = 10;
+                    lbl_top += lb_h + lbl_h_off;
+                    lbl_left = 10;
                     l++;
-                    lbl_x[l] = lbl_w;
-                    lbl_y[l] = lbl_h;
+                    lbl_x[l] = lbl_left;
+                    lbl_y[l] = lbl_top;
                 }
             }
 
