@@ -73,7 +73,7 @@ namespace Sandwichanker
             lblBelbelix = new Label[strBelbelix.Length];
             lblZenbevan = new Label[strZenbevan.Length];
 
-            // Four slots, filled in no code shown here.
+            // Four slots; no code fills them.
             lnkLbls = new LinkLabel[4];
 
             // First column starts 10 px right of the picture box: 12 + 230 + 10 = 252.
