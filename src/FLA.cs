@@ -51,7 +51,7 @@ namespace Sandwichanker
         public double y;
 
         /// <summary>
-        /// Plate width in mm (an entry of ankerLaenge), 0 when no size fits. Kept as int because
+        /// Plate width in mm (an entry of blechBreite), 0 when no size fits. Kept as int because
         /// the drawing code passes ankerbreite / 10 to an int parameter.
         /// </summary>
         public int ankerbreite;         // Blechbreite in mm
@@ -143,10 +143,10 @@ namespace Sandwichanker
         public static readonly double[] blechStaerke = { 1.5, 2, 3 };
 
         /// <summary>
-        /// Despite the name: plate widths in mm, ascending. The first index of the
+        /// Plate widths in mm, ascending. The first index of the
         /// fla_schalendicke tables.
         /// </summary>
-        public static readonly double[] ankerLaenge = { 40, 60, 80, 100, 120, 150, 180, 210, 240 };
+        public static readonly double[] blechBreite = { 40, 60, 80, 100, 120, 150, 180, 210, 240 };
 
         /// <summary>
         /// Allowed distance to the fixed point in m: [sheet index, insulation index (3, 4, 5, 6, 7,
@@ -159,7 +159,7 @@ namespace Sandwichanker
                {0.54, 0.72, 0.9, 1.08, 1.26, 1.44, 1.62, 1.8, 2.16, 2.52}};
 
         /// <summary>
-        /// F_VRd in kN for a facing layer of 7 cm: [width index (ankerLaenge), sheet index (blechStaerke),
+        /// F_VRd in kN for a facing layer of 7 cm: [width index (blechBreite), sheet index (blechStaerke),
         /// insulation index (3, 4, 5, 6, 7, 8, 9, 10, 12, 14 cm)].
         /// </summary>
         public static readonly double[, ,] fla_schalendicke70
@@ -192,7 +192,7 @@ namespace Sandwichanker
                  {27, 24, 21.6, 19.64, 18, 16.62, 15.43, 14.4, 12.71, 11.37}}};
 
         /// <summary>
-        /// F_VRd in kN for a facing layer of 8 cm: [width index (ankerLaenge), sheet index (blechStaerke),
+        /// F_VRd in kN for a facing layer of 8 cm: [width index (blechBreite), sheet index (blechStaerke),
         /// insulation index (3, 4, 5, 6, 7, 8, 9, 10, 12, 14 cm)].
         /// </summary>
         public static readonly double[, ,] fla_schalendicke80
@@ -225,7 +225,7 @@ namespace Sandwichanker
                  {28.8, 25.6, 23.04, 20.95, 19.2, 17.72, 16.46, 15.36, 13.55, 12.13}}};
 
         /// <summary>
-        /// F_VRd in kN for a facing layer of 9 cm: [width index (ankerLaenge), sheet index (blechStaerke),
+        /// F_VRd in kN for a facing layer of 9 cm: [width index (blechBreite), sheet index (blechStaerke),
         /// insulation index (3, 4, 5, 6, 7, 8, 9, 10, 12, 14 cm)].
         /// </summary>
         public static readonly double[, ,] fla_schalendicke90
@@ -258,7 +258,7 @@ namespace Sandwichanker
                  {30.6, 27.2, 24.48, 22.25, 20.4, 18.83, 17.49, 16.32, 14.4, 12.88}}};
 
         /// <summary>
-        /// F_VRd in kN for a facing layer of 10 cm: [width index (ankerLaenge), sheet index (blechStaerke),
+        /// F_VRd in kN for a facing layer of 10 cm: [width index (blechBreite), sheet index (blechStaerke),
         /// insulation index (3, 4, 5, 6, 7, 8, 9, 10, 12, 14 cm)].
         /// </summary>
         public static readonly double[, ,] fla_schalendicke100
@@ -291,7 +291,7 @@ namespace Sandwichanker
                  {32.4, 28.8, 25.92, 23.56, 21.6, 19.94, 18.51, 17.28, 15.25, 13.64}}};
 
         /// <summary>
-        /// F_VRd in kN for a facing layer of 11 cm: [width index (ankerLaenge), sheet index (blechStaerke),
+        /// F_VRd in kN for a facing layer of 11 cm: [width index (blechBreite), sheet index (blechStaerke),
         /// insulation index (3, 4, 5, 6, 7, 8, 9, 10, 12, 14 cm)].
         /// </summary>
         public static readonly double[, ,] fla_schalendicke110
@@ -324,7 +324,7 @@ namespace Sandwichanker
                  {34.2, 30.4, 27.36, 24.87, 22.8, 21.05, 19.54, 18.24, 16.09, 14.4}}};
 
         /// <summary>
-        /// F_VRd in kN for a facing layer of 12 cm: [width index (ankerLaenge), sheet index (blechStaerke),
+        /// F_VRd in kN for a facing layer of 12 cm: [width index (blechBreite), sheet index (blechStaerke),
         /// insulation index (3, 4, 5, 6, 7, 8, 9, 10, 12, 14 cm)].
         /// </summary>
         public static readonly double[, ,] fla_schalendicke120
@@ -562,7 +562,7 @@ namespace Sandwichanker
                     if (e <= maxAbstand[q, daemmIndex] * 100 + d_toleranz) e_passt = true;
                 }
 
-                for (int l = 0; l < ankerLaenge.Length && !auslegung; l++)
+                for (int l = 0; l < blechBreite.Length && !auslegung; l++)
                 {
                     for (int q = qVon; q <= qBis && !auslegung; q++)
                     {
@@ -571,7 +571,7 @@ namespace Sandwichanker
                             F_VRd = fla[l, q, daemmIndex];
                             F_HRd = fla_F_HRd;
                             e_max = maxAbstand[q, daemmIndex] * 100;
-                            ankerbreite = (int)ankerLaenge[l];
+                            ankerbreite = (int)blechBreite[l];
                             blechstaerke = blechStaerke[q];
                             rod_count = fla_staebe[l];
                             rod_count_zul = fla_zulage[l];
