@@ -398,14 +398,13 @@ namespace Sandwichanker
         {
             this.length = newLength;
             FindArtNr();
-            // GetPrice sets the weight and GetWeight sets the price; both are called so all three
-            // values come from the same list row.
-            GetPrice();
+            // Both are called so all three values come from the same list row.
             GetWeight();
+            GetPrice();
             StringFormat();
         }
 
-        public void GetPrice()
+        public void GetWeight()
         {
             int key = GetPriceWeightKey();
             // MaxValue means the article number was not found; the old value then stays.
@@ -414,7 +413,7 @@ namespace Sandwichanker
                 gewicht = gewichte[key];
             }
         }
-        public void GetWeight()
+        public void GetPrice()
         {
             int key = GetPriceWeightKey();
             if (key != System.Int32.MaxValue)
