@@ -810,7 +810,7 @@ namespace Sandwichanker
         private bool FindSPA(double[,] spa, double[] spa_a, double[] spa_emax, double FVd, double FHZd, double FHDd, double e, ref double FVRd, ref double FHZRd, ref double FHDRd, int factor, double daemmschichtdicke, int beton)
         {
             bool found = false;
-            int index1 = int.MaxValue, index2 = int.MaxValue;
+            int daemmRow = int.MaxValue, betonCol = int.MaxValue;
             double d_toleranz = 1;
             double fvrd, fhzrd, fhdrd;
 
@@ -820,59 +820,59 @@ namespace Sandwichanker
             FHZd = Math.Round(FHZd, 2);
             FHDd = Math.Round(FHDd, 2);
 
-            // Any other concrete code leaves index2 unset, and no table can fit.
-            if (beton == 0) index2 = 0;
-            else if (beton == 1) index2 = 3;
+            // Any other concrete code leaves betonCol unset, and no table can fit.
+            if (beton == 0) betonCol = 0;
+            else if (beton == 1) betonCol = 3;
 
             for (int i = 0; i < spa_a.Length; i++)
             {
                 // Exact match only. Insulation thicknesses between rows, for example 8.5 cm, find
                 // no row in any table.
-                if (spa_a[i] == daemmschichtdicke * 10) { index1 = i; break; }
+                if (spa_a[i] == daemmschichtdicke * 10) { daemmRow = i; break; }
             }
 
             // e is checked against e_max in cm plus a 1 cm tolerance. Example: 1.29 m gives 129,
             // so e up to 130 is accepted.
-            if (index1 != int.MaxValue && index2 != int.MaxValue && e <= spa_emax[index1] * 100 + d_toleranz)
+            if (daemmRow != int.MaxValue && betonCol != int.MaxValue && e <= spa_emax[daemmRow] * 100 + d_toleranz)
             {
-                fvrd = spa[index1, index2] * factor;
-                fhzrd = spa[index1, index2 + 1] * factor;
-                fhdrd = spa[index1, index2 + 2] * factor;
+                fvrd = spa[daemmRow, betonCol] * factor;
+                fhzrd = spa[daemmRow, betonCol + 1] * factor;
+                fhdrd = spa[daemmRow, betonCol + 2] * factor;
 
                 if (FVd <= fvrd && FHZd <= fhzrd && FHDd <= fhdrd)
                 {
                     FVRd = fvrd;
                     FHZRd = fhzrd;
                     FHDRd = fhdrd;
-                    e_max = spa_emax[index1] * 100;
+                    e_max = spa_emax[daemmRow] * 100;
                     found = true;
                 }
                 else
                 {
-                    double a = fvrd - FVd;
-                    double b = fhzrd - FHZd;
-                    double c = fhdrd - FHDd;
+                    double fvReserve = fvrd - FVd;
+                    double fhzReserve = fhzrd - FHZd;
+                    double fhdReserve = fhdrd - FHDd;
 
-                    a = Math.Round(a, 2);
-                    b = Math.Round(b, 2);
-                    c = Math.Round(c, 2);
+                    fvReserve = Math.Round(fvReserve, 2);
+                    fhzReserve = Math.Round(fhzReserve, 2);
+                    fhdReserve = Math.Round(fhdReserve, 2);
 
-                    double d = 0;
+                    double shift = 0;
 
-                    // Vertical reserve a is added to both horizontal resistances and taken from
-                    // the vertical one. Example: V 5.30 against load 4.00 gives a = 1.30, so HZ
+                    // Vertical reserve fvReserve is added to both horizontal resistances and taken from
+                    // the vertical one. Example: V 5.30 against load 4.00 gives fvReserve = 1.30, so HZ
                     // and HD each gain 1.30 while V drops to exactly 4.00.
-                    if (a > 0)
+                    if (fvReserve > 0)
                     {
-                        if (b < 0 || c < 0)
+                        if (fhzReserve < 0 || fhdReserve < 0)
                         {
-                            d = a;
+                            shift = fvReserve;
 
-                            if (d != 0)
+                            if (shift != 0)
                             {
-                                fvrd -= d;
-                                fhzrd += d;
-                                fhdrd += d;
+                                fvrd -= shift;
+                                fhzrd += shift;
+                                fhdrd += shift;
 
                                 fvrd = Math.Round(fvrd, 2);
                                 fhzrd = Math.Round(fhzrd, 2);
@@ -883,27 +883,27 @@ namespace Sandwichanker
                                     FVRd = fvrd;
                                     FHZRd = fhzrd;
                                     FHDRd = fhdrd;
-                                    e_max = spa_emax[index1] * 100;
+                                    e_max = spa_emax[daemmRow] * 100;
                                     found = true;
                                 }
                             }
                         }
                     }
                     // The other way round: the smaller horizontal reserve is moved onto V, so both
-                    // horizontal capacities keep the same reserve margin. A negative d makes this
+                    // horizontal capacities keep the same reserve margin. A negative shift makes this
                     // step reduce V further, and the check below then fails.
-                    if (a < 0)
+                    if (fvReserve < 0)
                     {
-                        if (b > 0 || c > 0)
+                        if (fhzReserve > 0 || fhdReserve > 0)
                         {
-                            if (b > c) d = c;
-                            else if (b <= c) d = b;
+                            if (fhzReserve > fhdReserve) shift = fhdReserve;
+                            else if (fhzReserve <= fhdReserve) shift = fhzReserve;
 
-                            if (d != 0)
+                            if (shift != 0)
                             {
-                                fvrd += d;
-                                fhzrd -= d;
-                                fhdrd -= d;
+                                fvrd += shift;
+                                fhzrd -= shift;
+                                fhdrd -= shift;
 
                                 fvrd = Math.Round(fvrd, 2);
                                 fhzrd = Math.Round(fhzrd, 2);
@@ -914,7 +914,7 @@ namespace Sandwichanker
                                     FVRd = fvrd;
                                     FHZRd = fhzrd;
                                     FHDRd = fhdrd;
-                                    e_max = spa_emax[index1] * 100;
+                                    e_max = spa_emax[daemmRow] * 100;
                                     found = true;
                                 }
                             }
