@@ -493,10 +493,10 @@ namespace Sandwichanker
         /// </summary>
         public void CalcNewE(double fp_X, double fp_Y)
         {
-            double a = length;
+            double oldLength = length;
             e = Math.Round(Math.Sqrt(Math.Pow(fp_X - x, 2) + Math.Pow(fp_Y - y, 2)), 0);
             CalcFlachAnker();
-            if (error == 0) length = a;
+            if (error == 0) length = oldLength;
             FindArtNr();
             StringFormat();
             StringBewehrung();

@@ -479,11 +479,11 @@ namespace Sandwichanker
         /// </summary>
         public void CalcNewE(double fp_X, double fp_Y)
         {
-            double a = length;
+            double oldLength = length;
             e = Math.Round(Math.Sqrt(Math.Pow(fp_X - x, 2) + Math.Pow(fp_Y - y, 2)), 0);
             CalcStabtragAnker(fp_X, fp_Y, daemmschicht, beton);
             FindArtNr();
-            length = a;
+            length = oldLength;
             StringFormat();
             StringBewehrung();
         }
