@@ -540,13 +540,12 @@ namespace Sandwichanker
 								}
 								else
 								{
-									SPA[] dummy = new SPA[SPAs.Length];
-									dummy = SPAs;
+									SPA[] previous = SPAs;
 
-									SPAs = new SPA[dummy.Length + 1];
-									for (int c = 0; c < dummy.Length; c++)
+									SPAs = new SPA[previous.Length + 1];
+									for (int c = 0; c < previous.Length; c++)
 									{
-										SPAs[c] = dummy[c];
+										SPAs[c] = previous[c];
 									}
 
 									SPAs[SPAs.Length - 1] = new SPA(str,
@@ -606,13 +605,12 @@ namespace Sandwichanker
 								}
 								else
 								{
-									FLA[] dummy = new FLA[FLAs.Length];
-									dummy = FLAs;
+									FLA[] previous = FLAs;
 
-									FLAs = new FLA[dummy.Length + 1];
-									for (int c = 0; c < dummy.Length; c++)
+									FLAs = new FLA[previous.Length + 1];
+									for (int c = 0; c < previous.Length; c++)
 									{
-										FLAs[c] = dummy[c];
+										FLAs[c] = previous[c];
 									}
 									FLAs[FLAs.Length - 1] = new FLA(str,
 																spr,
@@ -662,13 +660,12 @@ namespace Sandwichanker
 							}
 							else
 							{
-								MSA[] dummy = new MSA[MSAs.Length];
-								dummy = MSAs;
+								MSA[] previous = MSAs;
 
-								MSAs = new MSA[dummy.Length + 1];
-								for (int c = 0; c < dummy.Length; c++)
+								MSAs = new MSA[previous.Length + 1];
+								for (int c = 0; c < previous.Length; c++)
 								{
-									MSAs[c] = dummy[c];
+									MSAs[c] = previous[c];
 								}
 								MSAs[MSAs.Length - 1] = new MSA(str,
 																spr,
@@ -714,13 +711,12 @@ namespace Sandwichanker
 								}
 								else
 								{
-									SPA[] dummy = new SPA[SPAs.Length];
-									dummy = SPAs;
+									SPA[] previous = SPAs;
 
-									SPAs = new SPA[dummy.Length + 1];
-									for (int c = 0; c < dummy.Length; c++)
+									SPAs = new SPA[previous.Length + 1];
+									for (int c = 0; c < previous.Length; c++)
 									{
-										SPAs[c] = dummy[c];
+										SPAs[c] = previous[c];
 									}
 
 									SPAs[SPAs.Length - 1] = new SPA(str,
@@ -777,13 +773,12 @@ namespace Sandwichanker
 								}
 								else
 								{
-									FLA[] dummy = new FLA[FLAs.Length];
-									dummy = FLAs;
+									FLA[] previous = FLAs;
 
-									FLAs = new FLA[dummy.Length + 1];
-									for (int c = 0; c < dummy.Length; c++)
+									FLAs = new FLA[previous.Length + 1];
+									for (int c = 0; c < previous.Length; c++)
 									{
-										FLAs[c] = dummy[c];
+										FLAs[c] = previous[c];
 									}
 									FLAs[FLAs.Length - 1] = new FLA(str,
 																spr,
@@ -815,13 +810,12 @@ namespace Sandwichanker
 							}
 							else
 							{
-								VBAON[] dummy = new VBAON[VBAONs.Length];
-								dummy = VBAONs;
+								VBAON[] previous = VBAONs;
 
-								VBAONs = new VBAON[dummy.Length + 1];
-								for (int c = 0; c < dummy.Length; c++)
+								VBAONs = new VBAON[previous.Length + 1];
+								for (int c = 0; c < previous.Length; c++)
 								{
-									VBAONs[c] = dummy[c];
+									VBAONs[c] = previous[c];
 								}
 
 								VBAONs[VBAONs.Length - 1] = new VBAON(str,
@@ -982,10 +976,9 @@ namespace Sandwichanker
 				}
 				else
 				{
-					VBA[] dummy = new VBA[VBAs.Length];
-					dummy = VBAs;
+					VBA[] previous = VBAs;
 
-					VBAs = new VBA[dummy.Length + 1];
+					VBAs = new VBA[previous.Length + 1];
 
 					if (VBAs[VBAs.Length].length > max_len)
 					{
@@ -1041,13 +1034,12 @@ namespace Sandwichanker
 			}
 			else
 			{
-				AP[] dummy = new AP[APs.Length];
-				dummy = APs;
+				AP[] previous = APs;
 
-				APs = new AP[dummy.Length + 1];
-				for (int c = 0; c < dummy.Length; c++)
+				APs = new AP[previous.Length + 1];
+				for (int c = 0; c < previous.Length; c++)
 				{
-					APs[c] = dummy[c];
+					APs[c] = previous[c];
 				}
 				APs[APs.Length - 1] = new AP(str,
 											spr,
