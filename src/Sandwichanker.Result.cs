@@ -577,15 +577,15 @@ namespace Sandwichanker
 
 								if (fla15)
 								{
-									btyp = 1;
+									btyp = FLA_TYP.BREITE_15_MM;
 								}
 								else if (fla2)
 								{
-									btyp = 2;
+									btyp = FLA_TYP.BREITE_2_MM;
 								}
 								else if (fla3)
 								{
-									btyp = 3;
+									btyp = FLA_TYP.BREITE_3_MM;
 								}
 
 								if (FLAs == null)
@@ -745,15 +745,15 @@ namespace Sandwichanker
 
 								if (fla15)
 								{
-									btyp = 1;
+									btyp = FLA_TYP.BREITE_15_MM;
 								}
 								else if (fla2)
 								{
-									btyp = 2;
+									btyp = FLA_TYP.BREITE_2_MM;
 								}
 								else if (fla3)
 								{
-									btyp = 3;
+									btyp = FLA_TYP.BREITE_3_MM;
 								}
 
 								if (FLAs == null)
@@ -843,7 +843,7 @@ namespace Sandwichanker
 
 				// The changed flags are indexed by position within each anchor list. They are
 				// copied only for untilted transport and lists shorter than four.
-				if (Vorsatzschale2[kontIndex].transportdreh == 0)
+				if (Vorsatzschale2[kontIndex].transportdreh == TRANSPORTDREH.DEFAULT)
 				{
 					if (FLAs != null)
 					{
@@ -943,15 +943,15 @@ namespace Sandwichanker
 
 					if (rdoAnstecknadel.Checked)
 					{
-						vtyp = 1;
+						vtyp = NADELTYP.KEINE_VERBUNDANKER;
 					}
 					if (rdoVerbundbuegel.Checked)
 					{
-						vtyp = 2;
+						vtyp = NADELTYP.VERBUNDANKER_BÜGEL;
 					}
 					if (rdoVerbundnadel.Checked)
 					{
-						vtyp = 3;
+						vtyp = NADELTYP.VERBUNDANKER_NADEL;
 					}
 
 					VBAs = new VBA[1];
@@ -1147,10 +1147,9 @@ namespace Sandwichanker
 			}
 			if (gefunden)
 			{
-				double ll = ankerLaenge[l];
 				if (ankerWerte != null)
 				{
-					ankerWerte[0] = ll;
+					ankerWerte[0] = ankerLaenge[l];
 					ankerWerte[1] = blechStaerke[q];
 					ankerWerte[2] = maxAbstand[q, cmbDaemmschichtDicke.SelectedIndex];
 				}
