@@ -998,9 +998,9 @@ namespace Sandwichanker
                         else
                         {
                             string[] temp = new string[pr_list.Length];
-                            for (int i = 0; i < pr_list.Length; i++) temp[i] = string.Copy(pr_list[i]);
+                            for (int i = 0; i < pr_list.Length; i++) temp[i] = pr_list[i];
                             pr_list = new string[temp.Length + 1];
-                            for (int i = 0; i < temp.Length; i++) pr_list[i] = string.Copy(temp[i]);
+                            for (int i = 0; i < temp.Length; i++) pr_list[i] = temp[i];
                             pr_list[pr_list.Length - 1] = inhalt;
                         }
                         j++;
@@ -1011,7 +1011,7 @@ namespace Sandwichanker
 
                 if (pr_list != null)
                 {
-                    string[] splitted = new string[3];
+                    string[] splitted;
 
                     art_nrs_spa = new string[pr_list.Length];
                     durchmesser = new double[pr_list.Length];
@@ -1031,11 +1031,11 @@ namespace Sandwichanker
                         // equals this localized text are skipped, and their slots stay null or 0.
                         if (splitted.Length >= 5 && splitted[2] != str[646][spr])
                         {
-                            art_nrs_spa[i] = string.Copy(splitted[0]);
-                            durchmesser[i] = Convert.ToDouble(string.Copy(splitted[1]));
-                            laengen[i] = Convert.ToDouble(string.Copy(splitted[2]));
-                            gewichte[i] = Convert.ToDouble(string.Copy(splitted[3]));
-                            preise[i] = Convert.ToDouble(string.Copy(splitted[4]));
+                            art_nrs_spa[i] = splitted[0];
+                            durchmesser[i] = Convert.ToDouble(splitted[1]);
+                            laengen[i] = Convert.ToDouble(splitted[2]);
+                            gewichte[i] = Convert.ToDouble(splitted[3]);
+                            preise[i] = Convert.ToDouble(splitted[4]);
                         }
                     }
                 }

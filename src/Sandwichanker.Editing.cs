@@ -433,7 +433,7 @@ namespace Sandwichanker
                                 {
                                     //Nutzen der Dämmdicke, falls Abstand kleiner als Abstand Vorsatzschale
                                     FH_RD_Gewaehlt = FH_RD[i];
-                                    a_Gewaehlt = (double)a[n];
+                                    a_Gewaehlt = a[n];
                                     e_max = e_maxT[n, i];
                                     gefunden = true;
                                     break;
@@ -464,7 +464,7 @@ namespace Sandwichanker
                             {
                                 //Nutzen der Dämmdicke, falls Abstand kleiner als Abstand Vorsatzschale
                                 FH_RD_Gewaehlt = FH_RD[i];
-                                a_Gewaehlt = (double)a_max[i];
+                                a_Gewaehlt = a_max[i];
                                 e_max = e_maxT[maxlength_e, i];
                                 gefunden = true;
                                 break;

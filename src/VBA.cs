@@ -788,13 +788,13 @@ namespace Sandwichanker
                             tmp = new string[dummy.Length];                     // Feld (dummy) kopieren, muss Feld ums einen Index erweitert werden
                             for (int i = 0; i < dummy.Length; i++)
                             {
-                                tmp[i] = String.Copy(dummy[i]);
+                                tmp[i] = dummy[i];
                             }
                             dummy = new string[tmp.Length + 1];                 // dummy bekommt ein weiters Feld (index) 1-n
 
                             for (int i = 0; i < tmp.Length; i++)
                             {
-                                dummy[i] = String.Copy(tmp[i]);
+                                dummy[i] = tmp[i];
                             }
 
                             dummy[dummy.Length - 1] = line;
@@ -813,8 +813,7 @@ namespace Sandwichanker
 
                 if (dummy != null)
                 {
-                    string[] line2;           // 7 String line2 werden erstellt
-                    line2 = new string[7];
+                    string[] line2;
 
                     typen = new string[dummy.Length];                   // typen = Stabtyp 3,3S,4,4U,ST52U,6 (lange)
                     durchmesser = new double[dummy.Length];             // durchmesser = Stabdurchmesser
@@ -838,12 +837,12 @@ namespace Sandwichanker
                         line2 = dummy[i].Split(';');  //     typ, durchmesser, laengen, art_nr, gewicht, preis -> alles Strings
                         if (line2.Length < 6) continue;
 
-                        typen[i] = string.Copy(line2[0]);                       // erstes String übernehmen ist Stabtyp 3,3S,4,4U,ST52U
-                        durchmesser[i] = Convert.ToDouble(string.Copy(line2[1])); // zweites String übernehmen in Parameter Durchmessers  
-                        laengen[i] = Convert.ToDouble(string.Copy(line2[2]));   // drittes String übernehmen in Parameter Länges wird in double umgeschrieben
-                        art_nrs[i] = string.Copy(line2[3]);                     // viertes String übernehmen 17 008 02-200-XXX -> Artikelnummer
-                        gewichte[i] = Convert.ToDouble(string.Copy(line2[4]));  // fünftes String übernehmen in Parameter Gewicht eines Stabes in double Umwandeln
-                        preise[i] = Convert.ToDouble(string.Copy(line2[5]));    // sechstes String übernehmen wird in double umgeschrieben
+                        typen[i] = line2[0];                       // erstes String übernehmen ist Stabtyp 3,3S,4,4U,ST52U
+                        durchmesser[i] = Convert.ToDouble(line2[1]); // zweites String übernehmen in Parameter Durchmessers  
+                        laengen[i] = Convert.ToDouble(line2[2]);   // drittes String übernehmen in Parameter Länges wird in double umgeschrieben
+                        art_nrs[i] = line2[3];                     // viertes String übernehmen 17 008 02-200-XXX -> Artikelnummer
+                        gewichte[i] = Convert.ToDouble(line2[4]);  // fünftes String übernehmen in Parameter Gewicht eines Stabes in double Umwandeln
+                        preise[i] = Convert.ToDouble(line2[5]);    // sechstes String übernehmen wird in double umgeschrieben
                     }
                 }
             }
