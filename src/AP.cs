@@ -19,7 +19,7 @@ namespace Sandwichanker
         public double F_HZEd; //Горизонтальная сила вдоль оси анкера
         public double F_HDEd; //Горизонтальная сила перпендикулярно оси анкера
         public double F_VEd; //Вертикальная сила
-        private int spr = 1; //Количество листов в сжатой части стального листа
+        private int spr = 1; // Sprache
 
 
         public AP(string[][] str, int spr, double[] anker)

@@ -766,7 +766,7 @@ namespace Sandwichanker
 
             if (File.Exists(pathWithoutFile + "\\" + filename))
             {
-                string[] dummy = null;
+                string[] pr_list = null;
                 try
                 {
                     // Encoding.Default reads with the system ANSI code page, so the file has to be
@@ -777,27 +777,27 @@ namespace Sandwichanker
                     while (!sr.EndOfStream)
                     {
                         line = sr.ReadLine();           // Zeilenweise lesen
-                        if (dummy == null)              // falls noch nichts geschrieben wurde
+                        if (pr_list == null)              // falls noch nichts geschrieben wurde
                         {
-                            dummy = new string[1];      // 1er Feld(Index) wird erstellt
-                            dummy[0] = line;            // 0er Index in "dummy" anlegen und überschreibt Feld
+                            pr_list = new string[1];      // 1er Feld(Index) wird erstellt
+                            pr_list[0] = line;            // 0er Index in "pr_list" anlegen und überschreibt Feld
                         }
                         else
                         {
                             string[] tmp;
-                            tmp = new string[dummy.Length];                     // Feld (dummy) kopieren, muss Feld ums einen Index erweitert werden
-                            for (int i = 0; i < dummy.Length; i++)
+                            tmp = new string[pr_list.Length];                     // Feld (pr_list) kopieren, muss Feld ums einen Index erweitert werden
+                            for (int i = 0; i < pr_list.Length; i++)
                             {
-                                tmp[i] = dummy[i];
+                                tmp[i] = pr_list[i];
                             }
-                            dummy = new string[tmp.Length + 1];                 // dummy bekommt ein weiters Feld (index) 1-n
+                            pr_list = new string[tmp.Length + 1];                 // pr_list bekommt ein weiters Feld (index) 1-n
 
                             for (int i = 0; i < tmp.Length; i++)
                             {
-                                dummy[i] = tmp[i];
+                                pr_list[i] = tmp[i];
                             }
 
-                            dummy[dummy.Length - 1] = line;
+                            pr_list[pr_list.Length - 1] = line;
                         }
                         row_count++;
                     }
@@ -811,16 +811,16 @@ namespace Sandwichanker
                 }
                 finally { if (sr != null) sr.Close(); }
 
-                if (dummy != null)
+                if (pr_list != null)
                 {
                     string[] line2;
 
-                    typen = new string[dummy.Length];                   // typen = Stabtyp 3,3S,4,4U,ST52U,6 (lange)
-                    durchmesser = new double[dummy.Length];             // durchmesser = Stabdurchmesser
-                    laengen = new double[dummy.Length];                 // laengen = maximale Ankerlängen
-                    art_nrs = new string[dummy.Length];                 // art_nrs = Artikelnummer
-                    preise = new double[dummy.Length];                  // preise = Einzelpreis einer Nadel
-                    gewichte = new double[dummy.Length];                // gewichte = Gewicht eines Stabes
+                    typen = new string[pr_list.Length];                   // typen = Stabtyp 3,3S,4,4U,ST52U,6 (lange)
+                    durchmesser = new double[pr_list.Length];             // durchmesser = Stabdurchmesser
+                    laengen = new double[pr_list.Length];                 // laengen = maximale Ankerlängen
+                    art_nrs = new string[pr_list.Length];                 // art_nrs = Artikelnummer
+                    preise = new double[pr_list.Length];                  // preise = Einzelpreis einer Nadel
+                    gewichte = new double[pr_list.Length];                // gewichte = Gewicht eines Stabes
 
                     typen[0] = "0";             //  Der 0er Index besitzt Wert von 0 in jedem Parameter
                     durchmesser[0] = 0;
@@ -830,11 +830,11 @@ namespace Sandwichanker
                     gewichte[0] = 0;
 
                     // Zeilen 1-n werden am ";" in ihre Felder zerlegt
-                    for (int i = 1; i < dummy.Length; i++)
+                    for (int i = 1; i < pr_list.Length; i++)
                     {
                         // Each data row needs at least six fields separated by ";"; a row with
                         // fewer (a blank line) is skipped, and its slots stay null or 0.
-                        line2 = dummy[i].Split(';');  //     typ, durchmesser, laengen, art_nr, gewicht, preis -> alles Strings
+                        line2 = pr_list[i].Split(';');  //     typ, durchmesser, laengen, art_nr, gewicht, preis -> alles Strings
                         if (line2.Length < 6) continue;
 
                         typen[i] = line2[0];                       // erstes String übernehmen ist Stabtyp 3,3S,4,4U,ST52U
