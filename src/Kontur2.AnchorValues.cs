@@ -191,86 +191,86 @@ namespace Sandwichanker
         /// </summary>
         public void FindArtNrs()
         {
-            string[] TrhlrTpAll = null;
-            int[] anzahl = null;
-            double[] summen = null, ix = null, VVK_Menge = null;
-            string[] VVK_Text = null;
-            string[] art_nr = null;
-            string[] ctrf = null;
-            int[] gesamt_anzahl_ctrf = null;
-            double[] gesamt_summen_ctrf = null, gesamt_ix_ctrf = null, VVK_Menge_ctrf = null;
-            string[] VVK_Text_ctrf = null;
-            int[] gesamt_anzahl = null;
-            double[] gesamt_summen = null, gesamt_ix = null, VVK_Menge_rb = null;
-            string[] VVK_Text_rb = null;
+            string[] SPA_art_nrs = null;
+            int[] FLA_art_nrs_anz = null;
+            double[] FLA_preise = null, FLA_b = null, FLA_gewichte = null;
+            string[] FLA_daten = null;
+            string[] FLA_art_nrs = null;
+            string[] MSA_art_nrs = null;
+            int[] MSA_art_nrs_anz = null;
+            double[] MSA_preise = null, MSA_d = null, MSA_gewichte = null;
+            string[] MSA_daten = null;
+            int[] SPA_art_nrs_anz = null;
+            double[] SPA_preise = null, SPA_df = null, SPA_gewichte = null;
+            string[] SPA_daten = null;
 
-            string[] TrhlrTpVBAges = null;
-            string[] VVK_Mengeinh = null;
-            int[] anzahlVBA = null;
-            double[] summenVBA = null, ixVBA = null, VVK_MengeVBA = null;
+            string[] VBA_art_nrs = null;
+            string[] VBA_daten = null;
+            int[] VBA_art_nrs_anz = null;
+            double[] VBA_preise = null, VBA_d = null, VBA_gewichte = null;
             
             // All the output arrays start as null. A group whose array is still null after ArtNr
             // adds no lines.
-            ArtNr(ref art_nr, ref anzahl, ref VVK_Text, ref ix, ref summen, ref VVK_Menge, ref ctrf, ref gesamt_anzahl_ctrf, ref VVK_Text_ctrf, ref gesamt_ix_ctrf, ref gesamt_summen_ctrf, ref VVK_Menge_ctrf, ref TrhlrTpAll, ref gesamt_anzahl, ref VVK_Text_rb, ref gesamt_ix, ref gesamt_summen, ref VVK_Menge_rb, ref TrhlrTpVBAges, ref anzahlVBA, ref VVK_Mengeinh, ref ixVBA, ref summenVBA, ref VVK_MengeVBA);
+            ArtNr(ref FLA_art_nrs, ref FLA_art_nrs_anz, ref FLA_daten, ref FLA_b, ref FLA_preise, ref FLA_gewichte, ref MSA_art_nrs, ref MSA_art_nrs_anz, ref MSA_daten, ref MSA_d, ref MSA_preise, ref MSA_gewichte, ref SPA_art_nrs, ref SPA_art_nrs_anz, ref SPA_daten, ref SPA_df, ref SPA_preise, ref SPA_gewichte, ref VBA_art_nrs, ref VBA_art_nrs_anz, ref VBA_daten, ref VBA_d, ref VBA_preise, ref VBA_gewichte);
                        
             art_nr_daten = "";
   
-            if (FLAs != null && art_nr != null)
+            if (FLAs != null && FLA_art_nrs != null)
             {
-                for (int i = 0; i < art_nr.Length; i++)
+                for (int i = 0; i < FLA_art_nrs.Length; i++)
                 {
                     // For more than one panel, the quantity column shows the single-panel count,
                     // the panel count and the product. For example, 4 anchors on 3 panels show 4,
                     // 3 and 12.
                     if (stueckzahl > 1)
                     {
-                        art_nr_daten += str[271][spr].PadRight(5, ' ') + art_nr[i].PadRight(16, ' ') + (anzahl[i] + str[272][spr] + stueckzahl.ToString() + str[273][spr] + (anzahl[i] * stueckzahl).ToString() + "").PadRight(12, ' ') + VVK_Text[i] + "\n";
+                        art_nr_daten += str[271][spr].PadRight(5, ' ') + FLA_art_nrs[i].PadRight(16, ' ') + (FLA_art_nrs_anz[i] + str[272][spr] + stueckzahl.ToString() + str[273][spr] + (FLA_art_nrs_anz[i] * stueckzahl).ToString() + "").PadRight(12, ' ') + FLA_daten[i] + "\n";
                     }
                     else
                     {
-                        art_nr_daten += str[274][spr].PadRight(5, ' ') + art_nr[i].PadRight(16, ' ') + anzahl[i].ToString().PadRight(12, ' ') + VVK_Text[i] + "\n";
+                        art_nr_daten += str[274][spr].PadRight(5, ' ') + FLA_art_nrs[i].PadRight(16, ' ') + FLA_art_nrs_anz[i].ToString().PadRight(12, ' ') + FLA_daten[i] + "\n";
                     }
                 }
             }
 
-            if (MSAs != null && ctrf != null)
+            if (MSAs != null && MSA_art_nrs != null)
             {
-                for (int i = 0; i < ctrf.Length; i++)
+                for (int i = 0; i < MSA_art_nrs.Length; i++)
                 {
                     if (stueckzahl > 1)
                     {
-                        art_nr_daten += str[275][spr].PadRight(5, ' ') + ctrf[i].PadRight(16, ' ') + (gesamt_anzahl_ctrf[i] + str[276][spr] + stueckzahl.ToString() + str[277][spr] + (gesamt_anzahl_ctrf[i] * stueckzahl).ToString() + "").PadRight(12, ' ') + VVK_Text_ctrf[i] + "\n";
+                        art_nr_daten += str[275][spr].PadRight(5, ' ') + MSA_art_nrs[i].PadRight(16, ' ') + (MSA_art_nrs_anz[i] + str[276][spr] + stueckzahl.ToString() + str[277][spr] + (MSA_art_nrs_anz[i] * stueckzahl).ToString() + "").PadRight(12, ' ') + MSA_daten[i] + "\n";
                     }
                     else
                     {
-                        art_nr_daten += str[278][spr].PadRight(5, ' ') + ctrf[i].PadRight(16, ' ') + gesamt_anzahl_ctrf[i].ToString().PadRight(12, ' ') + VVK_Text_ctrf[i] + "\n";
+                        art_nr_daten += str[278][spr].PadRight(5, ' ') + MSA_art_nrs[i].PadRight(16, ' ') + MSA_art_nrs_anz[i].ToString().PadRight(12, ' ') + MSA_daten[i] + "\n";
                     }
                 }
             }
 
-            if (SPAs != null && TrhlrTpAll != null)
+            if (SPAs != null && SPA_art_nrs != null)
             {
-                for (int i = 0; i < TrhlrTpAll.Length; i++)
+                for (int i = 0; i < SPA_art_nrs.Length; i++)
                 {
                     if (stueckzahl > 1)
                     {
-                        art_nr_daten += str[279][spr].PadRight(5, ' ') + TrhlrTpAll[i].PadRight(16, ' ') + (gesamt_anzahl[i] + str[280][spr] + stueckzahl.ToString() + str[281][spr] + (gesamt_anzahl[i] * stueckzahl).ToString() + "").PadRight(12, ' ') + VVK_Text_rb[i] + "\n";
+                        art_nr_daten += str[279][spr].PadRight(5, ' ') + SPA_art_nrs[i].PadRight(16, ' ') + (SPA_art_nrs_anz[i] + str[280][spr] + stueckzahl.ToString() + str[281][spr] + (SPA_art_nrs_anz[i] * stueckzahl).ToString() + "").PadRight(12, ' ') + SPA_daten[i] + "\n";
                     }
                     else
                     {
-                        art_nr_daten += str[282][spr].PadRight(5, ' ') + TrhlrTpAll[i].PadRight(16, ' ') + gesamt_anzahl[i].ToString().PadRight(12, ' ') + VVK_Text_rb[i] + "\n";
+                        art_nr_daten += str[282][spr].PadRight(5, ' ') + SPA_art_nrs[i].PadRight(16, ' ') + SPA_art_nrs_anz[i].ToString().PadRight(12, ' ') + SPA_daten[i] + "\n";
                     }
                 }
             }
 
-            if (VBAs != null && TrhlrTpVBAges != null)
+            if (VBAs != null && VBA_art_nrs != null)
             {
-                for (int i = 0; i < TrhlrTpVBAges.Length; i++)
+                for (int i = 0; i < VBA_art_nrs.Length; i++)
                 {
                     string VBAart = "";
 
-                    // The loop index is used on VBAs as well as on TrhlrTpVBAges, so VBAs needs at
-                    // least as many entries as TrhlrTpVBAges. Types other than 1 to 3 leave the
+                    // The loop index is used on VBAs as well as on VBA_art_nrs, so VBAs needs at
+                    // least as many entries as VBA_art_nrs. Types other than 1 to 3 leave the
                     // label empty.
                     switch (VBAs[i].type)
                     {
@@ -295,11 +295,11 @@ namespace Sandwichanker
 
                     if (stueckzahl > 1)
                     {
-                        art_nr_daten += VBAart.PadRight(5, ' ') + TrhlrTpVBAges[i].PadRight(16, ' ') + (anzahlVBA[i] + present_ges_anzahlVBAON + present_ges_anzahlVBAONK + str[286][spr] + stueckzahl.ToString() + str[287][spr] + ((anzahlVBA[i] + present_ges_anzahlVBAON + present_ges_anzahlVBAONK) * stueckzahl).ToString() + "").PadRight(12, ' ') + VVK_Mengeinh[i] + "\n";
+                        art_nr_daten += VBAart.PadRight(5, ' ') + VBA_art_nrs[i].PadRight(16, ' ') + (VBA_art_nrs_anz[i] + present_ges_anzahlVBAON + present_ges_anzahlVBAONK + str[286][spr] + stueckzahl.ToString() + str[287][spr] + ((VBA_art_nrs_anz[i] + present_ges_anzahlVBAON + present_ges_anzahlVBAONK) * stueckzahl).ToString() + "").PadRight(12, ' ') + VBA_daten[i] + "\n";
                     }
                     else
                     {
-                        art_nr_daten += VBAart.PadRight(5, ' ') + TrhlrTpVBAges[i].PadRight(16, ' ') + (anzahlVBA[i] + present_ges_anzahlVBAON + present_ges_anzahlVBAONK).ToString().PadRight(12, ' ') + VVK_Mengeinh[i] + "\n";
+                        art_nr_daten += VBAart.PadRight(5, ' ') + VBA_art_nrs[i].PadRight(16, ' ') + (VBA_art_nrs_anz[i] + present_ges_anzahlVBAON + present_ges_anzahlVBAONK).ToString().PadRight(12, ' ') + VBA_daten[i] + "\n";
                     }
                 }
             }
