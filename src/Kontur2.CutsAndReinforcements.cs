@@ -355,9 +355,7 @@ namespace Sandwichanker
         /// </summary>
         public int Conv2PointX(double x)
         {
-            int pointX;
-            pointX = Convert.ToInt32(x);
-            return pointX;
+            return Convert.ToInt32(x);
         }
 
         /// <summary>
@@ -366,16 +364,12 @@ namespace Sandwichanker
         /// </summary>
         public int Conv2PointY(double y)
         {
-            int pointY;
-            pointY = Convert.ToInt32(height - y);
-            return pointY;
+            return Convert.ToInt32(height - y);
         }
 
         public double Conv2CoordX(int x)
         {
-            double coordX;
-            coordX = (Convert.ToDouble(x));
-            return coordX;
+            return Convert.ToDouble(x);
         }
 
         /// <summary>
@@ -384,9 +378,7 @@ namespace Sandwichanker
         /// </summary>
         public double Conv2CoordY(int y)
         {
-            double coordY;
-            coordY = Convert.ToInt32(height - y);
-            return coordY;
+            return Convert.ToInt32(height - y);
         }
 
 

@@ -372,27 +372,27 @@ namespace Sandwichanker
                         p1 = new Point(drawPoint.X - diameter, drawPoint.Y);
                         // diameter / 3 is truncated before it is doubled. For example, diameter 20
                         // gives 6 * 2 = 12, not 13.
-                        p2 = new Point(drawPoint.X - ((int)(diameter / 3) * 2), drawPoint.Y - (diameter / 3));
+                        p2 = new Point(drawPoint.X - ((diameter / 3) * 2), drawPoint.Y - (diameter / 3));
                         p3 = new Point(drawPoint.X - (diameter / 3), drawPoint.Y - (diameter / 3));
                         break;
                     case 1:
                         p1 = new Point(drawPoint.X, drawPoint.Y - diameter);
-                        p2 = new Point(drawPoint.X + (diameter / 3), drawPoint.Y - ((int)(diameter / 3) * 2));
+                        p2 = new Point(drawPoint.X + (diameter / 3), drawPoint.Y - ((diameter / 3) * 2));
                         p3 = new Point(drawPoint.X + (diameter / 3), drawPoint.Y - (diameter / 3));
                         break;
                     case 2:
                         p1 = new Point(drawPoint.X - diameter, drawPoint.Y);
-                        p2 = new Point(drawPoint.X - ((int)(diameter / 3) * 2), drawPoint.Y + (diameter / 3));
+                        p2 = new Point(drawPoint.X - ((diameter / 3) * 2), drawPoint.Y + (diameter / 3));
                         p3 = new Point(drawPoint.X - (diameter / 3), drawPoint.Y + (diameter / 3));
                         break;
                     case 3:
                         p1 = new Point(drawPoint.X, drawPoint.Y - diameter);
-                        p2 = new Point(drawPoint.X - (diameter / 3), drawPoint.Y - ((int)(diameter / 3) * 2));
+                        p2 = new Point(drawPoint.X - (diameter / 3), drawPoint.Y - ((diameter / 3) * 2));
                         p3 = new Point(drawPoint.X - (diameter / 3), drawPoint.Y - (diameter / 3));
                         break;
                     default:
                         p1 = new Point(drawPoint.X - diameter, drawPoint.Y);
-                        p2 = new Point(drawPoint.X - ((int)(diameter / 3) * 2), drawPoint.Y - (diameter / 3));
+                        p2 = new Point(drawPoint.X - ((diameter / 3) * 2), drawPoint.Y - (diameter / 3));
                         p3 = new Point(drawPoint.X - (diameter / 3), drawPoint.Y - (diameter / 3));
                         break;
                 }
@@ -534,7 +534,6 @@ namespace Sandwichanker
                 }
 
                 Font fontA = new Font("Arial", 12, FontStyle.Bold);
-                SolidBrush bloa = new SolidBrush(Color.Blue);
                 if (FLAs != null)
                 {
                     for (int i = 0; i < FLAs.Length; i++)
@@ -691,7 +690,6 @@ namespace Sandwichanker
                     }
                 }
                 fontA.Dispose();
-                bloa.Dispose();
 
 
 

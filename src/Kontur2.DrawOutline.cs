@@ -144,8 +144,8 @@ namespace Sandwichanker
                             // placement, so a label sits at the midpoint of the rounded distance.
                             double x1 = Math.Round(mX - xCoordsSorted[0], 0);
                             double x2 = Math.Round(xCoordsSorted[xCoordsSorted.Length - 1] - mX, 0);
-                            g.DrawString(x1.ToString(), nb, b, (float)Conv2PointX(xCoordsSorted[0] + x1 / 2), mPos.Y - 15);
-                            g.DrawString(x2.ToString(), nb, b, (float)Conv2PointX(xCoordsSorted[xCoordsSorted.Length - 1] - x2 / 2), mPos.Y - 15);
+                            g.DrawString(x1.ToString(), nb, b, Conv2PointX(xCoordsSorted[0] + x1 / 2), mPos.Y - 15);
+                            g.DrawString(x2.ToString(), nb, b, Conv2PointX(xCoordsSorted[xCoordsSorted.Length - 1] - x2 / 2), mPos.Y - 15);
                         }
                         else
                         {
@@ -156,8 +156,8 @@ namespace Sandwichanker
                             {
                                 double x1 = Math.Round(mX - xCoordsSorted[0], 0);
                                 double x2 = Math.Round(xCoordsSorted[xCoordsSorted.Length - 1] - xCoordsSorted[0], 0);
-                                g.DrawString(x1.ToString(), nb, b, (float)Conv2PointX(xCoordsSorted[0] + x1 / 2), mPos.Y - 15);
-                                g.DrawString(x2.ToString(), nb, b, (float)Conv2PointX(xCoordsSorted[xCoordsSorted.Length - 1] - x2 / 2), mPos.Y - 15);
+                                g.DrawString(x1.ToString(), nb, b, Conv2PointX(xCoordsSorted[0] + x1 / 2), mPos.Y - 15);
+                                g.DrawString(x2.ToString(), nb, b, Conv2PointX(xCoordsSorted[xCoordsSorted.Length - 1] - x2 / 2), mPos.Y - 15);
                             }
                             else
                             {
@@ -168,8 +168,8 @@ namespace Sandwichanker
                                     double x1 = Math.Round(xCoordsSorted[xCoordsSorted.Length - 1] - xCoordsSorted[0], 0);
                                     double x2 = Math.Round(mX - xCoordsSorted[xCoordsSorted.Length - 1], 0);
 
-                                    g.DrawString(x1.ToString(), nb, b, (float)Conv2PointX(xCoordsSorted[0] + x1 / 2), mPos.Y - 15);
-                                    g.DrawString(x2.ToString(), nb, b, (float)Conv2PointX(xCoordsSorted[xCoordsSorted.Length - 1] + x2 / 2), mPos.Y - 15);
+                                    g.DrawString(x1.ToString(), nb, b, Conv2PointX(xCoordsSorted[0] + x1 / 2), mPos.Y - 15);
+                                    g.DrawString(x2.ToString(), nb, b, Conv2PointX(xCoordsSorted[xCoordsSorted.Length - 1] + x2 / 2), mPos.Y - 15);
                                 }
                             }
                         }

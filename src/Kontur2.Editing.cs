@@ -646,8 +646,7 @@ namespace Sandwichanker
                 {
                     if (cuts.Length > 1)
                     {
-                        Cut[] tmp = new Cut[cuts.Length];
-                        tmp = cuts;
+                        Cut[] tmp = cuts;
                         cuts = new Cut[tmp.Length - 1];
                         for (int i = 0; i < cuts.Length; i++)
                         {
@@ -677,8 +676,7 @@ namespace Sandwichanker
                 {
                     if (reinforcements.Length > 1)
                     {
-                        Reinforcement[] tmp = new Reinforcement[reinforcements.Length];
-                        tmp = reinforcements;
+                        Reinforcement[] tmp = reinforcements;
                         reinforcements = new Reinforcement[tmp.Length - 1];
                         for (int i = 0; i < reinforcements.Length; i++)
                         {

@@ -720,8 +720,7 @@ namespace Sandwichanker
             }
             else
             {
-                VBAON[] tempVBAONK = new VBAON[VBAONKs.Length];
-                tempVBAONK = VBAONKs;
+                VBAON[] tempVBAONK = VBAONKs;
                 // Appends at the end, so existing anchors keep their indexes. delVBAONK relies on
                 // those indexes through nearPointVBAONK.
                 VBAONKs = new VBAON[tempVBAONK.Length + 1];

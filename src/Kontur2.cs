@@ -499,10 +499,10 @@ namespace Sandwichanker
             // 1200 by 600. A portrait crop of 300 by 600 first gives h = 2400, which is then
             // rescaled to w = 600 and h = 1200.
             int w = 1200;
-            int h = Convert.ToInt32(Math.Round((double)bmp.Height / (double)bmp.Width * w, 0));
+            int h = Convert.ToInt32(Math.Round((double)bmp.Height / bmp.Width * w, 0));
             if (h > 1200)
             {
-                w = Convert.ToInt32(Math.Round((double)w / (double)h * 1200, 0));
+                w = Convert.ToInt32(Math.Round((double)w / h * 1200, 0));
                 h = 1200;
             }
 
@@ -865,8 +865,7 @@ namespace Sandwichanker
         /// </summary>
         public void AddAnchorValues(double[][] anker, double[] xCoords, double[] yCoords, double[][] ankerCoord, double[][] ankerProps, double dNeedle, FLA[] FLAs, MSA[] MSAs, SPA[] SPAs, VBA[] VBAs, VBAON[] VBAONs, VBAON[] VBAONKs, AP[] APs)
         {
-            double[][] anker2 = null;
-            AddAnchorValues(anker, xCoords, yCoords, anker2, anker2, ankerCoord, ankerProps, dNeedle, FLAs, MSAs, SPAs, VBAs, VBAONs, VBAONKs, APs);
+            AddAnchorValues(anker, xCoords, yCoords, null, null, ankerCoord, ankerProps, dNeedle, FLAs, MSAs, SPAs, VBAs, VBAONs, VBAONKs, APs);
             cuts_mod = this.cuts;
             reinforcements_mod = this.reinforcements;
         }
