@@ -341,9 +341,9 @@ namespace Sandwichanker
             public void DrawAnchor(ref Graphics g, Pen p1, Pen p2, Pen p3, Pen p4, Pen p5, Pen arrowPen, Pen errorPen, int[] anchorDraw)
             {
                 Point coord = new Point(anchorDraw[1], anchorDraw[2]);
-                int freetype = anchorDraw[0];
+                int anchorType = anchorDraw[0];
 
-                switch (freetype)
+                switch (anchorType)
                 {
                     case 0: g.DrawEllipse(p1, coord.X, coord.Y, 1, 1);
                         break;
@@ -453,11 +453,11 @@ namespace Sandwichanker
             /// </summary>
             public void DrawRemarks(ref Graphics g, Pen p1, Pen p2, SolidBrush b, string[] bemerkungen)
             {
-                // The font is named ArialFont, but it is Courier New at 9 points, a fixed-width
-                // face. The font is created on every call and disposed at its end.
-                Font ArialFont = new Font("Courier New", 9);
-                int i = 20;
-                int ii = 20;
+                // The font is Courier New at 9 points, a fixed-width face. It is created on every
+                // call and disposed at its end.
+                Font remarksFont = new Font("Courier New", 9);
+                int x = 20;
+                int y = 20;
                                 
                 // Remarks start at (20, 20) and each one takes a row 20 units lower. Empty strings
                 // are skipped and leave no gap, but a null entry would throw.
@@ -465,11 +465,11 @@ namespace Sandwichanker
                 {
                     if (bemerkungen[j].Length > 0)
                     {
-                        g.DrawString(bemerkungen[j], ArialFont, b, i, ii);
-                        ii += 20;
+                        g.DrawString(bemerkungen[j], remarksFont, b, x, y);
+                        y += 20;
                     }
                 }
-                ArialFont.Dispose();
+                remarksFont.Dispose();
             }
             #endregion
 
@@ -697,12 +697,12 @@ namespace Sandwichanker
 
             public void DrawResult (ref Graphics g, SolidBrush b)
             {
-                Font ArialFont = new Font("Courier New", 9);              
+                Font resultFont = new Font("Courier New", 9);              
                 // The text is drawn from the bottom up: for n line breaks it starts n font-heights
                 // above height - 10, so the last line ends near the bottom edge. For example, with
                 // 3 breaks and a 14-unit line the text starts at height - 52.
                 int results_count = CountStringOccurrences(result, "\n"); // number of result rows
-                g.DrawString(result, ArialFont, b, new Point(10, height - 10 - results_count * ArialFont.Height));
+                g.DrawString(result, resultFont, b, new Point(10, height - 10 - results_count * resultFont.Height));
 
             }
 

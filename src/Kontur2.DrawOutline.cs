@@ -255,8 +255,8 @@ namespace Sandwichanker
             {
                 if (coordinates != null)
                 {
-                    // y2 is the last index, so y2 - 1 is the second-to-last point.
-                    int y2 = xCoordinates.Length - 1;
+                    // lastIndex - 1 is the second-to-last point.
+                    int lastIndex = xCoordinates.Length - 1;
                     double x_counter, xx = 0, y_counter, yy = 0, xPrev, yPrev;
                     x_counter = xx = Conv2CoordX(mPos.X);
                     y_counter = yy = Conv2CoordY(mPos.Y);
@@ -282,14 +282,14 @@ namespace Sandwichanker
                     {
                         // A second snap, to the second-to-last point, is tested against the same
                         // raw cursor value. When both match, this one wins because it runs later.
-                        if ((xx >= xCoordinates[y2 - 1] - catchStep) && (xx <= xCoordinates[y2 - 1] + catchStep))
+                        if ((xx >= xCoordinates[lastIndex - 1] - catchStep) && (xx <= xCoordinates[lastIndex - 1] + catchStep))
                         { //Fangrad, falls auf der eben gezeichneten Linie
-                            x_counter = xCoordinates[y2 - 1];
+                            x_counter = xCoordinates[lastIndex - 1];
                         }
 
-                        if ((yy >= yCoordinates[y2 - 1] - catchStep) && (yy <= yCoordinates[y2 - 1] + catchStep))
+                        if ((yy >= yCoordinates[lastIndex - 1] - catchStep) && (yy <= yCoordinates[lastIndex - 1] + catchStep))
                         { //Fangrad
-                            y_counter = yCoordinates[y2 - 1];
+                            y_counter = yCoordinates[lastIndex - 1];
                         }
                     }
 

@@ -29,7 +29,7 @@ namespace Sandwichanker
         /// </summary>
         public void MoveAnchorEnd(FLA[] FLAs, MSA[] MSAs, SPA[] SPAs, VBA[] VBAs, AP[] APs, VBAON[] VBAONs, VBAON[] VBAONKs)
         {
-            bool existingAPinFLAs = false;
+            bool existingAP = false;
 
             if (nextAnchor != int.MaxValue)
             {
@@ -57,15 +57,15 @@ namespace Sandwichanker
                                         if ((APs[z].number == FLAs[j].number) &&
                                         (APs[z].x == FLAs[j].x) && (APs[z].y == FLAs[j].y))
                                         {
-                                            existingAPinFLAs = true;
+                                            existingAP = true;
                                             break;
                                         }
                                     }
-                                    if (existingAPinFLAs)
+                                    if (existingAP)
                                         break;
                                 }
                             }
-                            if (!existingAPinFLAs)
+                            if (!existingAP)
                             {
                                 AP[] tmp = APs;
                                 // The new point is appended at the end, so the index held in
@@ -118,15 +118,15 @@ namespace Sandwichanker
                                         if ((APs[z].number == SPAs[j].number) &&
                                         (APs[z].x == SPAs[j].x) && (APs[z].y == SPAs[j].y))
                                         {
-                                            existingAPinFLAs = true;
+                                            existingAP = true;
                                             break;
                                         }
                                     }
-                                    if (existingAPinFLAs)
+                                    if (existingAP)
                                         break;
                                 }
                             }
-                            if (!existingAPinFLAs)
+                            if (!existingAP)
                             {
                                 AP[] tmp = APs;
                                 APs = new AP[tmp.Length + 1];
@@ -1001,7 +1001,7 @@ namespace Sandwichanker
         /// within catchStep. The snap to the next point runs last and overrides the snap to the
         /// previous one.
         /// </summary>
-        public void MoveCoordinate(Point mPos)//#move
+        public void MoveCoordinate(Point mPos)
         {
             if (xCoordinates.Length > 2)
             {
