@@ -257,9 +257,9 @@ namespace Sandwichanker
                 {
                     // lastIndex - 1 is the second-to-last point.
                     int lastIndex = xCoordinates.Length - 1;
-                    double x_counter, xx = 0, y_counter, yy = 0, xPrev, yPrev;
-                    x_counter = xx = Conv2CoordX(mPos.X);
-                    y_counter = yy = Conv2CoordY(mPos.Y);
+                    double xSnapped, xMouse = 0, ySnapped, yMouse = 0, xPrev, yPrev;
+                    xSnapped = xMouse = Conv2CoordX(mPos.X);
+                    ySnapped = yMouse = Conv2CoordY(mPos.Y);
                     // xPrev reads index Length - 2, so at least two points must exist before this
                     // is called.
                     xPrev = xCoordinates[(xCoordinates.Length - 2)];
@@ -268,34 +268,34 @@ namespace Sandwichanker
                     // Snap: when the raw cursor coordinate lies within catchStep of the first
                     // point's coordinate, the cursor takes that value. X and Y snap independently,
                     // so only one axis may snap.
-                    if ((xx >= xCoordinates[0] - catchStep) && (xx <= xCoordinates[0] + catchStep))
+                    if ((xMouse >= xCoordinates[0] - catchStep) && (xMouse <= xCoordinates[0] + catchStep))
                     { //Fangrad, falls auf der eben gezeichneten Linie
-                        x_counter = xCoordinates[0];
+                        xSnapped = xCoordinates[0];
                     }
 
-                    if ((yy >= yCoordinates[0] - catchStep) && (yy <= yCoordinates[0] + catchStep))
+                    if ((yMouse >= yCoordinates[0] - catchStep) && (yMouse <= yCoordinates[0] + catchStep))
                     { //Fangrad
-                        y_counter = yCoordinates[0];
+                        ySnapped = yCoordinates[0];
                     }
 
                     if (xCoordinates.Length > 2 && yCoordinates.Length > 2)
                     {
                         // A second snap, to the second-to-last point, is tested against the same
                         // raw cursor value. When both match, this one wins because it runs later.
-                        if ((xx >= xCoordinates[lastIndex - 1] - catchStep) && (xx <= xCoordinates[lastIndex - 1] + catchStep))
+                        if ((xMouse >= xCoordinates[lastIndex - 1] - catchStep) && (xMouse <= xCoordinates[lastIndex - 1] + catchStep))
                         { //Fangrad, falls auf der eben gezeichneten Linie
-                            x_counter = xCoordinates[lastIndex - 1];
+                            xSnapped = xCoordinates[lastIndex - 1];
                         }
 
-                        if ((yy >= yCoordinates[lastIndex - 1] - catchStep) && (yy <= yCoordinates[lastIndex - 1] + catchStep))
+                        if ((yMouse >= yCoordinates[lastIndex - 1] - catchStep) && (yMouse <= yCoordinates[lastIndex - 1] + catchStep))
                         { //Fangrad
-                            y_counter = yCoordinates[lastIndex - 1];
+                            ySnapped = yCoordinates[lastIndex - 1];
                         }
                     }
 
                     if (xCoordinates.Length > 0)
                     {
-                        DrawDist(ref g, xTrans, yTrans, p, b, x_counter, y_counter, xPrev, yPrev);
+                        DrawDist(ref g, xTrans, yTrans, p, b, xSnapped, ySnapped, xPrev, yPrev);
                     }
 
                     // With more than two points, the distance to the last point and the angle at
@@ -305,8 +305,8 @@ namespace Sandwichanker
                         double xBefore = xCoordinates[(xCoordinates.Length - 1)];
                         double yBefore = yCoordinates[(yCoordinates.Length - 1)];
 
-                        DrawDist(ref g, xTrans, yTrans, p, b, x_counter, y_counter, xBefore, yBefore);
-                        DrawAngle(ref g, b, x_counter, y_counter, xPrev, yPrev, xBefore, yBefore);
+                        DrawDist(ref g, xTrans, yTrans, p, b, xSnapped, ySnapped, xBefore, yBefore);
+                        DrawAngle(ref g, b, xSnapped, ySnapped, xPrev, yPrev, xBefore, yBefore);
                     }
                 }
             }
