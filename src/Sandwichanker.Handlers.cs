@@ -263,13 +263,13 @@ namespace Sandwichanker
                 // position (empty slot) is skipped.
                 for (int i = 0; i < this.Vorsatzschale2.Length; i++)
                 {
-                    if (this.Vorsatzschale2[i] != null) this.Vorsatzschale2[i].ergaenzungsnachweis = 1;
+                    if (this.Vorsatzschale2[i] != null) this.Vorsatzschale2[i].ergaenzungsnachweis = ERGÄNZUNGSNACHWEIS.SATZ_3_5_DIN_1045_1;
                 }
             }
             else
                 for (int i = 0; i < this.Vorsatzschale2.Length; i++)
                 {
-                    if (this.Vorsatzschale2[i] != null) this.Vorsatzschale2[i].ergaenzungsnachweis = 0;
+                    if (this.Vorsatzschale2[i] != null) this.Vorsatzschale2[i].ergaenzungsnachweis = ERGÄNZUNGSNACHWEIS.DEFAULT;
                 }
             // The calculation is rerun only if results already exist and no calculation is in
             // progress. This prevents a nested run when the box changes during Berechnung.

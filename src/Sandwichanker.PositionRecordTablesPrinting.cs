@@ -71,7 +71,7 @@ namespace Sandwichanker
 			// Individual anchor forces are stored only when anchors were moved, there are no MSAs
 			// and transportdreh is 0. In every other case a single "0" is written in place of the
 			// block.
-			if (((Vorsatzschale2[kontIndex].FLAs != null) || (Vorsatzschale2[kontIndex].SPAs != null)) && (Vorsatzschale2[kontIndex].MSAs == null) && (Vorsatzschale2[kontIndex].transportdreh == 0) && (Vorsatzschale2[kontIndex].anchorMoved))
+			if (((Vorsatzschale2[kontIndex].FLAs != null) || (Vorsatzschale2[kontIndex].SPAs != null)) && (Vorsatzschale2[kontIndex].MSAs == null) && (Vorsatzschale2[kontIndex].transportdreh == TRANSPORTDREH.DEFAULT) && (Vorsatzschale2[kontIndex].anchorMoved))
 			{
 				// FLAs take precedence, so when both are present only the FLA forces are saved.
 				if (Vorsatzschale2[kontIndex].FLAs != null)
@@ -470,7 +470,7 @@ namespace Sandwichanker
 				int columnIndex = cmbDaemmschichtDicke.SelectedIndex;
 				// For ankerType 1 the table has extra columns past insulation index 7. Index 8
 				// maps to column 9, and index 9 or higher shifts by two, so 9 maps to 11.
-				if (Vorsatzschale2[kontIndex].ankerType == 1)
+				if (Vorsatzschale2[kontIndex].ankerType == ANKER.MSA_FLA_BREITE_UNBESTIMMT)
 				{
 					if (cmbDaemmschichtDicke.SelectedIndex > 7)
 					{
@@ -726,7 +726,7 @@ namespace Sandwichanker
 					// The footer is anchored from the bottom of the margin area and not from the
 					// text above it. Supplementary-proof panels get the disclaimer, and all others
 					// get the urheber text.
-					if (Vorsatzschale2[pages].ergaenzungsnachweis == 1)
+					if (Vorsatzschale2[pages].ergaenzungsnachweis == ERGÄNZUNGSNACHWEIS.SATZ_3_5_DIN_1045_1)
 					{
 						topMargin = e.MarginBounds.Height - (smallFont.Height * CountStringOccurrences(disclaimer, "\n") - 100);
 						e.Graphics.DrawString(disclaimer, smallFont, sb, leftMargin, topMargin);

@@ -136,7 +136,7 @@ namespace Sandwichanker
                     // The stored value is read only to advance the reader. It is then always
                     // overridden with 1.
                     int ergaenzungsnachweis = System.Convert.ToInt32(sw.ReadLine());
-                    ergaenzungsnachweis = 1;
+                    ergaenzungsnachweis = ERGÄNZUNGSNACHWEIS.SATZ_3_5_DIN_1045_1;
 
                     double vs_schichtdicke = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
 
@@ -657,7 +657,7 @@ namespace Sandwichanker
                         int transdreh = System.Convert.ToInt32(sw.ReadLine());
                         int lagceil = System.Convert.ToInt32(sw.ReadLine());
                         int ergaenzungsnachweis = System.Convert.ToInt32(sw.ReadLine());
-                        ergaenzungsnachweis = 1;
+                        ergaenzungsnachweis = ERGÄNZUNGSNACHWEIS.SATZ_3_5_DIN_1045_1;
 
                         double vs_schichtdicke = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
 
