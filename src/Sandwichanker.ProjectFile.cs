@@ -71,8 +71,8 @@ namespace Sandwichanker
                 kontIndex = 0;
                 for (int i = 0; i < kontIndexGes; i++)
                 {
-                    string dummystring = sw.ReadLine();
-                    cmbPosition.Items.Add(dummystring);
+                    string position = sw.ReadLine();
+                    cmbPosition.Items.Add(position);
                     // Each element has one ignored line after its position name; the writer must
                     // still emit a line there to keep the order.
                     sw.ReadLine();
@@ -88,40 +88,40 @@ namespace Sandwichanker
                     double[] gfv = new double[3];
                     double[] ubd = new double[3];
 
-                    double dummounter = 0;
+                    double dummyAnchorCount = 0;
                     // Version 3 stores a variable number of anchor records, each five lines long.
                     // Version 2 stores at most one, which goes into slot 2 of the default
                     // three-slot arrays. Older files have none.
                     if (version >= 3)
                     {
-                        dummounter = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                        if (dummounter != 0)
+                        dummyAnchorCount = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                        if (dummyAnchorCount != 0)
                         {
                             // The count is stored as a double and truncated here. The loop
                             // compares against the double value, so a fractional count like 2.5
                             // would run one index past the arrays.
-                            xCoord = new double[(int)dummounter];
-                            yCoord = new double[(int)dummounter];
-                            addvalues = new double[(int)dummounter];
-                            gfv = new double[(int)dummounter];
-                            ubd = new double[(int)dummounter];
-                            for (int reinfCount = 0; reinfCount < dummounter; reinfCount++)
+                            xCoord = new double[(int)dummyAnchorCount];
+                            yCoord = new double[(int)dummyAnchorCount];
+                            addvalues = new double[(int)dummyAnchorCount];
+                            gfv = new double[(int)dummyAnchorCount];
+                            ubd = new double[(int)dummyAnchorCount];
+                            for (int anchorIndex = 0; anchorIndex < dummyAnchorCount; anchorIndex++)
                             {
-                                xCoord[reinfCount] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                yCoord[reinfCount] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                addvalues[reinfCount] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                xCoord[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                yCoord[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                addvalues[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
                                 // The record order on disk is x, y, add value, ubd, gfv. ubd is
                                 // read before gfv, even though the arrays are declared the other
                                 // way round.
-                                ubd[reinfCount] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                gfv[reinfCount] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                ubd[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                gfv[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
                             }
                         }
                     }
                     else if (version >= 2)
                     {
-                        dummounter = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                        if (dummounter != 0)
+                        dummyAnchorCount = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                        if (dummyAnchorCount != 0)
                         {
                             xCoord[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
                             yCoord[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
@@ -132,7 +132,7 @@ namespace Sandwichanker
                     }
 
                     int transdreh = System.Convert.ToInt32(sw.ReadLine());
-                    int lagceil = System.Convert.ToInt32(sw.ReadLine());
+                    int lagerung = System.Convert.ToInt32(sw.ReadLine());
                     // The stored value is read only to advance the reader. It is then always
                     // overridden with 1.
                     int ergaenzungsnachweis = System.Convert.ToInt32(sw.ReadLine());
@@ -171,17 +171,17 @@ namespace Sandwichanker
                         Vorsatzschale2[i].datum = datum;
                     }
                     Vorsatzschale2[i].raster = raster;
-                    Vorsatzschale2[i].position = dummystring;
+                    Vorsatzschale2[i].position = position;
                     Vorsatzschale2[i].ankerType = ankerType;
                     Vorsatzschale2[i].needleType = needleType;
                     Vorsatzschale2[i].transportdreh = transdreh;
-                    Vorsatzschale2[i].lagerung = lagceil;
+                    Vorsatzschale2[i].lagerung = lagerung;
                     Vorsatzschale2[i].flaType = flaType;
                     Vorsatzschale2[i].ergaenzungsnachweis = ergaenzungsnachweis;
                     // The changed flags are only touched when anchor records exist and fit into
                     // the changed array. An entry is true when its x coordinate is positive, so x
                     // <= 0 marks an unset slot.
-                    if (version >= 2 && dummounter != 0)
+                    if (version >= 2 && dummyAnchorCount != 0)
                     {
                         Vorsatzschale2[i].LoadDummyAnchors(xCoord, yCoord, addvalues, gfv, ubd);
                         if (xCoord.Length <= changed.Length)
@@ -521,8 +521,8 @@ namespace Sandwichanker
                     kontIndex = 0;
                     for (int i = 0; i < kontIndexGes; i++)
                     {
-                        string dummystring = sw.ReadLine();
-                        cmbPosition.Items.Add(dummystring);
+                        string position = sw.ReadLine();
+                        cmbPosition.Items.Add(position);
                         sw.ReadLine();
 
                         double raster = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
@@ -545,7 +545,7 @@ namespace Sandwichanker
                             int count = System.Convert.ToInt32(sw.ReadLine());
                             if (count != 0)
                             {
-                                int[] bufferint = new int[count];
+                                int[] rowLengths = new int[count];
                                 int verstyp = System.Convert.ToInt32(sw.ReadLine());
                                 // These four flags are exclusive and are set from the stored code.
                                 // Any unknown code falls back to fla.
@@ -573,31 +573,30 @@ namespace Sandwichanker
                                 }
                                 for (int k = 0; k < count; k++)
                                 {
-                                    bufferint[k] = System.Convert.ToInt32(sw.ReadLine());
+                                    rowLengths[k] = System.Convert.ToInt32(sw.ReadLine());
                                 }
                                 // The shared field anker is replaced for every element that has a
                                 // result block; an element without one clears it below.
                                 anker = new double[count][];
                                 for (int k = 0; k < count; k++)
                                 {
-                                    anker[k] = new double[bufferint[k]];
+                                    anker[k] = new double[rowLengths[k]];
                                 }
                                 for (int k = 0; k < count; k++)
                                 {
-                                    for (int j = 0; j < bufferint[k]; j++)
+                                    for (int j = 0; j < rowLengths[k]; j++)
                                     {
                                         anker[k][j] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
                                     }
                                 }
-                                int tmpbuffer = System.Convert.ToInt32(sw.ReadLine());
-                                if (tmpbuffer != 0)
+                                int vbaonkCount = System.Convert.ToInt32(sw.ReadLine());
+                                if (vbaonkCount != 0)
                                 {
                                     // tmpVBAONKs is only replaced when the record count is
                                     // non-zero. Otherwise the value from an earlier element stays
                                     // in place.
-                                    tmpVBAONKs = null;
-                                    tmpVBAONKs = new VBAON[tmpbuffer];
-                                    for (int k = 0; k < tmpbuffer; k++)
+                                    tmpVBAONKs = new VBAON[vbaonkCount];
+                                    for (int k = 0; k < vbaonkCount; k++)
                                     {
                                         // The order within each record is sp1, sp2, max, value.
                                         double sp1 = Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
@@ -618,33 +617,33 @@ namespace Sandwichanker
                         double[] gfv = new double[3];
                         double[] ubd = new double[3];
 
-                        double dummounter = 0;
+                        double dummyAnchorCount = 0;
                         if (version >= 3)
                         {
                             // The stored anchor results from version 5 are only applied below when
                             // this count is 0. A non-zero count loads anchor records instead.
-                            dummounter = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                            if (dummounter != 0)
+                            dummyAnchorCount = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                            if (dummyAnchorCount != 0)
                             {
-                                xCoord = new double[(int)dummounter];
-                                yCoord = new double[(int)dummounter];
-                                addvalues = new double[(int)dummounter];
-                                gfv = new double[(int)dummounter];
-                                ubd = new double[(int)dummounter];
-                                for (int reinfCount = 0; reinfCount < dummounter; reinfCount++)
+                                xCoord = new double[(int)dummyAnchorCount];
+                                yCoord = new double[(int)dummyAnchorCount];
+                                addvalues = new double[(int)dummyAnchorCount];
+                                gfv = new double[(int)dummyAnchorCount];
+                                ubd = new double[(int)dummyAnchorCount];
+                                for (int anchorIndex = 0; anchorIndex < dummyAnchorCount; anchorIndex++)
                                 {
-                                    xCoord[reinfCount] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                    yCoord[reinfCount] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                    addvalues[reinfCount] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                    ubd[reinfCount] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                    gfv[reinfCount] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                    xCoord[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                    yCoord[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                    addvalues[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                    ubd[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                    gfv[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
                                 }
                             }
                         }
                         else if (version >= 2)
                         {
-                            dummounter = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                            if (dummounter != 0)
+                            dummyAnchorCount = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                            if (dummyAnchorCount != 0)
                             {
                                 xCoord[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
                                 yCoord[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
@@ -655,7 +654,7 @@ namespace Sandwichanker
                         }
 
                         int transdreh = System.Convert.ToInt32(sw.ReadLine());
-                        int lagceil = System.Convert.ToInt32(sw.ReadLine());
+                        int lagerung = System.Convert.ToInt32(sw.ReadLine());
                         int ergaenzungsnachweis = System.Convert.ToInt32(sw.ReadLine());
                         ergaenzungsnachweis = ERGÄNZUNGSNACHWEIS.SATZ_3_5_DIN_1045_1;
 
@@ -686,15 +685,15 @@ namespace Sandwichanker
                             Vorsatzschale2[i].datum = datum;
                         }
                         Vorsatzschale2[i].raster = raster;
-                        Vorsatzschale2[i].position = dummystring;
+                        Vorsatzschale2[i].position = position;
                         Vorsatzschale2[i].ankerType = ankerType;
                         Vorsatzschale2[i].needleType = needleType;
                         Vorsatzschale2[i].transportdreh = transdreh;
-                        Vorsatzschale2[i].lagerung = lagceil;
+                        Vorsatzschale2[i].lagerung = lagerung;
                         Vorsatzschale2[i].flaType = flaType;
                         Vorsatzschale2[i].ergaenzungsnachweis = ergaenzungsnachweis;
                         Vorsatzschale2[i].nadeld3 = nadeld3;
-                        if (version >= 2 && dummounter != 0)
+                        if (version >= 2 && dummyAnchorCount != 0)
                         {
                             Vorsatzschale2[i].LoadDummyAnchors(xCoord, yCoord, addvalues, gfv, ubd);
                             if (xCoord.Length <= changed.Length)
@@ -795,19 +794,15 @@ namespace Sandwichanker
                         // GetAnchorValues works on the element at kontIndex, so kontIndex is
                         // pointed at i for the duration of the call and then restored. Without
                         // this, results from the wrong element would be used.
-                        if (version >= 5 && dummounter == 0 && anker != null)
+                        if (version >= 5 && dummyAnchorCount == 0 && anker != null)
                         {
-                            // These three values are read but not used later in this method.
-                            double daemm = Vorsatzschale2[i].dicke;
-                            double trag = Tragschale2[i].dicke;
-                            double vors = Vorsatzschale2[i].daemmung;
-                            int buffer = kontIndex;
+                            int savedKontIndex = kontIndex;
 
                             kontIndex = i;
 
 
                             GetAnchorValues();
-                            kontIndex = buffer;
+                            kontIndex = savedKontIndex;
 
                             // Both layers get the same anchor data, with each layer's own outline
                             // coordinates. They are marked as computed so that the loaded layout
