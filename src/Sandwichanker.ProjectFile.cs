@@ -31,16 +31,16 @@ namespace Sandwichanker
             DelAnchors();
             // A file that fails before its count keeps the elements there are.
             kontIndexGes = Vorsatzschale2.Length;
-            System.IO.StreamReader sw = null;
+            System.IO.StreamReader sr = null;
             try
             {
                 // Einlesen aus Datei
                 Size panelsize = panel1.Size;
                 // Einlesen aus Datei
                 string filestring = "SPRv1.0.3";
-                sw = System.IO.File.OpenText(file);
+                sr = System.IO.File.OpenText(file);
 
-                filestring = sw.ReadLine();
+                filestring = sr.ReadLine();
                 int version = 0;
                 // A header containing a letter marks a versioned file, and the element count
                 // follows on the next line. A header with no letters is the count itself, so such
@@ -57,7 +57,7 @@ namespace Sandwichanker
                         version = 3;
                     // kontIndexGes becomes the number of elements here. After loading it is
                     // decremented, so it ends as the last valid index.
-                    kontIndexGes = System.Convert.ToInt32(sw.ReadLine());
+                    kontIndexGes = System.Convert.ToInt32(sr.ReadLine());
                 }
                 else
                 {
@@ -71,16 +71,16 @@ namespace Sandwichanker
                 kontIndex = 0;
                 for (int i = 0; i < kontIndexGes; i++)
                 {
-                    string position = sw.ReadLine();
+                    string position = sr.ReadLine();
                     cmbPosition.Items.Add(position);
                     // Each element has one ignored line after its position name; the writer must
                     // still emit a line there to keep the order.
-                    sw.ReadLine();
+                    sr.ReadLine();
 
-                    double raster = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                    int ankerType = System.Convert.ToInt32(sw.ReadLine());
-                    int flaType = System.Convert.ToInt32(sw.ReadLine());
-                    int needleType = System.Convert.ToInt32(sw.ReadLine());
+                    double raster = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                    int ankerType = System.Convert.ToInt32(sr.ReadLine());
+                    int flaType = System.Convert.ToInt32(sr.ReadLine());
+                    int needleType = System.Convert.ToInt32(sr.ReadLine());
 
                     double[] xCoord = new double[3];
                     double[] yCoord = new double[3];
@@ -94,7 +94,7 @@ namespace Sandwichanker
                     // three-slot arrays. Older files have none.
                     if (version >= 3)
                     {
-                        dummyAnchorCount = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                        dummyAnchorCount = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                         if (dummyAnchorCount != 0)
                         {
                             // The count is stored as a double and truncated here. The loop
@@ -107,38 +107,38 @@ namespace Sandwichanker
                             ubd = new double[(int)dummyAnchorCount];
                             for (int anchorIndex = 0; anchorIndex < dummyAnchorCount; anchorIndex++)
                             {
-                                xCoord[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                yCoord[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                addvalues[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                xCoord[anchorIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                yCoord[anchorIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                addvalues[anchorIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                 // The record order on disk is x, y, add value, ubd, gfv. ubd is
                                 // read before gfv, even though the arrays are declared the other
                                 // way round.
-                                ubd[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                gfv[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                ubd[anchorIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                gfv[anchorIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                             }
                         }
                     }
                     else if (version >= 2)
                     {
-                        dummyAnchorCount = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                        dummyAnchorCount = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                         if (dummyAnchorCount != 0)
                         {
-                            xCoord[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                            yCoord[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                            addvalues[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                            ubd[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                            gfv[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                            xCoord[2] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                            yCoord[2] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                            addvalues[2] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                            ubd[2] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                            gfv[2] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                         }
                     }
 
-                    int transdreh = System.Convert.ToInt32(sw.ReadLine());
-                    int lagerung = System.Convert.ToInt32(sw.ReadLine());
+                    int transdreh = System.Convert.ToInt32(sr.ReadLine());
+                    int lagerung = System.Convert.ToInt32(sr.ReadLine());
                     // The stored value is read only to advance the reader. It is then always
                     // overridden with 1.
-                    int ergaenzungsnachweis = System.Convert.ToInt32(sw.ReadLine());
+                    int ergaenzungsnachweis = System.Convert.ToInt32(sr.ReadLine());
                     ergaenzungsnachweis = ERGÄNZUNGSNACHWEIS.SATZ_3_5_DIN_1045_1;
 
-                    double vs_schichtdicke = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                    double vs_schichtdicke = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
 
                     int stueckzahl = 0;
 
@@ -150,14 +150,14 @@ namespace Sandwichanker
                         // The piece count goes through the decimal-separator replacement as well.
                         // A value like "3.0" would then fail Convert.ToInt32, so it must be a
                         // plain integer.
-                        stueckzahl = System.Convert.ToInt32(sw.ReadLine().Replace(".", decimalSeparator));
+                        stueckzahl = System.Convert.ToInt32(sr.ReadLine().Replace(".", decimalSeparator));
 
-                        bemerkung = sw.ReadLine();
-                        datum = sw.ReadLine();
+                        bemerkung = sr.ReadLine();
+                        datum = sr.ReadLine();
                     }
 
-                    double daemmung = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                    double kr_dicke = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                    double daemmung = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                    double kr_dicke = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
 
                     // The first element is always built as the front layer (Vorsatzschale2). The
                     // insulation and thickness read just above are passed straight into its
@@ -200,18 +200,18 @@ namespace Sandwichanker
                     // The outline is stored as a point count followed by that many x/y line pairs.
                     // A count of 0 or less leaves the outline arrays as the constructor created
                     // them.
-                    int dyCount = System.Convert.ToInt32(sw.ReadLine());
+                    int dyCount = System.Convert.ToInt32(sr.ReadLine());
                     if (dyCount > 0)
                     {
                         Vorsatzschale2[i].xCoordinates = new double[dyCount];
                         Vorsatzschale2[i].yCoordinates = new double[dyCount];
                         for (int con1 = 0; con1 < dyCount; con1++)
                         {
-                            Vorsatzschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                            Vorsatzschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                            Vorsatzschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                            Vorsatzschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                         }
                     }
-                    dyCount = System.Convert.ToInt32(sw.ReadLine());
+                    dyCount = System.Convert.ToInt32(sr.ReadLine());
                     if (dyCount > 0)
                     {
                         // For each reinforcement, its thickness comes first, then its point count,
@@ -222,17 +222,17 @@ namespace Sandwichanker
                             // kr_dicke is reused for the reinforcement thickness. The front layer
                             // was already constructed, so overwriting it does not change that
                             // layer.
-                            kr_dicke = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                            kr_dicke = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                             Vorsatzschale2[i].reinforcements[reinfCount] = new Kontur2.Reinforcement(str, spr, daemmung, kr_dicke);
-                            int reinfPointsCnt = System.Convert.ToInt32(sw.ReadLine());
+                            int reinfPointsCnt = System.Convert.ToInt32(sr.ReadLine());
                             if (reinfPointsCnt > 0)
                             {
                                 Vorsatzschale2[i].reinforcements[reinfCount].xCoordinates = new double[reinfPointsCnt];
                                 Vorsatzschale2[i].reinforcements[reinfCount].yCoordinates = new double[reinfPointsCnt];
                                 for (int con1 = 0; con1 < reinfPointsCnt; con1++)
                                 {
-                                    Vorsatzschale2[i].reinforcements[reinfCount].xCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                    Vorsatzschale2[i].reinforcements[reinfCount].yCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                    Vorsatzschale2[i].reinforcements[reinfCount].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                    Vorsatzschale2[i].reinforcements[reinfCount].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                 }
                             }
                             Vorsatzschale2[i].reinforcements[reinfCount].finished = true;
@@ -242,38 +242,38 @@ namespace Sandwichanker
 
                     // A non-zero insulation value means a load-bearing layer block follows. A zero
                     // value means no block follows, and a default layer is built instead.
-                    daemmung = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                    daemmung = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                     if (daemmung != 0)
                     {
-                        kr_dicke = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                        kr_dicke = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                         Tragschale2[i] = new Kontur2(str, spr, kr_dicke, daemmung, vs_schichtdicke, raster, ergaenzungsnachweis, panelsize);
                         // The front layer keeps a copy of the load-bearing layer's thickness.
                         Vorsatzschale2[i].trags_schichtdicke = kr_dicke;
-                        dyCount = System.Convert.ToInt32(sw.ReadLine());
+                        dyCount = System.Convert.ToInt32(sr.ReadLine());
                         if (dyCount > 0)
                         {
                             Tragschale2[i].xCoordinates = new double[dyCount];
                             Tragschale2[i].yCoordinates = new double[dyCount];
                             for (int con1 = 0; con1 < dyCount; con1++)
                             {
-                                Tragschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                Tragschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                Tragschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                Tragschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                             }
                         }
-                        dyCount = System.Convert.ToInt32(sw.ReadLine());
+                        dyCount = System.Convert.ToInt32(sr.ReadLine());
                         if (dyCount > 0)
                         {
                             for (int cutCount = 0; cutCount < dyCount; cutCount++)
                             {
-                                int cuttedPointsCnt = System.Convert.ToInt32(sw.ReadLine());
+                                int cuttedPointsCnt = System.Convert.ToInt32(sr.ReadLine());
                                 if (cuttedPointsCnt > 0)
                                 {
                                     double[] cutX = new double[cuttedPointsCnt];
                                     double[] cutY = new double[cuttedPointsCnt];
                                     for (int con1 = 0; con1 < cuttedPointsCnt; con1++)
                                     {
-                                        cutX[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                        cutY[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                        cutX[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                        cutY[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                     }
                                     // Every cut is added to both layers, so the cut indices in the
                                     // two layers stay aligned.
@@ -295,13 +295,13 @@ namespace Sandwichanker
                     }
 
                     // Each element ends with two lines that are read and discarded.
-                    sw.ReadLine();
+                    sr.ReadLine();
 
-                    sw.ReadLine();
+                    sr.ReadLine();
 
                 }
                 // The stored value is read to keep the reader in position, then always reset to 0.
-                ergaenzMeld = System.Convert.ToInt32(sw.ReadLine());
+                ergaenzMeld = System.Convert.ToInt32(sr.ReadLine());
                 ergaenzMeld = 0;
 
                 // The project, office and orderer text fields come last, one line each, in the
@@ -310,18 +310,18 @@ namespace Sandwichanker
                 io = new object[txtCount];
                 for (int i = 0; i < txtCount; i++)
                 {
-                    io[i] = sw.ReadLine();
+                    io[i] = sr.ReadLine();
                 }
 
                 // Text fields are filled only after the whole file has been read. On an exception
                 // they keep their previous contents.
                 ToLoadData();
-                sw.Close();
+                sr.Close();
             }
             catch (Exception e)
             {
-                if (sw != null)
-                    sw.Close();
+                if (sr != null)
+                    sr.Close();
                 MessageBox.Show(e.Message);
             }
             // The code from here on also runs after a caught exception, so it works on whatever
@@ -477,7 +477,7 @@ namespace Sandwichanker
             // A file that fails before its count keeps the elements there are.
             kontIndexGes = Vorsatzschale2.Length;
 
-            System.IO.StreamReader sw = null;
+            System.IO.StreamReader sr = null;
             {
                 try
                 {
@@ -489,9 +489,9 @@ namespace Sandwichanker
                     // appears in the title bar.
                     SetTitle(openFileDialog.FileName);
                     if (file == null) saveFileDialog.FileName = openFileDialog.FileName;
-                    sw = System.IO.File.OpenText(openFileDialog.FileName);
+                    sr = System.IO.File.OpenText(openFileDialog.FileName);
 
-                    filestring = sw.ReadLine();
+                    filestring = sr.ReadLine();
                     int version = 0;
                     if (Regex.Match(filestring, "[a-zA-Z]") != Match.Empty)
                     {
@@ -508,7 +508,7 @@ namespace Sandwichanker
                         if (filestring == "SPRv1.0.5")
                             version = 5;
 
-                        kontIndexGes = System.Convert.ToInt32(sw.ReadLine());
+                        kontIndexGes = System.Convert.ToInt32(sr.ReadLine());
                     }
                     else
                     {
@@ -521,20 +521,20 @@ namespace Sandwichanker
                     kontIndex = 0;
                     for (int i = 0; i < kontIndexGes; i++)
                     {
-                        string position = sw.ReadLine();
+                        string position = sr.ReadLine();
                         cmbPosition.Items.Add(position);
-                        sw.ReadLine();
+                        sr.ReadLine();
 
-                        double raster = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                        int ankerType = System.Convert.ToInt32(sw.ReadLine());
-                        int flaType = System.Convert.ToInt32(sw.ReadLine());
-                        int needleType = System.Convert.ToInt32(sw.ReadLine());
+                        double raster = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                        int ankerType = System.Convert.ToInt32(sr.ReadLine());
+                        int flaType = System.Convert.ToInt32(sr.ReadLine());
+                        int needleType = System.Convert.ToInt32(sr.ReadLine());
                         // Files older than version 4 have no such line, so the standard value is
                         // used for them.
                         int nadeld3 = nadeld3Std;
                         if (version >= 4)
                         {
-                            nadeld3 = System.Convert.ToInt32(sw.ReadLine());
+                            nadeld3 = System.Convert.ToInt32(sr.ReadLine());
                         }
                         if(version >= 5)
                         {
@@ -542,11 +542,11 @@ namespace Sandwichanker
                             // code, one length per row, all row values row by row, a record count,
                             // and four-line records. A row count of 0 means the whole block is
                             // empty.
-                            int count = System.Convert.ToInt32(sw.ReadLine());
+                            int count = System.Convert.ToInt32(sr.ReadLine());
                             if (count != 0)
                             {
                                 int[] rowLengths = new int[count];
-                                int verstyp = System.Convert.ToInt32(sw.ReadLine());
+                                int verstyp = System.Convert.ToInt32(sr.ReadLine());
                                 // These four flags are exclusive and are set from the stored code.
                                 // Any unknown code falls back to fla.
                                 fla = false;
@@ -573,7 +573,7 @@ namespace Sandwichanker
                                 }
                                 for (int k = 0; k < count; k++)
                                 {
-                                    rowLengths[k] = System.Convert.ToInt32(sw.ReadLine());
+                                    rowLengths[k] = System.Convert.ToInt32(sr.ReadLine());
                                 }
                                 // The shared field anker is replaced for every element that has a
                                 // result block; an element without one clears it below.
@@ -586,10 +586,10 @@ namespace Sandwichanker
                                 {
                                     for (int j = 0; j < rowLengths[k]; j++)
                                     {
-                                        anker[k][j] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                        anker[k][j] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                     }
                                 }
-                                int vbaonkCount = System.Convert.ToInt32(sw.ReadLine());
+                                int vbaonkCount = System.Convert.ToInt32(sr.ReadLine());
                                 if (vbaonkCount != 0)
                                 {
                                     // tmpVBAONKs is only replaced when the record count is
@@ -599,10 +599,10 @@ namespace Sandwichanker
                                     for (int k = 0; k < vbaonkCount; k++)
                                     {
                                         // The order within each record is sp1, sp2, max, value.
-                                        double sp1 = Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                        double sp2 = Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                        double max = Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                        double value = Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                        double sp1 = Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                        double sp2 = Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                        double max = Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                        double value = Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                         tmpVBAONKs[k] = new VBAON(str, spr, sp1, sp2, max, value);
                                     }
                                 }
@@ -622,7 +622,7 @@ namespace Sandwichanker
                         {
                             // The stored anchor results from version 5 are only applied below when
                             // this count is 0. A non-zero count loads anchor records instead.
-                            dummyAnchorCount = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                            dummyAnchorCount = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                             if (dummyAnchorCount != 0)
                             {
                                 xCoord = new double[(int)dummyAnchorCount];
@@ -632,33 +632,33 @@ namespace Sandwichanker
                                 ubd = new double[(int)dummyAnchorCount];
                                 for (int anchorIndex = 0; anchorIndex < dummyAnchorCount; anchorIndex++)
                                 {
-                                    xCoord[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                    yCoord[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                    addvalues[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                    ubd[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                    gfv[anchorIndex] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                    xCoord[anchorIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                    yCoord[anchorIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                    addvalues[anchorIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                    ubd[anchorIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                    gfv[anchorIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                 }
                             }
                         }
                         else if (version >= 2)
                         {
-                            dummyAnchorCount = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                            dummyAnchorCount = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                             if (dummyAnchorCount != 0)
                             {
-                                xCoord[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                yCoord[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                addvalues[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                ubd[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                gfv[2] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                xCoord[2] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                yCoord[2] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                addvalues[2] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                ubd[2] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                gfv[2] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                             }
                         }
 
-                        int transdreh = System.Convert.ToInt32(sw.ReadLine());
-                        int lagerung = System.Convert.ToInt32(sw.ReadLine());
-                        int ergaenzungsnachweis = System.Convert.ToInt32(sw.ReadLine());
+                        int transdreh = System.Convert.ToInt32(sr.ReadLine());
+                        int lagerung = System.Convert.ToInt32(sr.ReadLine());
+                        int ergaenzungsnachweis = System.Convert.ToInt32(sr.ReadLine());
                         ergaenzungsnachweis = ERGÄNZUNGSNACHWEIS.SATZ_3_5_DIN_1045_1;
 
-                        double vs_schichtdicke = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                        double vs_schichtdicke = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
 
                         int stueckzahl = 0;
 
@@ -667,14 +667,14 @@ namespace Sandwichanker
 
                         if (version >= 1)
                         {
-                            stueckzahl = System.Convert.ToInt32(sw.ReadLine().Replace(".", decimalSeparator));
+                            stueckzahl = System.Convert.ToInt32(sr.ReadLine().Replace(".", decimalSeparator));
 
-                            bemerkung = sw.ReadLine();
-                            datum = sw.ReadLine();
+                            bemerkung = sr.ReadLine();
+                            datum = sr.ReadLine();
                         }
 
-                        double daemmung = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                        double kr_dicke = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                        double daemmung = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                        double kr_dicke = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
 
                         Vorsatzschale2[i] = new Kontur2(str, spr, kr_dicke, daemmung, vs_schichtdicke,
                             raster, ergaenzungsnachweis, panelsize);
@@ -709,34 +709,34 @@ namespace Sandwichanker
                                 }
                             }
                         }
-                        int dyCount = System.Convert.ToInt32(sw.ReadLine());
+                        int dyCount = System.Convert.ToInt32(sr.ReadLine());
                         if (dyCount > 0)
                         {
                             Vorsatzschale2[i].xCoordinates = new double[dyCount];
                             Vorsatzschale2[i].yCoordinates = new double[dyCount];
                             for (int con1 = 0; con1 < dyCount; con1++)
                             {
-                                Vorsatzschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                Vorsatzschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                Vorsatzschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                Vorsatzschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                             }
                         }
-                        dyCount = System.Convert.ToInt32(sw.ReadLine());
+                        dyCount = System.Convert.ToInt32(sr.ReadLine());
                         if (dyCount > 0)
                         {
                             Vorsatzschale2[i].reinforcements = new Kontur2.Reinforcement[dyCount];
                             for (int reinfCount = 0; reinfCount < dyCount; reinfCount++)
                             {
-                                kr_dicke = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                kr_dicke = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                 Vorsatzschale2[i].reinforcements[reinfCount] = new Kontur2.Reinforcement(str, spr, daemmung, kr_dicke);
-                                int reinfPointsCnt = System.Convert.ToInt32(sw.ReadLine());
+                                int reinfPointsCnt = System.Convert.ToInt32(sr.ReadLine());
                                 if (reinfPointsCnt > 0)
                                 {
                                     Vorsatzschale2[i].reinforcements[reinfCount].xCoordinates = new double[reinfPointsCnt];
                                     Vorsatzschale2[i].reinforcements[reinfCount].yCoordinates = new double[reinfPointsCnt];
                                     for (int con1 = 0; con1 < reinfPointsCnt; con1++)
                                     {
-                                        Vorsatzschale2[i].reinforcements[reinfCount].xCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                        Vorsatzschale2[i].reinforcements[reinfCount].yCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                        Vorsatzschale2[i].reinforcements[reinfCount].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                        Vorsatzschale2[i].reinforcements[reinfCount].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                     }
                                 }
                                 Vorsatzschale2[i].reinforcements[reinfCount].finished = true;
@@ -744,37 +744,37 @@ namespace Sandwichanker
                             }
                         }
 
-                        daemmung = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                        daemmung = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                         if (daemmung != 0)
                         {
-                            kr_dicke = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                            kr_dicke = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                             Tragschale2[i] = new Kontur2(str, spr, kr_dicke, daemmung, vs_schichtdicke, raster, ergaenzungsnachweis, panelsize);
                             Vorsatzschale2[i].trags_schichtdicke = kr_dicke;
-                            dyCount = System.Convert.ToInt32(sw.ReadLine());
+                            dyCount = System.Convert.ToInt32(sr.ReadLine());
                             if (dyCount > 0)
                             {
                                 Tragschale2[i].xCoordinates = new double[dyCount];
                                 Tragschale2[i].yCoordinates = new double[dyCount];
                                 for (int con1 = 0; con1 < dyCount; con1++)
                                 {
-                                    Tragschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                    Tragschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                    Tragschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                    Tragschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                 }
                             }
-                            dyCount = System.Convert.ToInt32(sw.ReadLine());
+                            dyCount = System.Convert.ToInt32(sr.ReadLine());
                             if (dyCount > 0)
                             {
                                 for (int cutCount = 0; cutCount < dyCount; cutCount++)
                                 {
-                                    int cuttedPointsCnt = System.Convert.ToInt32(sw.ReadLine());
+                                    int cuttedPointsCnt = System.Convert.ToInt32(sr.ReadLine());
                                     if (cuttedPointsCnt > 0)
                                     {
                                         double[] cutX = new double[cuttedPointsCnt];
                                         double[] cutY = new double[cuttedPointsCnt];
                                         for (int con1 = 0; con1 < cuttedPointsCnt; con1++)
                                         {
-                                            cutX[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
-                                            cutY[con1] = System.Convert.ToDouble(sw.ReadLine().Replace(".", decimalSeparator));
+                                            cutX[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                            cutY[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                         }
                                         Tragschale2[i].AddNewCut(cutX, cutY);
                                         Vorsatzschale2[i].AddNewCut(cutX, cutY);
@@ -789,7 +789,7 @@ namespace Sandwichanker
                         {
                             Tragschale2[i] = new Kontur2(str, spr, tragDickeStd, dichteStd, daemmDickeStd, this.raster, ergaenzungsnachweisStd, panelsize);
                             // The writer follows the "0" of a missing outline with the cut count.
-                            sw.ReadLine();
+                            sr.ReadLine();
                         }
                         // GetAnchorValues works on the element at kontIndex, so kontIndex is
                         // pointed at i for the duration of the call and then restored. Without
@@ -822,27 +822,27 @@ namespace Sandwichanker
                             PaintKontAnchors(i);
                         }
 
-                        txtWinddruck.Text = sw.ReadLine().Replace(".", decimalSeparator);
+                        txtWinddruck.Text = sr.ReadLine().Replace(".", decimalSeparator);
 
-                        txtWindsog.Text = sw.ReadLine().Replace(".", decimalSeparator);
+                        txtWindsog.Text = sr.ReadLine().Replace(".", decimalSeparator);
 
                     }
-                    ergaenzMeld = System.Convert.ToInt32(sw.ReadLine());
+                    ergaenzMeld = System.Convert.ToInt32(sr.ReadLine());
                     ergaenzMeld = 0;
 
                     io = new object[txtCount];
                     for (int i = 0; i < txtCount; i++)
                     {
-                        io[i] = sw.ReadLine();
+                        io[i] = sr.ReadLine();
                     }
 
                     ToLoadData();
-                    sw.Close();
+                    sr.Close();
                 }
                 catch (Exception e)
                 {
-                    if (sw != null)
-                        sw.Close();
+                    if (sr != null)
+                        sr.Close();
                     MessageBox.Show(e.Message);
                 }
             }
