@@ -238,16 +238,16 @@ namespace Sandwichanker
             this.ChangeDaemmschichtProperties();
             // Defaults are written into the contour at the current index only, after Settings and
             // ChangeSchichtDicke have filled the *Std fields.
-            this.Vorsatzschale2[this.kontIndex].dicke = Convert.ToDouble(this.vorsDickeStd);
-            this.Vorsatzschale2[this.kontIndex].daemmung = Convert.ToDouble(this.daemmDickeStd);
-            this.Vorsatzschale2[this.kontIndex].trags_schichtdicke = Convert.ToDouble(this.tragDickeStd);
+            this.Vorsatzschale2[this.kontIndex].dicke = this.vorsDickeStd;
+            this.Vorsatzschale2[this.kontIndex].daemmung = this.daemmDickeStd;
+            this.Vorsatzschale2[this.kontIndex].trags_schichtdicke = this.tragDickeStd;
             this.Vorsatzschale2[this.kontIndex].ergaenzungsnachweis = this.ergaenzungsnachweisStd;
             // This chained assignment sets the snap step on the facing contour at kontIndex and on
             // load-bearing contour 0, truncated to int.
             this.Vorsatzschale2[this.kontIndex].catchStep = this.Tragschale2[0].catchStep = (int)this.orthogonalmassStd;
             this.Vorsatzschale2[this.kontIndex].nadeld3 = this.nadeld3Std;
-            this.Tragschale2[this.kontIndex].dicke = Convert.ToDouble(this.tragDickeStd);
-            this.Tragschale2[this.kontIndex].daemmung = Convert.ToDouble(this.daemmDickeStd);
+            this.Tragschale2[this.kontIndex].dicke = this.tragDickeStd;
+            this.Tragschale2[this.kontIndex].daemmung = this.daemmDickeStd;
             this.Vorsatzschale2[this.kontIndex].raster = this.raster;
             this.ChangeProperties();
             // AutoSaveLoad runs last so that it starts from a fully initialised form.
@@ -331,10 +331,10 @@ namespace Sandwichanker
             try
             {
                 string path = Path.GetDirectoryName(Application.ExecutablePath);
-                string FullPath = "Dokumentation_Sandwichanker.pdf";
+                string FileName = "Dokumentation_Sandwichanker.pdf";
                 // Process.Start opens the file in the program associated with PDF, looking for it
                 // next to the executable. A missing file ends in the message box.
-                System.Diagnostics.Process.Start(path + Path.DirectorySeparatorChar + FullPath);
+                System.Diagnostics.Process.Start(path + Path.DirectorySeparatorChar + FileName);
             }
             catch (Exception ex)
             {
@@ -347,8 +347,8 @@ namespace Sandwichanker
             try
             {
                 string path = Path.GetDirectoryName(Application.ExecutablePath);
-                string FullPath = "Lieferbedingungen.pdf";
-                System.Diagnostics.Process.Start(path + Path.DirectorySeparatorChar + FullPath);
+                string FileName = "Lieferbedingungen.pdf";
+                System.Diagnostics.Process.Start(path + Path.DirectorySeparatorChar + FileName);
             }
             catch (Exception ex)
             {
@@ -388,13 +388,11 @@ namespace Sandwichanker
                 if (this.action == actions.berechnet)
                     this.action = actions.festanker_verschieben;
                 this.moveAnchor = new frmMoveAnchor(this.str, this.spr, this.changed, this.FLAs, this.SPAs, this.MSAs);
-                DialogResult result=DialogResult.None;
                 this.moveAnchor.StartPosition = FormStartPosition.Manual;
                 // The dialog is placed at the centre of panel1, using panel1's location within its
                 // parent.
                 this.moveAnchor.Location = new Point(panel1.Location.X + panel1.Width / 2, panel1.Location.Y + panel1.Height / 2);
-                result = this.moveAnchor.ShowDialog();
-                if (result != DialogResult.Cancel)
+                if (this.moveAnchor.ShowDialog() != DialogResult.Cancel)
                 {
                     if (this.moveAnchor.loeschen == false)
                     {
@@ -497,10 +495,9 @@ namespace Sandwichanker
             {
                 if (this.saved == false)
                 {
-                    DialogResult res = DialogResult.None;
                     // Yes saves and then deletes the autosave file, Cancel (also of the save
                     // dialog) keeps the form open, and No closes without deleting it.
-                    res = MessageBox.Show(this.str[516][this.spr], this.str[669][this.spr], MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
+                    DialogResult res = MessageBox.Show(this.str[516][this.spr], this.str[669][this.spr], MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
                     if (res == DialogResult.Yes)
                     {
                         //Speichern Aufruf

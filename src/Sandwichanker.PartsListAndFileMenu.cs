@@ -447,8 +447,7 @@ namespace Sandwichanker {
 		/// Cancel leaves everything untouched.
 		/// </summary>
 		public void NewProject(){
-			DialogResult dialogResult = DialogResult.None;
-			dialogResult = MessageBox.Show(str[455][spr], str[669][spr], MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
+			DialogResult dialogResult = MessageBox.Show(str[455][spr], str[669][spr], MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
 			if (dialogResult == DialogResult.No){	// nicht speichern
 				SetTitle("Neues Projekt");
 				
@@ -459,8 +458,6 @@ namespace Sandwichanker {
 				for (int i=0; i<Tragschale2.Length; i++){
 					if (Tragschale2[i] != null) Tragschale2[i].Delete();
 				}
-				Vorsatzschale2 = null;
-				Tragschale2 = null;
 				Vorsatzschale2 = new Kontur2[1];
 				Tragschale2 = new Kontur2[1];
 				kontIndex = 0;
@@ -568,8 +565,7 @@ namespace Sandwichanker {
 			try{
 				//gibt es Datei → laden
 				if (System.IO.Directory.Exists(path) && System.IO.File.Exists(path+file)){
-					DialogResult dialogResult = DialogResult.None;
-					dialogResult = MessageBox.Show(str[459][spr], str[669][spr], MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+					DialogResult dialogResult = MessageBox.Show(str[459][spr], str[669][spr], MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 					if (dialogResult == DialogResult.Yes){
 						OpenFile(path+file);
 						// After recovery, the user is made to choose a real project file, so later

@@ -330,8 +330,7 @@ namespace Sandwichanker
         /// </summary>
         public void GetSPAValues(double[] spa_a, double[] spa_emax, double[,] spa, ref double emax, ref double FVRd, ref double FHZRd, ref double FHDRd)
         {
-            int row = int.MaxValue;
-            row = GetSPAaRow(spa_a);
+            int row = GetSPAaRow(spa_a);
             if (row != int.MaxValue)
             {
                 int column = int.MaxValue;
@@ -523,9 +522,7 @@ namespace Sandwichanker
 
 				printDialog1.Document = doc;
 
-				DialogResult result = printDialog1.ShowDialog();
-
-				if (result == DialogResult.OK)
+				if (printDialog1.ShowDialog() == DialogResult.OK)
 					doc.Print();
 			}
 			else
@@ -578,9 +575,7 @@ namespace Sandwichanker
 
 				printDialog1.Document = doc;
 
-				DialogResult result = printDialog1.ShowDialog();
-
-				if (result == DialogResult.OK)
+				if (printDialog1.ShowDialog() == DialogResult.OK)
 				{
 					try
 					{
@@ -749,11 +744,11 @@ namespace Sandwichanker
 						// ratio. If that makes it taller than the gap, it is scaled by height
 						// instead. For example, a 200×100 image across 600 units becomes 300 high;
 						// with a 150-unit gap it becomes 300×150.
-						float tHeight = ((float)Vorsatzschale2[pages].bmp_thumb.Height / (float)Vorsatzschale2[pages].bmp_thumb.Width) * (marginWidth + 100);
+						float tHeight = ((float)Vorsatzschale2[pages].bmp_thumb.Height / Vorsatzschale2[pages].bmp_thumb.Width) * (marginWidth + 100);
 						if (tHeight > height)
 						{
 							tHeight = height;
-							width = ((float)Vorsatzschale2[pages].bmp_thumb.Width / (float)Vorsatzschale2[pages].bmp_thumb.Height) * tHeight;
+							width = ((float)Vorsatzschale2[pages].bmp_thumb.Width / Vorsatzschale2[pages].bmp_thumb.Height) * tHeight;
 						}
 						e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 
