@@ -333,84 +333,85 @@ namespace Sandwichanker {
                     // fill these arrays in place through ref.
                     int spaANz = 8;
                     int msaANz = 10;
-                    double[] otx = new double[spaANz];
-                    double[] oty = new double[spaANz];
-                    double[] obi = new double[spaANz];
-                    double[] obo = new double[spaANz];
-                    int[] oir = new int[spaANz];
-                    int[] oil = new int[spaANz];
+                    double[] spaEmax = new double[spaANz];
+                    double[] spaFVRd = new double[spaANz];
+                    double[] spaFHZRd = new double[spaANz];
+                    double[] spaFHDRd = new double[spaANz];
+                    int[] spaType = new int[spaANz];
+                    int[] spaD = new int[spaANz];
 
-                    double[] ux = new double[msaANz];
-                    double[] uy = new double[msaANz];
-                    int[] ubw = new int[msaANz];
+                    double[] msaFVRd = new double[msaANz];
+                    double[] msaFHDRd = new double[msaANz];
+                    int[] msaD = new int[msaANz];
 
                     for (int i = 0; i < spaANz; ++i) {
-                        otx[i] = 0;
-                        oty[i] = 0;
-                        obi[i] = 0;
-                        obo[i] = 0;
-                        oir[i] = 0;
-                        oil[i] = 0;
+                        spaEmax[i] = 0;
+                        spaFVRd[i] = 0;
+                        spaFHZRd[i] = 0;
+                        spaFHDRd[i] = 0;
+                        spaType[i] = 0;
+                        spaD[i] = 0;
                     }
                     for (int i = 0; i < msaANz; ++i) {
-                        ux[i] = 0;
-                        uy[i] = 0;
-                        ubw[i] = 0;
+                        msaFVRd[i] = 0;
+                        msaFHDRd[i] = 0;
+                        msaD[i] = 0;
                     }
 
                     // Slots that stay zero after the fill count as empty, because a zero in any
                     // checked field drops the slot from both the count and the output.
-                    this.GetSPAs(ref otx, ref oty, ref obi, ref obo, ref oir, ref oil);
+                    this.GetSPAs(ref spaEmax, ref spaFVRd, ref spaFHZRd, ref spaFHDRd, ref spaType, ref spaD);
                     if (ankerType == ANKER.MSA_SPA_SCHMAL) {
-                        this.GetMSAs(ref ux, ref uy, ref ubw);
+                        this.GetMSAs(ref msaFVRd, ref msaFHDRd, ref msaD);
                     }
 
                     // The count must use the same filter as the write loops below, otherwise the
                     // number of records announced would differ from the records written.
-                    int AnzOA = 0;
+                    int anzSPA = 0;
                     for (int i = 0; i < spaANz; ++i) {
-                        if (otx[i] != 0 && oty[i] != 0 && obi[i] != 0 && obo[i] != 0) {
-                            AnzOA = AnzOA + 1;
+                        if (spaEmax[i] != 0 && spaFVRd[i] != 0 && spaFHZRd[i] != 0 && spaFHDRd[i] != 0) {
+                            anzSPA = anzSPA + 1;
                         }
                     }
-                    int AnzUA = 0;
+                    int anzMSA = 0;
 
                     if (ankerType == ANKER.MSA_SPA_SCHMAL) {
                         for (int i = 0; i < msaANz; ++i) {
-                            if (ubw[i] != 0 && ux[i] != 0 && uy[i] != 0) {
-                                AnzUA = AnzUA + 1;
+                            if (msaD[i] != 0 && msaFVRd[i] != 0 && msaFHDRd[i] != 0) {
+                                anzMSA = anzMSA + 1;
                             }
                         }
                     }
 
                     // One shared count covers SPA and MSA records, e.g. three filled SPA slots and
                     // two filled MSA slots give 5, followed by 5 blocks of six lines each.
-                    writeStream.WriteLine((AnzOA + AnzUA).ToString().Replace(decimalSeparator, "."));
+                    writeStream.WriteLine((anzSPA + anzMSA).ToString().Replace(decimalSeparator, "."));
 
-                    for (int i = 0; i < otx.Length; i++) {
-                        if (otx[i] != 0 && oty[i] != 0 && obi[i] != 0 && obo[i] != 0) {
-                            // The x value is scaled by 100 on output while y and the other fields
-                            // are written as they are.
-                            writeStream.WriteLine((otx[i] * 100).ToString().Replace(decimalSeparator, "."));
-                            writeStream.WriteLine(oty[i].ToString().Replace(decimalSeparator, "."));
-                            writeStream.WriteLine(obi[i].ToString().Replace(decimalSeparator, "."));
-                            writeStream.WriteLine(obo[i].ToString().Replace(decimalSeparator, "."));
-                            writeStream.WriteLine(oir[i].ToString().Replace(decimalSeparator, "."));
-                            writeStream.WriteLine(oil[i].ToString().Replace(decimalSeparator, "."));
+                    for (int i = 0; i < spaEmax.Length; i++) {
+                        if (spaEmax[i] != 0 && spaFVRd[i] != 0 && spaFHZRd[i] != 0 && spaFHDRd[i] != 0) {
+                            // The emax value is scaled by 100 on output while the other fields are
+                            // written as they are.
+                            writeStream.WriteLine((spaEmax[i] * 100).ToString().Replace(decimalSeparator, "."));
+                            writeStream.WriteLine(spaFVRd[i].ToString().Replace(decimalSeparator, "."));
+                            writeStream.WriteLine(spaFHZRd[i].ToString().Replace(decimalSeparator, "."));
+                            writeStream.WriteLine(spaFHDRd[i].ToString().Replace(decimalSeparator, "."));
+                            writeStream.WriteLine(spaType[i].ToString().Replace(decimalSeparator, "."));
+                            writeStream.WriteLine(spaD[i].ToString().Replace(decimalSeparator, "."));
                         }
                     }
 
-                    // MSA records reuse the six-line SPA layout: a "0", x, y written twice, a "0",
-                    // then the width value, so every record has the same length.
+                    // MSA records reuse the six-line SPA layout: a "0", msaFVRd, msaFHDRd
+                    // written twice, a "0", then the diameter, so every record has the same
+                    // length.
                     if (ankerType == ANKER.MSA_SPA_SCHMAL) {
-                        for (int i = 0; i < ux.Length; i++) {
-                            if (ubw[i] != 0 && ux[i] != 0 && uy[i] != 0) {
+                        for (int i = 0; i < msaFVRd.Length; i++) {
+                            if (msaD[i] != 0 && msaFVRd[i] != 0 && msaFHDRd[i] != 0) {
                                 writeStream.WriteLine("0");
-                                writeStream.WriteLine(ux[i].ToString().Replace(decimalSeparator, "."));
-                                writeStream.WriteLine(uy[i].ToString().Replace(decimalSeparator, "."));
-                                writeStream.WriteLine(uy[i].ToString().Replace(decimalSeparator, "."));
+                                writeStream.WriteLine(msaFVRd[i].ToString().Replace(decimalSeparator, "."));
+                                writeStream.WriteLine(msaFHDRd[i].ToString().Replace(decimalSeparator, "."));
+                                writeStream.WriteLine(msaFHDRd[i].ToString().Replace(decimalSeparator, "."));
                                 writeStream.WriteLine("0");
-                                writeStream.WriteLine(ubw[i].ToString().Replace(decimalSeparator, "."));
+                                writeStream.WriteLine(msaD[i].ToString().Replace(decimalSeparator, "."));
                             }
                         }
                     }
@@ -422,76 +423,76 @@ namespace Sandwichanker {
                     // The MSA slot count follows the length of d here, unlike the fixed ten slots
                     // in the SPA branch.
                     int msaANz = d.Length;
-                    double[] ox = new double[flaANz];
-                    double[] obi = new double[flaANz];
-                    double[] obe = new double[flaANz];
-                    double[] obo = new double[flaANz];
-                    int[] oie = new int[flaANz];
+                    double[] flaEmax = new double[flaANz];
+                    double[] flaFVRd = new double[flaANz];
+                    double[] flaFHDRd = new double[flaANz];
+                    double[] flaBlechdicke = new double[flaANz];
+                    int[] flaBlechbreite = new int[flaANz];
 
-                    double[] ux = new double[msaANz];
-                    double[] uy = new double[msaANz];
-                    int[] ubw = new int[msaANz];
+                    double[] msaFVRd = new double[msaANz];
+                    double[] msaFHDRd = new double[msaANz];
+                    int[] msaD = new int[msaANz];
 
                     for (int i = 0; i < flaANz; ++i) {
-                        ox[i] = 0;
-                        obi[i] = 0;
-                        obe[i] = 0;
-                        obo[i] = 0;
-                        oie[i] = 0;
+                        flaEmax[i] = 0;
+                        flaFVRd[i] = 0;
+                        flaFHDRd[i] = 0;
+                        flaBlechdicke[i] = 0;
+                        flaBlechbreite[i] = 0;
                     }
                     for (int i = 0; i < msaANz; ++i) {
-                        ux[i] = 0;
-                        uy[i] = 0;
-                        ubw[i] = 0;
+                        msaFVRd[i] = 0;
+                        msaFHDRd[i] = 0;
+                        msaD[i] = 0;
                     }
 
-                    this.GetFLAs(ref ox, ref obi, ref obe, ref obo, ref oie);
+                    this.GetFLAs(ref flaEmax, ref flaFVRd, ref flaFHDRd, ref flaBlechdicke, ref flaBlechbreite);
                     if (ankerType == ANKER.MSA_FLA_BREITE_UNBESTIMMT) {
-                        this.GetMSAs(ref ux, ref uy, ref ubw);
+                        this.GetMSAs(ref msaFVRd, ref msaFHDRd, ref msaD);
                     }
 
-                    int AnzOA = 0;
+                    int anzFLA = 0;
                     for (int i = 0; i < flaANz; ++i) {
-                        // An FLA slot also needs a nonzero oie to count, which is one field more
-                        // than the SPA filter checks.
-                        if (ox[i] != 0 && obi[i] != 0 && obe[i] != 0 && obo[i] != 0 && oie[i] != 0) {
-                            AnzOA = AnzOA + 1;
+                        // An FLA slot also needs a nonzero flaBlechbreite to count, which is one
+                        // field more than the SPA filter checks.
+                        if (flaEmax[i] != 0 && flaFVRd[i] != 0 && flaFHDRd[i] != 0 && flaBlechdicke[i] != 0 && flaBlechbreite[i] != 0) {
+                            anzFLA = anzFLA + 1;
                         }
                     }
-                    int AnzUA = 0;
+                    int anzMSA = 0;
 
                     if (ankerType == ANKER.MSA_FLA_BREITE_UNBESTIMMT) {
                         for (int i = 0; i < msaANz; ++i) {
-                            if (ubw[i] != 0 && ux[i] != 0 && uy[i] != 0) {
-                                AnzUA = AnzUA + 1;
+                            if (msaD[i] != 0 && msaFVRd[i] != 0 && msaFHDRd[i] != 0) {
+                                anzMSA = anzMSA + 1;
                             }
                         }
                     }
 
-                    writeStream.WriteLine((AnzOA + AnzUA).ToString().Replace(decimalSeparator, "."));
+                    writeStream.WriteLine((anzFLA + anzMSA).ToString().Replace(decimalSeparator, "."));
 
-                    // Each FLA record is six lines, with obe written twice, so it matches the
+                    // Each FLA record is six lines, with flaFHDRd written twice, so it matches the
                     // record length of the SPA and MSA blocks.
-                    for (int i = 0; i < obi.Length; i++) {
-                        if (ox[i] != 0 && obi[i] != 0 && obe[i] != 0 && obo[i] != 0 && oie[i] != 0) {
-                            writeStream.WriteLine((ox[i] * 100).ToString().Replace(decimalSeparator, "."));
-                            writeStream.WriteLine(obi[i].ToString().Replace(decimalSeparator, "."));
-                            writeStream.WriteLine(obe[i].ToString().Replace(decimalSeparator, "."));
-                            writeStream.WriteLine(obe[i].ToString().Replace(decimalSeparator, "."));
-                            writeStream.WriteLine(obo[i].ToString().Replace(decimalSeparator, "."));
-                            writeStream.WriteLine(oie[i].ToString().Replace(decimalSeparator, "."));
+                    for (int i = 0; i < flaFVRd.Length; i++) {
+                        if (flaEmax[i] != 0 && flaFVRd[i] != 0 && flaFHDRd[i] != 0 && flaBlechdicke[i] != 0 && flaBlechbreite[i] != 0) {
+                            writeStream.WriteLine((flaEmax[i] * 100).ToString().Replace(decimalSeparator, "."));
+                            writeStream.WriteLine(flaFVRd[i].ToString().Replace(decimalSeparator, "."));
+                            writeStream.WriteLine(flaFHDRd[i].ToString().Replace(decimalSeparator, "."));
+                            writeStream.WriteLine(flaFHDRd[i].ToString().Replace(decimalSeparator, "."));
+                            writeStream.WriteLine(flaBlechdicke[i].ToString().Replace(decimalSeparator, "."));
+                            writeStream.WriteLine(flaBlechbreite[i].ToString().Replace(decimalSeparator, "."));
                         }
                     }
 
                     if (ankerType == ANKER.MSA_FLA_BREITE_UNBESTIMMT) {
-                        for (int i = 0; i < ux.Length; i++) {
-                            if (ubw[i] != 0 && ux[i] != 0 && uy[i] != 0) {
+                        for (int i = 0; i < msaFVRd.Length; i++) {
+                            if (msaD[i] != 0 && msaFVRd[i] != 0 && msaFHDRd[i] != 0) {
                                 writeStream.WriteLine("0");
-                                writeStream.WriteLine(ux[i].ToString().Replace(decimalSeparator, "."));
-                                writeStream.WriteLine(uy[i].ToString().Replace(decimalSeparator, "."));
-                                writeStream.WriteLine(uy[i].ToString().Replace(decimalSeparator, "."));
+                                writeStream.WriteLine(msaFVRd[i].ToString().Replace(decimalSeparator, "."));
+                                writeStream.WriteLine(msaFHDRd[i].ToString().Replace(decimalSeparator, "."));
+                                writeStream.WriteLine(msaFHDRd[i].ToString().Replace(decimalSeparator, "."));
                                 writeStream.WriteLine("0");
-                                writeStream.WriteLine(ubw[i].ToString().Replace(decimalSeparator, "."));
+                                writeStream.WriteLine(msaD[i].ToString().Replace(decimalSeparator, "."));
                             }
                         }
                     }
