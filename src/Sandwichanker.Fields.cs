@@ -114,7 +114,7 @@ namespace Sandwichanker
         private double[,,] fla_schalendicke70 = FLA.fla_schalendicke70, fla_schalendicke80 = FLA.fla_schalendicke80, fla_schalendicke90 = FLA.fla_schalendicke90;
         private double[,,] fla_schalendicke100 = FLA.fla_schalendicke100, fla_schalendicke110 = FLA.fla_schalendicke110, fla_schalendicke120 = FLA.fla_schalendicke120;
         private double[,] maxAbstand = FLA.maxAbstand;
-        private double[] ankerLaenge = FLA.blechBreite, blechStaerke = FLA.blechStaerke;
+        private double[] blechBreite = FLA.blechBreite, blechStaerke = FLA.blechStaerke;
         private double[,] msa_schalendicke70 = MSA.msa_schalendicke70, msa_schalendicke80 = MSA.msa_schalendicke80, msa_schalendicke90 = MSA.msa_schalendicke90;
         private double[,] msa_schalendicke100 = MSA.msa_schalendicke100, msa_schalendicke110 = MSA.msa_schalendicke110, msa_schalendicke120 = MSA.msa_schalendicke120;
         private double[] d = MSA.d, FH_RD = MSA.FH_RD;

@@ -371,15 +371,15 @@ namespace Sandwichanker
         }
 
 		/// <summary>
-		/// Output index i is flattened as ankerLaengeIndex × blechStaerke.Length +
-		/// blechStaerkeIndex. With three thicknesses, i = 4 means length index 1 and thickness
+		/// Output index i is flattened as blechBreiteIndex × blechStaerke.Length +
+		/// blechStaerkeIndex. With three thicknesses, i = 4 means width index 1 and thickness
 		/// index 1. Slots whose thickness is not enabled by fla15/fla2/fla3 are left untouched.
 		/// </summary>
 		public void GetFLAs(ref double[] emax, ref double[] FVRd, ref double[] FHDRd, ref double[] blechdicke, ref int[] blechbreite)
 		{
 			double[, ,] fla_schalendicke = null;
 
-			int ankerLaengeIndex = 0;
+			int blechBreiteIndex = 0;
 
 			int blechStaerkeIndex = 0;
 
@@ -409,23 +409,23 @@ namespace Sandwichanker
 					fla_schalendicke = fla_schalendicke70;
 					break;
 			}
-			for (int i = 0; i < ankerLaenge.Length * blechStaerke.Length; i++)
+			for (int i = 0; i < blechBreite.Length * blechStaerke.Length; i++)
 			{
 				// Wraps to the next anchor length once all thicknesses of the current length have
 				// been visited.
 				if (blechStaerkeIndex >= blechStaerke.Length)
 				{
 					blechStaerkeIndex = 0;
-					ankerLaengeIndex++;
+					blechBreiteIndex++;
 				}
 				if (blechStaerkeIndex == 0 && fla15 || blechStaerkeIndex == 1 && fla2 || blechStaerkeIndex == 2 && fla3)
 				{
-					FVRd[i] = fla_schalendicke[ankerLaengeIndex, blechStaerkeIndex, cmbDaemmschichtDicke.SelectedIndex];
+					FVRd[i] = fla_schalendicke[blechBreiteIndex, blechStaerkeIndex, cmbDaemmschichtDicke.SelectedIndex];
 					// The horizontal compression resistance is fixed at 4.0 for every FLA variant
 					// and does not come from a table.
 					FHDRd[i] = 4.0;
 					blechdicke[i] = blechStaerke[blechStaerkeIndex];
-					blechbreite[i] = Convert.ToInt32(ankerLaenge[ankerLaengeIndex]);
+					blechbreite[i] = Convert.ToInt32(blechBreite[blechBreiteIndex]);
 					emax[i] = maxAbstand[blechStaerkeIndex, cmbDaemmschichtDicke.SelectedIndex];
 				}
 				blechStaerkeIndex++;

@@ -419,7 +419,7 @@ namespace Sandwichanker {
                 else if (ankerType == ANKER.FLA_BREITE_UNBESTIMMT || ankerType == ANKER.MSA_FLA_BREITE_UNBESTIMMT) {
                     // One FLA slot per combination of anchor length and sheet thickness, e.g. 4
                     // lengths and 3 thicknesses give 12 slots.
-                    int flaANz = ankerLaenge.Length * blechStaerke.Length;
+                    int flaANz = blechBreite.Length * blechStaerke.Length;
                     // The MSA slot count follows the length of d here, unlike the fixed ten slots
                     // in the SPA branch.
                     int msaANz = d.Length;

@@ -1149,7 +1149,7 @@ namespace Sandwichanker
 			{
 				if (ankerWerte != null)
 				{
-					ankerWerte[0] = ankerLaenge[l];
+					ankerWerte[0] = blechBreite[l];
 					ankerWerte[1] = blechStaerke[q];
 					ankerWerte[2] = maxAbstand[q, cmbDaemmschichtDicke.SelectedIndex];
 				}
