@@ -98,7 +98,7 @@ namespace Sandwichanker
             }
         }
 
-        private void bestellungDruckenToolStripMenuItem_Click(object sender, EventArgs e)
+        private void druckenBemessungToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The menu entries print directly without calling CheckTragschale, unlike the toolbar
             // buttons.

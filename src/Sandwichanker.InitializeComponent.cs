@@ -317,7 +317,7 @@ namespace Sandwichanker
             this.tsMnDruckenBemessung.Name = "tsMnDruckenBemessung";
             this.tsMnDruckenBemessung.Size = new System.Drawing.Size(253, 24);
             this.tsMnDruckenBemessung.Text = "Drucken Bemessung";
-            this.tsMnDruckenBemessung.Click += new System.EventHandler(this.bestellungDruckenToolStripMenuItem_Click);
+            this.tsMnDruckenBemessung.Click += new System.EventHandler(this.druckenBemessungToolStripMenuItem_Click);
             // 
             // tsMnDruckvorschauBemessung
             // 
