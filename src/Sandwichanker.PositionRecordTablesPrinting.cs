@@ -571,7 +571,6 @@ namespace Sandwichanker
 				printDialog1.AllowSomePages = true;
 				printDialog1.ShowHelp = true;
 				printDialog1.AllowSelection = true;
-				printDialog1.AllowSomePages = true;
 
 				printDialog1.Document = doc;
 

@@ -515,7 +515,7 @@ namespace Sandwichanker {
                     // The check is repeated on the form's FLAs, because the loops below index FLAs
                     // and the panel's FLAs with the same i.
                     if (FLAs.Length < 4) {
-                        bool changedFlag = false;;
+                        bool changedFlag = false;
                         // One flag line per anchor tells the reader which anchors were changed by
                         // hand.
                         for (int i = 0; i < Vorsatzschale2[kontIndex].FLAs.Length; ++i) {
