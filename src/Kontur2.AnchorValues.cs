@@ -76,28 +76,28 @@ namespace Sandwichanker
                     j++;
                 }
 
-                int num = 0;
-                int num2 = 0;
+                int cutNr = 0;
+                int pointIndex = 0;
 
-                // num2 runs across all of rows 1 and 2, so each cut takes the next symmCuts[num]
+                // pointIndex runs across all of rows 1 and 2, so each cut takes the next symmCuts[cutNr]
                 // points in stored order. With {3,2}, cut 0 gets points 0–2 and cut 1 gets points
                 // 3–4.
-                while (num < symmCuts.Length)
+                while (cutNr < symmCuts.Length)
                 {
-                    double[] x = new double[symmCuts[num]];
-                    double[] y = new double[symmCuts[num]];
+                    double[] x = new double[symmCuts[cutNr]];
+                    double[] y = new double[symmCuts[cutNr]];
 
-                    for (int l = 0; l < symmCuts[num]; l++)
+                    for (int l = 0; l < symmCuts[cutNr]; l++)
                     {
-                        x[l] = cuts_ber[1][num2];
-                        y[l] = cuts_ber[2][num2];
-                        num2++;
+                        x[l] = cuts_ber[1][pointIndex];
+                        y[l] = cuts_ber[2][pointIndex];
+                        pointIndex++;
                     }
-                    cuts_mod[num] = new Cut(str, spr, x, y, dichte, dicke);
+                    cuts_mod[cutNr] = new Cut(str, spr, x, y, dichte, dicke);
                     // The cut is rebuilt from stored data, so it is marked as complete instead of
                     // still being drawn.
-                    cuts_mod[num].finished = true;
-                    num++;
+                    cuts_mod[cutNr].finished = true;
+                    cutNr++;
                 }
             }
             else
@@ -141,25 +141,25 @@ namespace Sandwichanker
                     j++;
                 }
 
-                int num = 0;
-                int num2 = 0;
+                int reinfNr = 0;
+                int pointIndex = 0;
 
-                while (num < symmRein.Length)
+                while (reinfNr < symmRein.Length)
                 {
-                    double[] x = new double[symmRein[num]];
-                    double[] y = new double[symmRein[num]];
+                    double[] x = new double[symmRein[reinfNr]];
+                    double[] y = new double[symmRein[reinfNr]];
 
-                    for (int l = 0; l < symmRein[num]; l++)
+                    for (int l = 0; l < symmRein[reinfNr]; l++)
                     {
-                        x[l] = reinf_ber[1][num2];
-                        y[l] = reinf_ber[2][num2];
-                        num2++;
+                        x[l] = reinf_ber[1][pointIndex];
+                        y[l] = reinf_ber[2][pointIndex];
+                        pointIndex++;
                     }
                     // The reinforcement thickness is insulation plus load-bearing layer, unlike
                     // the cuts, which take dicke.
-                    reinforcements_mod[num] = new Reinforcement(str, spr, x, y, dichte, daemmung + trags_schichtdicke);
-                    reinforcements_mod[num].finished = true;
-                    num++;
+                    reinforcements_mod[reinfNr] = new Reinforcement(str, spr, x, y, dichte, daemmung + trags_schichtdicke);
+                    reinforcements_mod[reinfNr].finished = true;
+                    reinfNr++;
                 }
             }
             else

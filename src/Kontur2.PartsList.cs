@@ -101,7 +101,7 @@ namespace Sandwichanker
                         // a new group.
                         if (FLA_art_nrs.Length > 1)
                         {
-                            bool flag = false;
+                            bool found = false;
                             // The search stops before the spare last slot, so an anchor is never
                             // matched against itself.
                             for (int y = 0; y < FLA_art_nrs.Length - 1; y++)
@@ -117,13 +117,13 @@ namespace Sandwichanker
                                     FLA_art_nrs_anz[y]++;
                                     FLA_preise[y] = FLAs[x].preis * FLA_art_nrs_anz[y];
                                     FLA_gewichte[y] = FLAs[x].gewicht * FLA_art_nrs_anz[y];
-                                    flag = true;
+                                    found = true;
                                     break;
                                 }
                             }
                             // No group matched, so the spare slot becomes a new group holding one
                             // piece and the unit price and weight.
-                            if (!flag)
+                            if (!found)
                             {
                                 FLA_art_nrs[FLA_art_nrs.Length - 1] = FLAs[x].art_nr;
                                 FLA_art_nrs_anz[FLA_art_nrs_anz.Length - 1] = 1;
@@ -278,7 +278,7 @@ namespace Sandwichanker
                         }
                         if (MSA_art_nrs.Length > 1)
                         {
-                            bool flag = false;
+                            bool found = false;
                             for (int y = 0; y < MSA_art_nrs.Length - 1; y++)
                             {
                                 // An MSA group is keyed by article number together with
@@ -288,11 +288,11 @@ namespace Sandwichanker
                                     MSA_art_nrs_anz[y]++;
                                     MSA_preise[y] = MSAs[i].preis * MSA_art_nrs_anz[y];
                                     MSA_gewichte[y] = MSAs[i].gewicht * MSA_art_nrs_anz[y];
-                                    flag = true;
+                                    found = true;
                                     break;
                                 }
                             }
-                            if (!flag)
+                            if (!found)
                             {
                                 MSA_art_nrs[MSA_art_nrs.Length - 1] = MSAs[i].art_nr;
                                 MSA_art_nrs_anz[MSA_art_nrs_anz.Length - 1] = 1;
@@ -439,7 +439,7 @@ namespace Sandwichanker
                         }
                         if (SPA_art_nrs.Length > 1)
                         {
-                            bool flag = false;
+                            bool found = false;
                             for (int y = 0; y < SPA_art_nrs.Length - 1; y++)
                             {
                                 // An SPA group is keyed by article number only. The size value
@@ -452,11 +452,11 @@ namespace Sandwichanker
                                     SPA_art_nrs_anz[y] += SPAs[i].factor;
                                     SPA_preise[y] = SPAs[i].preis * SPA_art_nrs_anz[y];
                                     SPA_gewichte[y] = SPAs[i].gewicht * SPA_art_nrs_anz[y];
-                                    flag = true;
+                                    found = true;
                                     break;
                                 }
                             }
-                            if (!flag)
+                            if (!found)
                             {
                                 SPA_art_nrs[SPA_art_nrs.Length - 1] = SPAs[i].art_nr;
                                 // A new SPA group starts at factor pieces rather than 1.
@@ -602,7 +602,7 @@ namespace Sandwichanker
                     }
                     if (VBA_art_nrs.Length > 1)
                     {
-                        bool flag = false;
+                        bool found = false;
                         for (int y = 0; y < VBA_art_nrs.Length - 1; y++)
                         {
                             // A VBA group is keyed by article number together with d.
@@ -615,11 +615,11 @@ namespace Sandwichanker
                                 // price is the single needle's price times the count.
                                 VBA_preise[y] = VBAs[i].preis_einzeln * VBA_art_nrs_anz[y];
                                 VBA_gewichte[y] = VBAs[i].gewicht * VBA_art_nrs_anz[y];
-                                flag = true;
+                                found = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!found)
                         {
                             VBA_art_nrs[VBA_art_nrs.Length - 1] = VBAs[i].art_nr;
                             VBA_art_nrs_anz[VBA_art_nrs_anz.Length - 1] = VBAs[i].xVerbAnker.Length;
