@@ -558,7 +558,7 @@ namespace Sandwichanker
                 }
                 else
                 {
-                    this.Vorsatzschale2[this.kontIndex].nadeld3 = 0;
+                    this.Vorsatzschale2[this.kontIndex].nadeld3 = MODUS.OFF;
                 }
                 // The calculation is redone only if results are already shown, so the new pin
                 // choice shows up at once.

@@ -618,7 +618,7 @@ namespace Sandwichanker
 		private void Doc_PrintPageResults(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
 			float leftMargin = e.MarginBounds.Left;
-			float topMargin = e.MarginBounds.Top;
+			float y = e.MarginBounds.Top;
 			float marginHeight = e.MarginBounds.Height;
 			float marginWidth = e.MarginBounds.Width;
 			System.Drawing.Font regularFont = new System.Drawing.Font("Arial", 11);
@@ -674,20 +674,20 @@ namespace Sandwichanker
 				e.Graphics.RotateTransform(-90);
 				e.Graphics.DrawString(str[490][spr] + " " + version, verysmallFont, sb, 0, 0);
 				e.Graphics.ResetTransform();
-				e.Graphics.DrawString(str[491][spr] + " " + txtDatenNummer.Text, underlineFont, sb, leftMargin, topMargin);
-				topMargin = IncY(underlineFont.Height, 1, topMargin, ref e);
+				e.Graphics.DrawString(str[491][spr] + " " + txtDatenNummer.Text, underlineFont, sb, leftMargin, y);
+				y = IncY(underlineFont.Height, 1, y, ref e);
 				if (txtDatenBezeichnung.Text != "")
 				{
-					e.Graphics.DrawString(str[492][spr] + " " + txtDatenBezeichnung.Text, smallFont, sb, leftMargin, topMargin);
-					topMargin = IncY(smallFont.Height, 1, topMargin, ref e);
+					e.Graphics.DrawString(str[492][spr] + " " + txtDatenBezeichnung.Text, smallFont, sb, leftMargin, y);
+					y = IncY(smallFont.Height, 1, y, ref e);
 				}
 				if (txtDatenBemerkung.Text != "")
 				{
-					e.Graphics.DrawString(str[493][spr] + " " + txtDatenBemerkung.Text, smallFont, sb, leftMargin, topMargin);
-					topMargin = IncY(smallFont.Height, 2, topMargin, ref e);
+					e.Graphics.DrawString(str[493][spr] + " " + txtDatenBemerkung.Text, smallFont, sb, leftMargin, y);
+					y = IncY(smallFont.Height, 2, y, ref e);
 				}
-				e.Graphics.DrawString(str[494][spr], boldunderlineFont, sb, leftMargin, topMargin);
-				topMargin = IncY(boldunderlineFont.Height, 2, topMargin, ref e);
+				e.Graphics.DrawString(str[494][spr], boldunderlineFont, sb, leftMargin, y);
+				y = IncY(boldunderlineFont.Height, 2, y, ref e);
 				if (Vorsatzschale2[pages] != null && Vorsatzschale2[pages].resultop != null)
 				{
 					string outKonturen = Vorsatzschale2[pages].konturen_daten;
@@ -695,45 +695,45 @@ namespace Sandwichanker
 					string outBewehrung = Vorsatzschale2[pages].bewehrung;
 					string strAbOhneBew = str[495][spr];
 
-					e.Graphics.DrawString(str[496][spr] + " " + Vorsatzschale2[pages].position, boldmediumFont, sb, leftMargin, topMargin);
-					e.Graphics.DrawString(str[497][spr] + " " + Vorsatzschale2[pages].stueckzahl.ToString(), regularFont, sb, leftMargin + boldmediumFont.Size * 10, topMargin);
+					e.Graphics.DrawString(str[496][spr] + " " + Vorsatzschale2[pages].position, boldmediumFont, sb, leftMargin, y);
+					e.Graphics.DrawString(str[497][spr] + " " + Vorsatzschale2[pages].stueckzahl.ToString(), regularFont, sb, leftMargin + boldmediumFont.Size * 10, y);
 					e.Graphics.DrawString(System.DateTime.Now.ToShortDateString() + " / " + System.DateTime.Now.ToShortTimeString() + " " + str[498][spr],
-						smallFont, sb, leftMargin + marginWidth - 100, topMargin);
-					topMargin = IncY(boldmediumFont.Height, 1, topMargin, ref e);
-					e.Graphics.DrawString(str[499][spr] + " ", boldsmallFont, sb, leftMargin, topMargin);
+						smallFont, sb, leftMargin + marginWidth - 100, y);
+					y = IncY(boldmediumFont.Height, 1, y, ref e);
+					e.Graphics.DrawString(str[499][spr] + " ", boldsmallFont, sb, leftMargin, y);
 					if (Vorsatzschale2[pages].bemerkung != "")
-						e.Graphics.DrawString(Vorsatzschale2[pages].bemerkung, boldsmallFont, sb, leftMargin + boldsmallFont.Size * 4, topMargin);
-					topMargin = IncY(boldmediumFont.Height, 1, topMargin, ref e);
-					e.Graphics.DrawString(outKonturen, monospacedFont, sb, leftMargin, topMargin);
+						e.Graphics.DrawString(Vorsatzschale2[pages].bemerkung, boldsmallFont, sb, leftMargin + boldsmallFont.Size * 4, y);
+					y = IncY(boldmediumFont.Height, 1, y, ref e);
+					e.Graphics.DrawString(outKonturen, monospacedFont, sb, leftMargin, y);
 					// Advances by one text line per "\n" in the block. A block with no newline
 					// advances by zero.
-					topMargin = IncY(monospacedFont.Height, CountStringOccurrences(outKonturen, "\n"), topMargin, ref e);
-					e.Graphics.DrawString(outProp, monospacedFont, sb, leftMargin, topMargin);
-					topMargin = IncY(monospacedFont.Height, CountStringOccurrences(outProp, "\n"), topMargin, ref e);
-					e.Graphics.DrawString(strAbOhneBew, verysmallFont, new System.Drawing.SolidBrush(Color.FromArgb(51, 51, 51)), leftMargin, topMargin);
-					topMargin = IncY(verysmallFont.Height, 1, topMargin, ref e);
-					e.Graphics.DrawString(outBewehrung, monospacedFont, sb, leftMargin, topMargin);
-					topMargin = IncY(monospacedFont.Height, CountStringOccurrences(outBewehrung, "\n"), topMargin, ref e);
-					e.Graphics.DrawString(bemessung, monospacedFont, sb, leftMargin, topMargin);
-					topMargin = IncY(monospacedFont.Height, 1, topMargin, ref e);
-					float y1 = topMargin;
+					y = IncY(monospacedFont.Height, CountStringOccurrences(outKonturen, "\n"), y, ref e);
+					e.Graphics.DrawString(outProp, monospacedFont, sb, leftMargin, y);
+					y = IncY(monospacedFont.Height, CountStringOccurrences(outProp, "\n"), y, ref e);
+					e.Graphics.DrawString(strAbOhneBew, verysmallFont, new System.Drawing.SolidBrush(Color.FromArgb(51, 51, 51)), leftMargin, y);
+					y = IncY(verysmallFont.Height, 1, y, ref e);
+					e.Graphics.DrawString(outBewehrung, monospacedFont, sb, leftMargin, y);
+					y = IncY(monospacedFont.Height, CountStringOccurrences(outBewehrung, "\n"), y, ref e);
+					e.Graphics.DrawString(bemessung, monospacedFont, sb, leftMargin, y);
+					y = IncY(monospacedFont.Height, 1, y, ref e);
+					float y1 = y;
 					// The footer is anchored from the bottom of the margin area and not from the
 					// text above it. Supplementary-proof panels get the disclaimer, and all others
 					// get the urheber text.
 					if (Vorsatzschale2[pages].ergaenzungsnachweis == ERGÄNZUNGSNACHWEIS.SATZ_3_5_DIN_1045_1)
 					{
-						topMargin = e.MarginBounds.Height - (smallFont.Height * CountStringOccurrences(disclaimer, "\n") - 100);
-						e.Graphics.DrawString(disclaimer, smallFont, sb, leftMargin, topMargin);
+						y = e.MarginBounds.Height - (smallFont.Height * CountStringOccurrences(disclaimer, "\n") - 100);
+						e.Graphics.DrawString(disclaimer, smallFont, sb, leftMargin, y);
 					}
 					else
 					{
-						topMargin = e.MarginBounds.Height - (smallFont.Height * CountStringOccurrences(urheber, "\n") - 100);
-						e.Graphics.DrawString(urheber, smallFont, sb, leftMargin, topMargin);
+						y = e.MarginBounds.Height - (smallFont.Height * CountStringOccurrences(urheber, "\n") - 100);
+						e.Graphics.DrawString(urheber, smallFont, sb, leftMargin, y);
 					}
-					float y2 = topMargin;
+					float y2 = y;
 					// The thumbnail fills the gap between the text end (y1) and the footer start
 					// (y2).
-					topMargin = y1;
+					y = y1;
 					float height = y2 - y1;
 					float width = marginWidth + 100;
 
@@ -751,7 +751,7 @@ namespace Sandwichanker
 						}
 						e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 
-						e.Graphics.DrawImage(Vorsatzschale2[pages].bmp_thumb, (int)(leftMargin - 30), (int)topMargin, width, tHeight);
+						e.Graphics.DrawImage(Vorsatzschale2[pages].bmp_thumb, (int)(leftMargin - 30), (int)y, width, tHeight);
 					}
 				}
 			}

@@ -205,10 +205,10 @@ namespace Sandwichanker
                     {
                         Vorsatzschale2[i].xCoordinates = new double[dyCount];
                         Vorsatzschale2[i].yCoordinates = new double[dyCount];
-                        for (int con1 = 0; con1 < dyCount; con1++)
+                        for (int pointIndex = 0; pointIndex < dyCount; pointIndex++)
                         {
-                            Vorsatzschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
-                            Vorsatzschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                            Vorsatzschale2[i].xCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                            Vorsatzschale2[i].yCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                         }
                     }
                     dyCount = System.Convert.ToInt32(sr.ReadLine());
@@ -217,25 +217,25 @@ namespace Sandwichanker
                         // For each reinforcement, its thickness comes first, then its point count,
                         // then the x/y pairs. It is marked finished even when it has no points.
                         Vorsatzschale2[i].reinforcements = new Kontur2.Reinforcement[dyCount];
-                        for (int reinfCount = 0; reinfCount < dyCount; reinfCount++)
+                        for (int reinfIndex = 0; reinfIndex < dyCount; reinfIndex++)
                         {
                             // kr_dicke is reused for the reinforcement thickness. The front layer
                             // was already constructed, so overwriting it does not change that
                             // layer.
                             kr_dicke = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
-                            Vorsatzschale2[i].reinforcements[reinfCount] = new Kontur2.Reinforcement(str, spr, daemmung, kr_dicke);
+                            Vorsatzschale2[i].reinforcements[reinfIndex] = new Kontur2.Reinforcement(str, spr, daemmung, kr_dicke);
                             int reinfPointsCnt = System.Convert.ToInt32(sr.ReadLine());
                             if (reinfPointsCnt > 0)
                             {
-                                Vorsatzschale2[i].reinforcements[reinfCount].xCoordinates = new double[reinfPointsCnt];
-                                Vorsatzschale2[i].reinforcements[reinfCount].yCoordinates = new double[reinfPointsCnt];
-                                for (int con1 = 0; con1 < reinfPointsCnt; con1++)
+                                Vorsatzschale2[i].reinforcements[reinfIndex].xCoordinates = new double[reinfPointsCnt];
+                                Vorsatzschale2[i].reinforcements[reinfIndex].yCoordinates = new double[reinfPointsCnt];
+                                for (int pointIndex = 0; pointIndex < reinfPointsCnt; pointIndex++)
                                 {
-                                    Vorsatzschale2[i].reinforcements[reinfCount].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
-                                    Vorsatzschale2[i].reinforcements[reinfCount].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                    Vorsatzschale2[i].reinforcements[reinfIndex].xCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                    Vorsatzschale2[i].reinforcements[reinfIndex].yCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                 }
                             }
-                            Vorsatzschale2[i].reinforcements[reinfCount].finished = true;
+                            Vorsatzschale2[i].reinforcements[reinfIndex].finished = true;
 
                         }
                     }
@@ -254,26 +254,26 @@ namespace Sandwichanker
                         {
                             Tragschale2[i].xCoordinates = new double[dyCount];
                             Tragschale2[i].yCoordinates = new double[dyCount];
-                            for (int con1 = 0; con1 < dyCount; con1++)
+                            for (int pointIndex = 0; pointIndex < dyCount; pointIndex++)
                             {
-                                Tragschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
-                                Tragschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                Tragschale2[i].xCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                Tragschale2[i].yCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                             }
                         }
                         dyCount = System.Convert.ToInt32(sr.ReadLine());
                         if (dyCount > 0)
                         {
-                            for (int cutCount = 0; cutCount < dyCount; cutCount++)
+                            for (int cutIndex = 0; cutIndex < dyCount; cutIndex++)
                             {
                                 int cuttedPointsCnt = System.Convert.ToInt32(sr.ReadLine());
                                 if (cuttedPointsCnt > 0)
                                 {
                                     double[] cutX = new double[cuttedPointsCnt];
                                     double[] cutY = new double[cuttedPointsCnt];
-                                    for (int con1 = 0; con1 < cuttedPointsCnt; con1++)
+                                    for (int pointIndex = 0; pointIndex < cuttedPointsCnt; pointIndex++)
                                     {
-                                        cutX[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
-                                        cutY[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                        cutX[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                        cutY[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                     }
                                     // Every cut is added to both layers, so the cut indices in the
                                     // two layers stay aligned.
@@ -281,10 +281,10 @@ namespace Sandwichanker
                                     Vorsatzschale2[i].AddNewCut(cutX, cutY);
                                 }
                                 // If a cut has no points, AddNewCut is never called, but
-                                // cuts[cutCount] is still accessed. Both layers must already hold
+                                // cuts[cutIndex] is still accessed. Both layers must already hold
                                 // an entry at that index.
-                                Tragschale2[i].cuts[cutCount].finished = true;
-                                Vorsatzschale2[i].cuts[cutCount].finished = true;
+                                Tragschale2[i].cuts[cutIndex].finished = true;
+                                Vorsatzschale2[i].cuts[cutIndex].finished = true;
                             }
                         }
 
@@ -714,32 +714,32 @@ namespace Sandwichanker
                         {
                             Vorsatzschale2[i].xCoordinates = new double[dyCount];
                             Vorsatzschale2[i].yCoordinates = new double[dyCount];
-                            for (int con1 = 0; con1 < dyCount; con1++)
+                            for (int pointIndex = 0; pointIndex < dyCount; pointIndex++)
                             {
-                                Vorsatzschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
-                                Vorsatzschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                Vorsatzschale2[i].xCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                Vorsatzschale2[i].yCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                             }
                         }
                         dyCount = System.Convert.ToInt32(sr.ReadLine());
                         if (dyCount > 0)
                         {
                             Vorsatzschale2[i].reinforcements = new Kontur2.Reinforcement[dyCount];
-                            for (int reinfCount = 0; reinfCount < dyCount; reinfCount++)
+                            for (int reinfIndex = 0; reinfIndex < dyCount; reinfIndex++)
                             {
                                 kr_dicke = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
-                                Vorsatzschale2[i].reinforcements[reinfCount] = new Kontur2.Reinforcement(str, spr, daemmung, kr_dicke);
+                                Vorsatzschale2[i].reinforcements[reinfIndex] = new Kontur2.Reinforcement(str, spr, daemmung, kr_dicke);
                                 int reinfPointsCnt = System.Convert.ToInt32(sr.ReadLine());
                                 if (reinfPointsCnt > 0)
                                 {
-                                    Vorsatzschale2[i].reinforcements[reinfCount].xCoordinates = new double[reinfPointsCnt];
-                                    Vorsatzschale2[i].reinforcements[reinfCount].yCoordinates = new double[reinfPointsCnt];
-                                    for (int con1 = 0; con1 < reinfPointsCnt; con1++)
+                                    Vorsatzschale2[i].reinforcements[reinfIndex].xCoordinates = new double[reinfPointsCnt];
+                                    Vorsatzschale2[i].reinforcements[reinfIndex].yCoordinates = new double[reinfPointsCnt];
+                                    for (int pointIndex = 0; pointIndex < reinfPointsCnt; pointIndex++)
                                     {
-                                        Vorsatzschale2[i].reinforcements[reinfCount].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
-                                        Vorsatzschale2[i].reinforcements[reinfCount].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                        Vorsatzschale2[i].reinforcements[reinfIndex].xCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                        Vorsatzschale2[i].reinforcements[reinfIndex].yCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                     }
                                 }
-                                Vorsatzschale2[i].reinforcements[reinfCount].finished = true;
+                                Vorsatzschale2[i].reinforcements[reinfIndex].finished = true;
 
                             }
                         }
@@ -755,32 +755,32 @@ namespace Sandwichanker
                             {
                                 Tragschale2[i].xCoordinates = new double[dyCount];
                                 Tragschale2[i].yCoordinates = new double[dyCount];
-                                for (int con1 = 0; con1 < dyCount; con1++)
+                                for (int pointIndex = 0; pointIndex < dyCount; pointIndex++)
                                 {
-                                    Tragschale2[i].xCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
-                                    Tragschale2[i].yCoordinates[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                    Tragschale2[i].xCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                    Tragschale2[i].yCoordinates[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                 }
                             }
                             dyCount = System.Convert.ToInt32(sr.ReadLine());
                             if (dyCount > 0)
                             {
-                                for (int cutCount = 0; cutCount < dyCount; cutCount++)
+                                for (int cutIndex = 0; cutIndex < dyCount; cutIndex++)
                                 {
                                     int cuttedPointsCnt = System.Convert.ToInt32(sr.ReadLine());
                                     if (cuttedPointsCnt > 0)
                                     {
                                         double[] cutX = new double[cuttedPointsCnt];
                                         double[] cutY = new double[cuttedPointsCnt];
-                                        for (int con1 = 0; con1 < cuttedPointsCnt; con1++)
+                                        for (int pointIndex = 0; pointIndex < cuttedPointsCnt; pointIndex++)
                                         {
-                                            cutX[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
-                                            cutY[con1] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                            cutX[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
+                                            cutY[pointIndex] = System.Convert.ToDouble(sr.ReadLine().Replace(".", decimalSeparator));
                                         }
                                         Tragschale2[i].AddNewCut(cutX, cutY);
                                         Vorsatzschale2[i].AddNewCut(cutX, cutY);
                                     }
-                                    Tragschale2[i].cuts[cutCount].finished = true;
-                                    Vorsatzschale2[i].cuts[cutCount].finished = true;
+                                    Tragschale2[i].cuts[cutIndex].finished = true;
+                                    Vorsatzschale2[i].cuts[cutIndex].finished = true;
                                 }
                             }
 
