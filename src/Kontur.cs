@@ -691,9 +691,7 @@ namespace Sandwichanker
                 Swap(ref xa, ref xb);
                 Swap(ref ya, ref yb);
             }
-            double result = Math.Sqrt(Math.Pow(xb - xa, 2) + Math.Pow(yb - ya, 2));
-
-            return result;
+            return Math.Sqrt(Math.Pow(xb - xa, 2) + Math.Pow(yb - ya, 2));
         }
 
         /// <summary>
@@ -1029,8 +1027,7 @@ namespace Sandwichanker
         {
             double volumen = surfacearea * (dicke) / 1000000;
             double masse = dichte * 1000;
-            double force = masse * volumen;
-            return force;
+            return masse * volumen;
         }
 
         /// <summary>
@@ -1689,7 +1686,7 @@ namespace Sandwichanker
         private void PopulatePolyArray(ref double[] nPolyArrayX, ref double[] nPolyArrayY, ref int[] nPolyArraySeparator)
         {
             int i;
-            int numberOfPoints = rectIndex;
+            int cutCount = rectIndex;
 
             // first do the main polygon
             for (i = 0; i <= coordinateIndex; i++)
@@ -1713,14 +1710,14 @@ namespace Sandwichanker
                 // A last cut that was started but not closed is left out of the fill.
                 if (rectArray[rectIndex - 1, 2] == 0 && rectArray[rectIndex - 1, 3] == 0)
                 {
-                    numberOfPoints--;
+                    cutCount--;
                 }
 
-                if (numberOfPoints > 0 && rectArray[numberOfPoints - 1, 2] - rectArray[numberOfPoints - 1, 0] >= 1 && rectArray[numberOfPoints  - 1, 1] - rectArray[numberOfPoints - 1,3] >= 1)
+                if (cutCount > 0 && rectArray[cutCount - 1, 2] - rectArray[cutCount - 1, 0] >= 1 && rectArray[cutCount  - 1, 1] - rectArray[cutCount - 1,3] >= 1)
                 {
                     // next populate the rectangle(s)
                     int j = 0;
-                    while (i < coordinateIndex + (numberOfPoints * 5))
+                    while (i < coordinateIndex + (cutCount * 5))
                     {
                         // The first pass writes the same value the outline loop already stored in
                         // slot 0.

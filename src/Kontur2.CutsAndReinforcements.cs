@@ -317,17 +317,17 @@ namespace Sandwichanker
 
             // panelSize.Width / 2 is integer division, done before the subtraction. Example: a
             // panel 801 wide and a rectangle 200 wide give 400 - 100 = 300.
-            double pPanelCenterX = panelSize.Width / 2 - width / 2;
-            double pPanelCenterY = panelSize.Height / 2 - height / 2;
+            double rectLeft = panelSize.Width / 2 - width / 2;
+            double rectBottom = panelSize.Height / 2 - height / 2;
 
-            xCoordinates[0] = pPanelCenterX;
-            yCoordinates[0] = pPanelCenterY + height;
-            xCoordinates[1] = pPanelCenterX;
-            yCoordinates[1] = pPanelCenterY;
-            xCoordinates[2] = pPanelCenterX + width;
-            yCoordinates[2] = pPanelCenterY;
-            xCoordinates[3] = pPanelCenterX + width;
-            yCoordinates[3] = pPanelCenterY + height;
+            xCoordinates[0] = rectLeft;
+            yCoordinates[0] = rectBottom + height;
+            xCoordinates[1] = rectLeft;
+            yCoordinates[1] = rectBottom;
+            xCoordinates[2] = rectLeft + width;
+            yCoordinates[2] = rectBottom;
+            xCoordinates[3] = rectLeft + width;
+            yCoordinates[3] = rectBottom + height;
             xCoordinates[4] = xCoordinates[0];
             yCoordinates[4] = yCoordinates[0];
 

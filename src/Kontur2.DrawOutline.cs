@@ -24,28 +24,28 @@ namespace Sandwichanker
                         int leng = 1;
                         if (cuts != null) leng += cuts.Length;
                         if (reinforcements != null) leng += reinforcements.Length;
-                        GraphicsPath[] p3 = new GraphicsPath[leng];
+                        GraphicsPath[] paths = new GraphicsPath[leng];
 
-                        p3[0] = new GraphicsPath();
+                        paths[0] = new GraphicsPath();
 
                         //XOR PATH erstellen
 
-                        p3[0].AddPolygon(coordinates);
+                        paths[0].AddPolygon(coordinates);
                         // The fill region starts as the outer polygon and each cut is excluded
                         // from it, so cuts show as holes. Reinforcements are never excluded and
                         // stay filled.
-                        Region p4 = new Region(p3[0]);
+                        Region fillRegion = new Region(paths[0]);
                         if (cuts != null)
                         {
                             for (int k = 1; k <= cuts.Length; k++)
                             {
-                                p3[k] = new GraphicsPath();
+                                paths[k] = new GraphicsPath();
 
-                                p3[k].AddPolygon(cuts[k - 1].coordinates);
-                                p4.Exclude(p3[k]);
+                                paths[k].AddPolygon(cuts[k - 1].coordinates);
+                                fillRegion.Exclude(paths[k]);
                             }
                         }
-                        g.FillRegion(b, p4);
+                        g.FillRegion(b, fillRegion);
 
                         // Outlines are drawn after the fill so the fill cannot cover them.
                         g.DrawPolygon(p, coordinates);

@@ -414,8 +414,7 @@ namespace Sandwichanker
                 Swap(ref ya, ref yb);
             }
 
-            double d = Math.Sqrt(Math.Pow((xb - xa), 2) + Math.Pow((yb - ya), 2));
-            return d;
+            return Math.Sqrt(Math.Pow((xb - xa), 2) + Math.Pow((yb - ya), 2));
         }
         private void Swap(ref double x, ref double y)
         {
@@ -517,12 +516,12 @@ namespace Sandwichanker
             {
                 GetMoments(ref m_vlinks_pos, ref m_vrechts_pos, v, sArray, force);
 
-                double sumsNeg = m_vlinks + m_vrechts;
-                double sumsPos = m_vlinks_pos + m_vrechts_pos;
+                double previousTotal = m_vlinks + m_vrechts;
+                double total = m_vlinks_pos + m_vrechts_pos;
 
                 // A sign change between the previous and the current position means the balance
                 // point was crossed, so the walk turns back with a finer step.
-                if ((sumsNeg >= 0 && sumsPos <= 0) || (sumsNeg <= 0 && sumsPos >= 0))
+                if ((previousTotal >= 0 && total <= 0) || (previousTotal <= 0 && total >= 0))
                 {
                     step = -step;
                     step /= 10;
@@ -851,25 +850,25 @@ namespace Sandwichanker
         {
             if (xCoordinates != null && yCoordinates != null)
             {
-                int len = xCoordinates.Length - 1;
+                int lastIndex = xCoordinates.Length - 1;
 
                 double tmpx = Conv2CoordX(x);
                 double tmpy = Conv2CoordY(y);
-                xCoordinates[len] = tmpx;
-                yCoordinates[len] = tmpy;
+                xCoordinates[lastIndex] = tmpx;
+                yCoordinates[lastIndex] = tmpy;
                 // Snapping within catchStep to the first point and then to the previous point
                 // keeps edges horizontal or vertical. The previous-point snap comes second and
                 // wins on a conflict.
                 if (tmpx >= xCoordinates[0] - catchStep && tmpx <= xCoordinates[0] + catchStep)
-                    xCoordinates[len] = xCoordinates[0];
+                    xCoordinates[lastIndex] = xCoordinates[0];
                 if (tmpy >= yCoordinates[0] - catchStep && tmpy <= yCoordinates[0] + catchStep)
-                    yCoordinates[len] = yCoordinates[0];
+                    yCoordinates[lastIndex] = yCoordinates[0];
                 if (xCoordinates.Length > 2 && yCoordinates.Length > 2)
                 {
-                    if (tmpx >= xCoordinates[len - 1] - catchStep && tmpx <= xCoordinates[len - 1] + catchStep)
-                        xCoordinates[len] = xCoordinates[len - 1];
-                    if (tmpy >= yCoordinates[len - 1] - catchStep && tmpy <= yCoordinates[len - 1] + catchStep)
-                        yCoordinates[len] = yCoordinates[len - 1];
+                    if (tmpx >= xCoordinates[lastIndex - 1] - catchStep && tmpx <= xCoordinates[lastIndex - 1] + catchStep)
+                        xCoordinates[lastIndex] = xCoordinates[lastIndex - 1];
+                    if (tmpy >= yCoordinates[lastIndex - 1] - catchStep && tmpy <= yCoordinates[lastIndex - 1] + catchStep)
+                        yCoordinates[lastIndex] = yCoordinates[lastIndex - 1];
                 }
                 AppendFirstCoord();
                 RefreshProperties();

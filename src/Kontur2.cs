@@ -126,22 +126,22 @@ namespace Sandwichanker
         public double[][] ankerProps;
         public double[][] anker;
 
-        public int ankerType = 2;
-        public int needleType = 1;
+        public int ankerType = ANKER.FLA_BREITE_UNBESTIMMT;
+        public int needleType = NADELTYP.KEINE_VERBUNDANKER;
         public int nadeld3 = 1;
         public int transportdreh;
-        public int flaType = 2;
+        public int flaType = FLA_TYP.BREITE_2_MM;
         public double ankerraster_x;
         public double ankerraster_y;
         public string position;
         public bool newcut;
         public bool newreinf;
 
-        public int lagerung = 1;
+        public int lagerung = LAGERUNG.FLACHLAGERUNG_MÖGLICH;
         public double winddruck = 1.57;
         public double windsog = -2.7;
         public int stueckzahl = 1;
-        public int ergaenzungsnachweis = 1;
+        public int ergaenzungsnachweis = ERGÄNZUNGSNACHWEIS.SATZ_3_5_DIN_1045_1;
         public double raster;
         public double trags_schichtdicke = 14;
 
@@ -348,9 +348,7 @@ namespace Sandwichanker
         /// </summary>
         public string KontDaten()
         {
-            string strg = null;
-
-            strg = str[217][spr] + dicke.ToString() + str[218][spr] + gew_vs.ToString() + "kN, C30/37\n" + str[219][spr] + trags_schichtdicke.ToString() + " " + str[220][spr] + gew_ts + "kN, C30/37\n" + str[221][spr] + daemmung.ToString() + str[222][spr] + " " + str[223][spr] + windsog.ToString() + str[224][spr] + " " + str[225][spr] + winddruck.ToString() + str[226][spr];
+            string strg = str[217][spr] + dicke.ToString() + str[218][spr] + gew_vs.ToString() + "kN, C30/37\n" + str[219][spr] + trags_schichtdicke.ToString() + " " + str[220][spr] + gew_ts + "kN, C30/37\n" + str[221][spr] + daemmung.ToString() + str[222][spr] + " " + str[223][spr] + windsog.ToString() + str[224][spr] + " " + str[225][spr] + winddruck.ToString() + str[226][spr];
 
             if (reinforcements != null)
             {
@@ -372,7 +370,7 @@ namespace Sandwichanker
 
             // Any lagerung other than 1 picks the second text. The same holds for transportdreh ==
             // 1 below.
-            if (lagerung == 1)
+            if (lagerung == LAGERUNG.FLACHLAGERUNG_MÖGLICH)
             {
                 strg += str[229][spr];
             }
@@ -381,7 +379,7 @@ namespace Sandwichanker
                 strg += str[230][spr];
             }
 
-            if (transportdreh == 1)
+            if (transportdreh == TRANSPORTDREH.DREHSICHERUNG)
             {
                 strg += str[231][spr];
             }
@@ -403,7 +401,7 @@ namespace Sandwichanker
         {
             switch (ankerType)
             {
-                case 2:
+                case ANKER.FLA_BREITE_UNBESTIMMT:
                     FLAs = new FLA[x.Length];
                     for (int i = 0; i < x.Length; i++)
                     {
@@ -420,7 +418,7 @@ namespace Sandwichanker
                         }
                     }
                     break;
-                case 3:
+                case ANKER.SPA_SCHMAL:
                     SPAs = new SPA[x.Length];
                     for (int i = 0; i < x.Length; i++)
                     {
@@ -526,9 +524,7 @@ namespace Sandwichanker
         public string ResultOhnePreis(FLA[] FLAs, MSA[] MSAs, SPA[] SPAs, VBA[] VBAs, VBAON[] VBAONs, VBAON[] VBAONKs)
         {
 
-            String strng = null;
-
-            strng = PadString(str[236][spr], 2);
+            String strng = PadString(str[236][spr], 2);
             strng = strng + str[237][spr] + " ";
             strng += PadString(str[238][spr], 5);
             strng += PadString(str[239][spr], 20);
@@ -682,9 +678,7 @@ namespace Sandwichanker
         {
             string bew_kopf = str[252][spr];
 
-            String strng = null;
-
-            strng = PadString(str[253][spr], 2);
+            String strng = PadString(str[253][spr], 2);
             strng = strng + str[254][spr] + " ";
             strng += PadString(str[255][spr], 5);
             strng += PadString(str[256][spr], 20);
