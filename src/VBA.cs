@@ -433,8 +433,7 @@ namespace Sandwichanker
             {
                 // Ordinal-style compare of the full string; the text for no article found only
                 // matches if it also appears in the list.
-                int comparison = String.Compare(art_nrs[i], art_nr);
-                if (comparison == 0)
+                if (String.Compare(art_nrs[i], art_nr) == 0)
                 {
                     key = i;
                     break;
@@ -729,11 +728,10 @@ namespace Sandwichanker
                     // Starts at 1 because row 0 is the CSV header and is filled with zeros.
                     for (int i = 1; i < typen.Length; i++)
                     {
-                        int comparison = String.Compare(typ, typen[i]);
                         // A row fits only with the same type text, the same diameter, a length at
                         // least the needed one and below sandwichdicke; rows are taken in file
                         // order, so the list should be sorted by length.
-                        if (comparison == 0 && length <= laengen[i] && this.sandwichdicke > laengen[i] && d == durchmesser[i])
+                        if (String.Compare(typ, typen[i]) == 0 && length <= laengen[i] && this.sandwichdicke > laengen[i] && d == durchmesser[i])
                         {
                             art_nr = art_nrs[i];
                             preis_einzeln = preise[i];
@@ -813,7 +811,7 @@ namespace Sandwichanker
 
                 if (pr_list != null)
                 {
-                    string[] line2;
+                    string[] splitted;
 
                     typen = new string[pr_list.Length];                   // typen = Stabtyp 3,3S,4,4U,ST52U,6 (lange)
                     durchmesser = new double[pr_list.Length];             // durchmesser = Stabdurchmesser
@@ -834,15 +832,15 @@ namespace Sandwichanker
                     {
                         // Each data row needs at least six fields separated by ";"; a row with
                         // fewer (a blank line) is skipped, and its slots stay null or 0.
-                        line2 = pr_list[i].Split(';');  //     typ, durchmesser, laengen, art_nr, gewicht, preis -> alles Strings
-                        if (line2.Length < 6) continue;
+                        splitted = pr_list[i].Split(';');  //     typ, durchmesser, laengen, art_nr, gewicht, preis -> alles Strings
+                        if (splitted.Length < 6) continue;
 
-                        typen[i] = line2[0];                       // erstes String übernehmen ist Stabtyp 3,3S,4,4U,ST52U
-                        durchmesser[i] = Convert.ToDouble(line2[1]); // zweites String übernehmen in Parameter Durchmessers  
-                        laengen[i] = Convert.ToDouble(line2[2]);   // drittes String übernehmen in Parameter Länges wird in double umgeschrieben
-                        art_nrs[i] = line2[3];                     // viertes String übernehmen 17 008 02-200-XXX -> Artikelnummer
-                        gewichte[i] = Convert.ToDouble(line2[4]);  // fünftes String übernehmen in Parameter Gewicht eines Stabes in double Umwandeln
-                        preise[i] = Convert.ToDouble(line2[5]);    // sechstes String übernehmen wird in double umgeschrieben
+                        typen[i] = splitted[0];                       // erstes String übernehmen ist Stabtyp 3,3S,4,4U,ST52U
+                        durchmesser[i] = Convert.ToDouble(splitted[1]); // zweites String übernehmen in Parameter Durchmessers  
+                        laengen[i] = Convert.ToDouble(splitted[2]);   // drittes String übernehmen in Parameter Länges wird in double umgeschrieben
+                        art_nrs[i] = splitted[3];                     // viertes String übernehmen 17 008 02-200-XXX -> Artikelnummer
+                        gewichte[i] = Convert.ToDouble(splitted[4]);  // fünftes String übernehmen in Parameter Gewicht eines Stabes in double Umwandeln
+                        preise[i] = Convert.ToDouble(splitted[5]);    // sechstes String übernehmen wird in double umgeschrieben
                     }
                 }
             }

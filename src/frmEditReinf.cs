@@ -98,16 +98,16 @@ namespace Sandwichanker
             }
             this.xMin = xMin;
             this.yMin = yMin;
-            object[] element = new object[reinf.Length];
+            object[] reinfList = new object[reinf.Length];
             for (int i = 0; i < reinf.Length; i++)
             {
                 // Items are numbered from 1 while the list index starts at 0. The index, not the
                 // label, selects the array element, and labels are not renumbered after a
                 // deletion.
-                element[i] = str[87][spr] + " " + (i + 1);
+                reinfList[i] = str[87][spr] + " " + (i + 1);
             }
             cmbVerstaerkung.BeginUpdate();
-            cmbVerstaerkung.Items.AddRange(element);
+            cmbVerstaerkung.Items.AddRange(reinfList);
             cmbVerstaerkung.SelectedIndex = 0;
             cmbVerstaerkung.EndUpdate();
             refHighlight = cmbVerstaerkung.SelectedIndex;
@@ -338,7 +338,7 @@ namespace Sandwichanker
             double width;
             if (!double.TryParse(txtWidth.Text, out width)) return;
             reinforcements[index].xCoordinates[0] = reinforcements[index].xCoordinates[1] = reinforcements[index].xCoordinates[4] = xMin + xPos;
-            reinforcements[index].xCoordinates[2] = reinforcements[index].xCoordinates[3] = xMin + xPos + width; ;
+            reinforcements[index].xCoordinates[2] = reinforcements[index].xCoordinates[3] = xMin + xPos + width;
         }
 
         /// <summary>
